@@ -1,0 +1,38 @@
+using Android.Graphics.Drawables;
+using Privelia.Mobile.Forms.Controls;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace Privelia.Mobile.Droid.Renderers
+{
+    public class GradientScrollViewRenderer : ScrollViewRenderer
+    {
+        protected override void OnElementChanged(VisualElementChangedEventArgs e)
+        {
+            base.OnElementChanged(e);
+            if (e.OldElement == null)
+            {                    
+                this.SetBackgroundResource(2130837567);
+            }
+        }
+
+    }
+
+    public class GradientFrameRenderer : FrameRenderer
+    {
+        protected override void OnLayout(bool changed, int l, int t, int r, int b)
+        {
+            this.SetBackgroundResource(2130837567);
+            base.OnLayout(changed, l, t, r, b);
+        }
+
+    }
+    public class GradientContentPageRenderer : PageRenderer
+    {
+        protected override void OnLayout(bool changed, int l, int t, int r, int b)
+        {
+            this.SetBackgroundResource(2130837567);
+            base.OnLayout(changed, l, t, r, b);
+        }
+    }
+}

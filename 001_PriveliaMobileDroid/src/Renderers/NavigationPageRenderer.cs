@@ -1,0 +1,31 @@
+using Android.App;
+using Android.Graphics;
+using Privelia.Mobile.Droid.Renderers;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace Privelia.Mobile.Droid.Renderers
+{
+    public class NavigationPageRenderer : Xamarin.Forms.Platform.Android.NavigationRenderer
+    {
+        protected override void OnElementChanged(ElementChangedEventArgs<NavigationPage> e)
+        {
+            base.OnElementChanged(e);
+            SetStuff();
+        }
+
+        private void SetStuff()
+        {
+            SetBackgroundColor(((Xamarin.Forms.Color)Xamarin.Forms.Application.Current.Resources["DefaultColor"]).ToAndroid());
+
+            ActionBar actionBar = ((Activity)Context).ActionBar;
+            actionBar.SetIcon(2131034134);
+        }
+
+        protected override void OnDraw(Canvas canvas)
+        {
+            SetStuff();
+            base.OnDraw(canvas);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+namespace Privelia.Mobile.Repository.Contracts
+{
+	public interface ILocalEntity
+	{
+		Guid Id { get; set; }
+		bool IsDirty { get; set; }
+	}
+}

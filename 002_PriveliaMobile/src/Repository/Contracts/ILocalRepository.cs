@@ -1,0 +1,6 @@
+namespace Privelia.Mobile.Repository.Contracts
+{
+	public interface ILocalRepository
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace Privelia.Mobile.Services.Contracts
+{
+	public interface ILocalSoundService
+	{
+		void PlayLocalSound (LocalSound sound);
+	}
+}

@@ -1,0 +1,11 @@
+using System.Globalization;
+
+namespace Privelia.Mobile.Forms
+{
+    public interface ILocalize
+    {
+        CultureInfo GetCurrentCultureInfo();
+
+        void SetLocale();
+    }
+}

@@ -1,0 +1,4 @@
+namespace Privelia.Mobile.Forms.ViewModels.Dating
+{
+    public delegate void TileReadyToPlay(System.EventArgs args);
+}

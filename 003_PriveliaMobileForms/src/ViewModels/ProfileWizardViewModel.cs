@@ -1,0 +1,9 @@
+namespace Privelia.Mobile.Forms.ViewModels
+{
+    public class ProfileWizardViewModel : ViewModel
+    {
+        public ProfileWizardViewModel()
+        {
+        }
+    }
+}

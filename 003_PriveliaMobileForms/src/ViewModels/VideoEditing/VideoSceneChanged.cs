@@ -1,0 +1,4 @@
+namespace Privelia.Mobile.Forms.ViewModels.VideoEditing
+{
+    public delegate void VideoSceneChanged(VideoSceneChangedEventArgs args);
+}

@@ -1,0 +1,8 @@
+namespace Privelia.Service.Domain.Model
+{
+    public enum AccountType
+    {
+        PriveliaAccount,
+        FacebookAccount
+    }
+}

@@ -1,0 +1,15 @@
+namespace Privelia.Service.Domain.Model
+{
+    public enum PaymentTransactionState
+    {
+        Purchasing,
+        
+        Purchased,
+        
+        Failed,
+
+        Deferred,
+
+        Cancelled
+    }
+}

@@ -10,6 +10,10 @@ namespace Privelia.Service.Domain.Model
 
         Deferred,
 
-        Cancelled
+        Cancelled,
+
+        Error,
+
+        Restored
     }
 }

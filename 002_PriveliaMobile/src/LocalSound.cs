@@ -12,7 +12,12 @@ namespace Privelia.Mobile
 		Reminder,
 		SentMessage,
 		Startup,
-		Swipe
+		Swipe,
+		PopLow,
+		PopHigh,
+		Success,
+		Buzzer,
+		Unlike
 	}
 
    

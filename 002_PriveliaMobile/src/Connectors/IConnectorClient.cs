@@ -52,7 +52,7 @@ namespace Privelia.Mobile.Connectors.Contracts
 		Task<JToken> InvokeApiAsync (string apiName, HttpMethod method, IDictionary<string, string> parameters);
 
 		Task<T> InvokeApiAsync<T>(string apiName, HttpContent content,  HttpMethod method,
-			IDictionary<string, string> parameters, ProgressDelegate progressCallback);
+			IDictionary<string, string> parameters, ProgressDelegate progressCallback = null);
 
 		Task<JToken> InvokeApiAsync (string apiName, JToken body,HttpMethod method,IDictionary<string, string> parameters, ProgressDelegate progressCallback = null);
 

@@ -1,10 +1,8 @@
 using System;
 using Xamarin.Forms;
-using Privelia.Mobile.Resources;
 using SQLite.Net.Attributes;
 using Privelia.Mobile.Repository.Contracts;
 using Newtonsoft.Json;
-using Privelia.Mobile.Tools;
 using Privelia.Service.Domain.Model;
 using Privelia.Service.Domain;
 

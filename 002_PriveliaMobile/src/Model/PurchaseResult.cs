@@ -1,4 +1,3 @@
-using Privelia.Mobile.Tools;
 using System;
 using Privelia.Service.Domain.Model;
 

@@ -9,7 +9,6 @@ namespace Privelia.Mobile.Repository
 
     using Data.Contracts;
 
-    using Domain.Contracts;
 
     using Privelia.Mobile.Model;
     using Privelia.Service.Domain;

@@ -32,7 +32,7 @@ namespace Privelia.Mobile.Repository
 
         public Task<T> FindEntity(Guid id)
         {
-            return Connection.GetAsync<T>(p => p.Id.Equals(id));
+            return Connection.FindAsync<T>(p => p.Id.Equals(id));
         }
 
         public async Task<IList<T>> FindEntitiesBy(Expression<Func<T, bool>> clause)

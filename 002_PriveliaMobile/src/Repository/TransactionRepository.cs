@@ -89,7 +89,7 @@ namespace Privelia.Mobile.Repository
 
         public T FindEntity(Guid id)
         {
-            return connection.Get<T>(p => p.Id.Equals(id));
+            return connection.Find<T>(p => p.Id.Equals(id));
         }
 
         public IList<T> All()

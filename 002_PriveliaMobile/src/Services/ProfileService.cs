@@ -11,7 +11,6 @@ using Privelia.Service.Domain;
 using Privelia.Service.Domain.Messages;
 using Privelia.Service.Domain.Model;
 using Xamarin.Forms;
-using Privelia.Service.Domain.Helpers;
 
 namespace Privelia.Mobile.Services
 {

@@ -71,9 +71,9 @@ namespace JCodec.Common {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.common']/class[@name='JCodecUtil']"
 	[global::Android.Runtime.Register ("org/jcodec/common/JCodecUtil", DoNotGenerateAcw=true)]
-	public sealed partial class JCodecUtil : global::Java.Lang.Object {
+	public partial class JCodecUtil : global::Java.Lang.Object {
 		[global::Android.Runtime.Register ("org/jcodec/common/JCodecUtil$Format", DoNotGenerateAcw=true)]
-		public sealed partial class Format : global::Java.Lang.Object {
+		public sealed partial class Format : global::Java.Lang.Enum {
 		}
 	}
 
@@ -84,7 +84,7 @@ namespace JCodec.Common {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.common']/class[@name='NIOUtils']"
 	[global::Android.Runtime.Register ("org/jcodec/common/NIOUtils", DoNotGenerateAcw=true)]
-	public sealed partial class NIOUtils : global::Java.Lang.Object {
+	public partial class NIOUtils : global::Java.Lang.Object {
 
 	}
 

@@ -7,7 +7,7 @@ using Android.OS;
 namespace JCodec.Common {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.common']/class[@name='JCodecUtil']"
 	[global::Android.Runtime.Register ("org/jcodec/common/JCodecUtil", DoNotGenerateAcw=true)]
-	public class JCodecUtil : global::Java.Lang.Object {
+	public partial class JCodecUtil : global::Java.Lang.Object {
 		internal new static IntPtr java_class_handle;
 		internal new static IntPtr class_ref {
 			get {
@@ -255,7 +255,7 @@ namespace JCodec.Common {
 
 		// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.common']/class[@name='JCodecUtil.Format']"
 		[global::Android.Runtime.Register ("org/jcodec/common/JCodecUtil$Format", DoNotGenerateAcw=true)]
-		public sealed class Format : global::Java.Lang.Enum {
+		public sealed partial class Format : global::Java.Lang.Enum {
 		
 			internal new static IntPtr java_class_handle;
 			internal new static IntPtr class_ref {

@@ -4,7 +4,7 @@ using Android.Runtime;
 namespace JCodec.Common
 {
 	[global::Android.Runtime.Register("org/jcodec/common/NIOUtils", DoNotGenerateAcw=true)]
-	public class NIOUtils : global::Java.Lang.Object
+	public partial class NIOUtils : global::Java.Lang.Object
 	{
 		internal static new IntPtr java_class_handle;
 		internal static new IntPtr class_ref {

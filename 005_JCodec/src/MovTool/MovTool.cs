@@ -69,12 +69,12 @@ namespace JCodec.MovTool {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.movtool']/class[@name='Strip']"
 	[global::Android.Runtime.Register ("org/jcodec/movtool/Strip", DoNotGenerateAcw=true)]
-	public sealed partial class Strip : global::Java.Lang.Object {
+	public partial class Strip : global::Java.Lang.Object {
 	}
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.movtool']/class[@name='Undo']"
 	[global::Android.Runtime.Register ("org/jcodec/movtool/Undo", DoNotGenerateAcw=true)]
-	public sealed partial class Undo : global::Java.Lang.Object {
+	public partial class Undo : global::Java.Lang.Object {
 	}
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.movtool']/class[@name='Util']"

@@ -9,7 +9,7 @@ namespace JCodec.MovTool
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.movtool']/class[@name='Strip']"
 	[global::Android.Runtime.Register ("org/jcodec/movtool/Strip", DoNotGenerateAcw=true)]
-	public class Strip : global::Java.Lang.Object {
+	public partial class Strip : global::Java.Lang.Object {
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

@@ -6,7 +6,7 @@ namespace JCodec.MovTool
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.movtool']/class[@name='Undo']"
 	[global::Android.Runtime.Register ("org/jcodec/movtool/Undo", DoNotGenerateAcw=true)]
-	public class Undo : global::Java.Lang.Object {
+	public partial class Undo : global::Java.Lang.Object {
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

@@ -7,7 +7,7 @@ namespace JCodec.Codecs.H264
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.h264']/class[@name='POCManager']"
 	[global::Android.Runtime.Register ("org/jcodec/codecs/h264/POCManager", DoNotGenerateAcw=true)]
-	public class POCManager : global::Java.Lang.Object {
+	public partial class POCManager : global::Java.Lang.Object {
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

@@ -7,7 +7,7 @@ namespace JCodec.Codecs.Mjpeg
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.mjpeg']/class[@name='ByteStuffingInputStream']"
 	[global::Android.Runtime.Register ("org/jcodec/codecs/mjpeg/ByteStuffingInputStream", DoNotGenerateAcw=true)]
-	public class ByteStuffingInputStream : global::Java.IO.FilterInputStream {
+	public partial class ByteStuffingInputStream : global::Java.IO.FilterInputStream {
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

@@ -5,13 +5,13 @@ namespace JCodec.Codecs.Mjpeg {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.mjpeg']/class[@name='ByteStuffingInputStream']"
 	[global::Android.Runtime.Register ("org/jcodec/codecs/mjpeg/ByteStuffingInputStream", DoNotGenerateAcw=true)]
-	public sealed partial class ByteStuffingInputStream : global::Java.Lang.Object {
+	public partial class ByteStuffingInputStream : global::Java.IO.FilterInputStream {
 
 	}
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.mjpeg']/class[@name='CodedImage']"
 	[global::Android.Runtime.Register ("org/jcodec/codecs/mjpeg/CodedImage", DoNotGenerateAcw=true)]
-	public sealed partial class CodedImage : global::Java.Lang.Object {
+	public partial class CodedImage : global::Java.Lang.Object {
 
 	}
 

@@ -22,7 +22,7 @@ namespace JCodec.Containers.Mkv {
 	public partial class MKVRemuxer : global::Java.Lang.Object {
 		// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mkv']/class[@name='MKVRemuxer.BlockComparator']"
 		[global::Android.Runtime.Register ("org/jcodec/containers/mkv/MKVRemuxer$BlockComparator", DoNotGenerateAcw=true)]
-		public sealed partial class BlockComparator : global::Java.Lang.Object {
+		public partial class BlockComparator : global::Java.Lang.Object {
 		}
 	}
 

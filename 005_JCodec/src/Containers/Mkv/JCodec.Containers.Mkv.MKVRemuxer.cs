@@ -5,7 +5,7 @@ using Android.Runtime;
 namespace JCodec.Containers.Mkv {
 
 	[global::Android.Runtime.Register ("org/jcodec/containers/mkv/MKVRemuxer", DoNotGenerateAcw=true)]
-	public class MKVRemuxer : global::Java.Lang.Object {
+	public partial class MKVRemuxer : global::Java.Lang.Object {
 
 		static IntPtr tree_jfieldId;
 
@@ -112,7 +112,7 @@ namespace JCodec.Containers.Mkv {
 		}
 
 		[global::Android.Runtime.Register ("org/jcodec/containers/mkv/MKVRemuxer$BlockComparator", DoNotGenerateAcw=true)]
-		public class BlockComparator : global::Java.Lang.Object, global::Java.Util.IComparator {
+		public partial class BlockComparator : global::Java.Lang.Object, global::Java.Util.IComparator {
 
 			internal  static IntPtr java_class_handle;
 			internal static IntPtr class_ref {

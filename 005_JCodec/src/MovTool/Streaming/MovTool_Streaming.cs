@@ -8,7 +8,7 @@ namespace JCodec.MovTool.Streaming {
 	public partial class ConcurrentMovieRangeService : global::Java.Lang.Object {
 
 		[global::Android.Runtime.Register ("org/jcodec/movtool/streaming/ConcurrentMovieRangeService$ConcurrentMovieRange", DoNotGenerateAcw=true)]
-		public partial class ConcurrentMovieRange : global::Java.Lang.Object {
+		public partial class ConcurrentMovieRange : global::Java.IO.InputStream {
 		}
 
 		[global::Android.Runtime.Register ("org/jcodec/movtool/streaming/ConcurrentMovieRangeService$GetCallable", DoNotGenerateAcw=true)]

@@ -16,6 +16,7 @@ namespace JCodec.Containers.Mkv.Ebml {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mkv.ebml']/class[@name='Element']"
 	[global::Android.Runtime.Register ("org/jcodec/containers/mkv/ebml/Element", DoNotGenerateAcw=true)]
 	public abstract partial class Element : global::Java.Lang.Object {
+		protected Element (IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mkv.ebml']/class[@name='FloatElement']"

@@ -5,7 +5,7 @@ using Android.Runtime;
 
 namespace JCodec.Containers.Mkv.Elements {
     [global::Android.Runtime.Register ("org/jcodec/containers/mkv/elements/Track", DoNotGenerateAcw=true)]
-    public class Track : global::Java.Lang.Object {
+    public partial class Track : global::Java.Lang.Object {
         static IntPtr audioBitDepth_jfieldId;
 
         [global::Android.Runtime.Register ("audioBitDepth")]

@@ -4,7 +4,7 @@ using Android.Runtime;
 namespace JCodec.Containers.Mkv.Elements {
     // Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mkv.elements']/class[@name='TrackEntry']"
     [global::Android.Runtime.Register ("org/jcodec/containers/mkv/elements/TrackEntry", DoNotGenerateAcw=true)]
-    public class TrackEntry : global::JCodec.Containers.Mkv.Ebml.MasterElement {
+    public partial class TrackEntry : global::JCodec.Containers.Mkv.Ebml.MasterElement {
 
         internal static IntPtr java_class_handle;
         internal static IntPtr class_ref {

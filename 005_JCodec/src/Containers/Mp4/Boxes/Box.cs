@@ -4,7 +4,7 @@ using Android.Runtime;
 namespace JCodec.Containers.Mp4.Boxes
 {
 	[Register("org/jcodec/containers/mp4/boxes/Box", DoNotGenerateAcw = true)]
-	public abstract class Box : Java.Lang.Object
+	public abstract partial class Box : Java.Lang.Object
 	{
 		internal static IntPtr java_class_handle;
 		static IntPtr id_ctor_Lorg_jcodec_containers_mp4_boxes_Header_;

@@ -27,7 +27,7 @@ namespace JCodec.Containers.Mp4.Boxes {
 	}
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.boxes']/class[@name='Box']"
 	[global::Android.Runtime.Register ("org/jcodec/containers/mp4/boxes/Box", DoNotGenerateAcw=true)]
-	public partial class Box : global::Java.Lang.Object {
+	public abstract partial class Box : global::Java.Lang.Object {
 	}
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.boxes']/class[@name='BoxFactory']"
@@ -194,7 +194,7 @@ namespace JCodec.Containers.Mp4.Boxes {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.boxes']/class[@name='MediaInfoBox']"
 	[global::Android.Runtime.Register ("org/jcodec/containers/mp4/boxes/MediaInfoBox", DoNotGenerateAcw=true)]
-	public partial class MediaInfoBox : global::Java.Lang.Object {
+	public partial class MediaInfoBox : global::JCodec.Containers.Mp4.Boxes.NodeBox {
 
 	}
 
@@ -244,6 +244,7 @@ namespace JCodec.Containers.Mp4.Boxes {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.boxes']/class[@name='SampleEntry']"
 	[global::Android.Runtime.Register ("org/jcodec/containers/mp4/boxes/SampleEntry", DoNotGenerateAcw=true)]
 	public abstract partial class SampleEntry : JCodec.Containers.Mp4.Boxes.NodeBox {
+		protected SampleEntry (IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) {}
 	}
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.boxes']/class[@name='SampleSizesBox']"

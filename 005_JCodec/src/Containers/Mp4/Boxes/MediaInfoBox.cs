@@ -3,7 +3,7 @@ using Android.Runtime;
 
 namespace JCodec.Containers.Mp4.Boxes {
 	[global::Android.Runtime.Register ("org/jcodec/containers/mp4/boxes/MediaInfoBox", DoNotGenerateAcw=true)]
-	public class MediaInfoBox : global::JCodec.Containers.Mp4.Boxes.NodeBox {
+	public partial class MediaInfoBox : global::JCodec.Containers.Mp4.Boxes.NodeBox {
 		internal new static IntPtr java_class_handle;
 		internal new static IntPtr class_ref {
 			get {

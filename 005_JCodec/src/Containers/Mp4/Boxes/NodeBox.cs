@@ -5,7 +5,7 @@ using Android.Runtime;
 namespace JCodec.Containers.Mp4.Boxes
 {
 	[Register ("org/jcodec/containers/mp4/boxes/NodeBox", DoNotGenerateAcw = true)]
-	public class NodeBox : global::JCodec.Containers.Mp4.Boxes.Box
+	public partial class NodeBox : global::JCodec.Containers.Mp4.Boxes.Box
 	{
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

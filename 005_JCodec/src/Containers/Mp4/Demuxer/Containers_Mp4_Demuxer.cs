@@ -5,12 +5,12 @@ namespace JCodec.Containers.Mp4.Demuxer {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.demuxer']/class[@name='AbstractMP4DemuxerTrack']"
 	[global::Android.Runtime.Register ("org/jcodec/containers/mp4/demuxer/AbstractMP4DemuxerTrack", DoNotGenerateAcw=true)]
-	public partial class AbstractMP4DemuxerTrack : global::Java.Lang.Object {
+	public abstract partial class AbstractMP4DemuxerTrack : global::Java.Lang.Object {
 	}
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.demuxer']/class[@name='FramesMP4DemuxerTrack']"
 	[global::Android.Runtime.Register ("org/jcodec/containers/mp4/demuxer/FramesMP4DemuxerTrack", DoNotGenerateAcw=true)]
-	public sealed partial class FramesMP4DemuxerTrack : global::Java.Lang.Object {
+	public partial class FramesMP4DemuxerTrack : AbstractMP4DemuxerTrack {
 	}
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.demuxer']/class[@name='MP4Demuxer']"

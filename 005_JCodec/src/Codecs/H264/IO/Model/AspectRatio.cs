@@ -3,7 +3,7 @@ using Android.Runtime;
 
 namespace JCodec.Codecs.H264.IO.Model {
 	[Register ("org/jcodec/codecs/h264/io/model/AspectRatio", DoNotGenerateAcw=true)]
-	public class AspectRatio : global::Java.Lang.Object {
+	public partial class AspectRatio : global::Java.Lang.Object {
 
 		static IntPtr Extended_SAR_jfieldId;
 

@@ -5,7 +5,7 @@ namespace JCodec.Codecs.H264.IO.Model {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.h264.io.model']/class[@name='AspectRatio']"
 	[global::Android.Runtime.Register ("org/jcodec/codecs/h264/io/model/AspectRatio", DoNotGenerateAcw=true)]
-	public sealed partial class AspectRatio : global::Java.Lang.Object {
+	public partial class AspectRatio : global::Java.Lang.Object {
 
 	}
 
@@ -113,7 +113,7 @@ namespace JCodec.Codecs.H264.IO.Model {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.h264.io.model']/class[@name='SliceType']"
 	[global::Android.Runtime.Register ("org/jcodec/codecs/h264/io/model/SliceType", DoNotGenerateAcw=true)]
-	public sealed partial class SliceType : global::Java.Lang.Object {
+	public sealed partial class SliceType : global::Java.Lang.Enum {
 
 
 	}

@@ -4,7 +4,7 @@ namespace Privelia.Mobile.Forms
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using Extensions;
+    using Mobile.Extensions;
     using Microsoft.AspNet.SignalR.Client;
     using Mobile.Services.Contracts;
     using Model;

@@ -10,17 +10,8 @@ namespace Xamarin.Forms
     /// </summary>
     public class Easing
     {
-        public static readonly Easing Linear = new Easing(x => x);
-        public static readonly Easing SinIn = new Easing(x => 1 - Math.Cos(x * Math.PI / 2));
-        public static readonly Easing SinOut = new Easing(x => Math.Sin(x * Math.PI / 2));
-        public static readonly Easing SinInOut = new Easing(x => -Math.Cos(Math.PI * x) / 2 + 0.5);
-        public static readonly Easing CubicIn = new Easing(x => x * x * x);
-        public static readonly Easing CubicOut = new Easing(x => Math.Pow(x - 1, 3) + 1);
         public static readonly Easing CubicInOut = new Easing(x => x < 0.5 ? Math.Pow(x * 2, 3) / 2 : (Math.Pow((x - 1) * 2, 3) + 2) / 2);
-        public static readonly Easing BounceIn = new Easing(x => 1 - BounceOut.Ease(1 - x));
         public static readonly Easing BounceOut = new Easing(x => x < 1 / 2.75 ? 7.5625 * x * x : x < 2 / 2.75 ? 7.5625 * (x -= 1.5 / 2.75) * x + 0.75 : x < 2.5 / 2.75 ? 7.5625 * (x -= 2.25 / 2.75) * x + 0.9375 : 7.5625 * (x -= 2.625 / 2.75) * x + 0.984375);
-        public static readonly Easing SpringIn = new Easing(x => x * x * ((1.70158 + 1) * x - 1.70158));
-        public static readonly Easing SpringOut = new Easing(x => (x - 1) * (x - 1) * ((1.70158 + 1) * (x - 1) + 1.70158) + 1);
 
         private readonly Func<double, double> easingFunc;
 
@@ -57,18 +48,6 @@ namespace Xamarin.Forms
         public void Add(double beginAt, double finishAt, Animation animation)
         {
             this.children.Add(animation);
-        }
-
-        public Animation Insert(double beginAt, double finishAt, Animation animation)
-        {
-            this.Add(beginAt, finishAt, animation);
-            return this;
-        }
-
-        public Animation WithConcurrent(Animation animation, double beginAt = 0, double finishAt = 1)
-        {
-            this.Add(beginAt, finishAt, animation);
-            return this;
         }
 
         /// <summary>
@@ -112,11 +91,6 @@ namespace Xamarin.Forms
             return Task.FromResult(false);
         }
 
-        public static Task<bool> RelScaleTo(this VisualElement view, double dscale, uint length = 250, Easing easing = null)
-        {
-            return view.ScaleTo(view.Scale + dscale, length, easing);
-        }
-
         public static Task<bool> TranslateTo(this VisualElement view, double x, double y, uint length = 250, Easing easing = null)
         {
             view.TranslationX = x;
@@ -130,19 +104,10 @@ namespace Xamarin.Forms
             return Task.FromResult(false);
         }
 
-        public static Task<bool> RelRotateTo(this VisualElement view, double drotation, uint length = 250, Easing easing = null)
-        {
-            return view.RotateTo(view.Rotation + drotation, length, easing);
-        }
-
         public static Task<bool> LayoutTo(this VisualElement view, Rectangle bounds, uint length = 250, Easing easing = null)
         {
             view.Layout(bounds);
             return Task.FromResult(false);
-        }
-
-        public static void CancelAnimations(VisualElement view)
-        {
         }
     }
 }

@@ -62,8 +62,6 @@ namespace Xamarin.Forms
             set { this.resources = value; }
         }
 
-        public IDictionary<string, object> Properties { get; } = new Dictionary<string, object>();
-
         /// <summary>
         /// Gets the modal stack: the main page, then the modal pages from the oldest.
         /// </summary>
@@ -73,11 +71,6 @@ namespace Xamarin.Forms
         /// Gets the page the user sees: the top modal page or the main page, down to the current page of navigation and carousel pages.
         /// </summary>
         public Page ShownPage => this.shown.LastOrDefault();
-
-        public Task SavePropertiesAsync()
-        {
-            return Task.CompletedTask;
-        }
 
         /// <summary>
         /// Starts the app (the platform calls it once the app is loaded).

@@ -93,7 +93,7 @@ namespace Xamarin.Forms
             this.SetValueCore(property, value, ValueSource.Local, null);
         }
 
-        public void SetValue(BindablePropertyKey propertyKey, object value)
+        protected void SetValue(BindablePropertyKey propertyKey, object value)
         {
             this.SetValueCore(propertyKey.BindableProperty, value, ValueSource.Local, null);
         }
@@ -138,23 +138,6 @@ namespace Xamarin.Forms
             }
         }
 
-        /// <summary>
-        /// Gets whether a property has a value set on this object (locally, by a style, a binding or inheritance).
-        /// </summary>
-        public bool IsSet(BindableProperty property)
-        {
-            var slot = this.GetSlot(property, false);
-            return slot != null && slot.Source != ValueSource.Default;
-        }
-
-        /// <summary>
-        /// Gets the binding set on a property, if any.
-        /// </summary>
-        public BindingBase GetBinding(BindableProperty property)
-        {
-            return this.GetSlot(property, false)?.Expression?.Binding;
-        }
-
         internal void SetValueFromStyle(BindableProperty property, object value)
         {
             this.SetValueCore(property, value, ValueSource.Style, null);
@@ -189,20 +172,12 @@ namespace Xamarin.Forms
             this.PropertyChanging?.Invoke(this, new PropertyChangingEventArgs(propertyName));
         }
 
-        protected void ApplyBindings()
+        private void ApplyBindings()
         {
             var context = this.BindingContext;
             foreach (var pair in this.slots.Where(s => s.Value.Expression != null && s.Key != BindingContextProperty).ToList())
             {
                 pair.Value.Expression.Apply(context);
-            }
-        }
-
-        protected void UnapplyBindings()
-        {
-            foreach (var slot in this.slots.Values.Where(s => s.Expression != null).ToList())
-            {
-                slot.Expression.Unapply();
             }
         }
 

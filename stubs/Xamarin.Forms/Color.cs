@@ -31,17 +31,7 @@ namespace Xamarin.Forms
 
         public static Color Black => new Color(0, 0, 0);
 
-        public static Color White => new Color(1, 1, 1);
-
         public static Color Red => new Color(1, 0, 0);
-
-        public static Color Green => new Color(0, 0.5, 0);
-
-        public static Color Blue => new Color(0, 0, 1);
-
-        public static Color Gray => FromRgb(128, 128, 128);
-
-        public static Color Yellow => new Color(1, 1, 0);
 
         public double R { get; }
 
@@ -58,11 +48,7 @@ namespace Xamarin.Forms
 
         public static Color FromRgba(double r, double g, double b, double a) => new Color(r, g, b, a);
 
-        public static Color FromRgb(double r, double g, double b) => new Color(r, g, b);
-
         public static Color FromRgba(int r, int g, int b, int a) => new Color(r / 255.0, g / 255.0, b / 255.0, a / 255.0);
-
-        public static Color FromRgb(int r, int g, int b) => FromRgba(r, g, b, 255);
 
         /// <summary>
         /// Reads #RGB, #ARGB, #RRGGBB or #AARRGGBB.
@@ -81,8 +67,6 @@ namespace Xamarin.Forms
         }
 
         public Color MultiplyAlpha(double alpha) => new Color(this.R, this.G, this.B, this.A * alpha);
-
-        public Color WithAlpha(double alpha) => new Color(this.R, this.G, this.B, alpha);
 
         public static bool operator ==(Color left, Color right) => left.Equals(right);
 

@@ -1,9 +1,7 @@
-// Stand-in for the Xamarin.Forms controls (Label, Button, Entry, Editor, Image, Switch, Slider, DatePicker, Picker, ProgressBar, ActivityIndicator, BoxView, WebView): their properties and events, without drawing.
+// Stand-in for the Xamarin.Forms controls (Label, Button, Entry, Editor, Image, Slider, DatePicker, ProgressBar, ActivityIndicator, BoxView, HtmlWebViewSource): their properties and events, without drawing.
 namespace Xamarin.Forms
 {
     using System;
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
     using System.Windows.Input;
 
     /// <summary>
@@ -44,12 +42,6 @@ namespace Xamarin.Forms
             set { this.SetValue(FontSizeProperty, value); }
         }
 
-        public FontAttributes FontAttributes
-        {
-            get { return (FontAttributes)this.GetValue(FontAttributesProperty); }
-            set { this.SetValue(FontAttributesProperty, value); }
-        }
-
         public TextAlignment XAlign
         {
             get { return (TextAlignment)this.GetValue(XAlignProperty); }
@@ -78,6 +70,7 @@ namespace Xamarin.Forms
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create("TextColor", typeof(Color), typeof(Button), Color.Default);
         public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create("FontFamily", typeof(string), typeof(Button), null);
         public static readonly BindableProperty FontSizeProperty = BindableProperty.Create("FontSize", typeof(double), typeof(Button), -1.0);
+        public static readonly BindableProperty ImageProperty = BindableProperty.Create("Image", typeof(FileImageSource), typeof(Button), null);
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create("CommandParameter", typeof(object), typeof(Button), null, propertyChanged: (b, o, n) => ((Button)b).CommandCanExecuteChanged(b, EventArgs.Empty));
         public static readonly BindableProperty CommandProperty = BindableProperty.Create("Command", typeof(ICommand), typeof(Button), null, propertyChanging: (b, o, n) => ((Button)b).CommandChanging((ICommand)o), propertyChanged: (b, o, n) => ((Button)b).CommandChanged((ICommand)n));
 
@@ -105,30 +98,6 @@ namespace Xamarin.Forms
         {
             get { return (double)this.GetValue(FontSizeProperty); }
             set { this.SetValue(FontSizeProperty, value); }
-        }
-
-        public FontAttributes FontAttributes
-        {
-            get { return (FontAttributes)this.GetValue(FontAttributesProperty); }
-            set { this.SetValue(FontAttributesProperty, value); }
-        }
-
-        public Color BorderColor
-        {
-            get { return (Color)this.GetValue(BorderColorProperty); }
-            set { this.SetValue(BorderColorProperty, value); }
-        }
-
-        public int BorderRadius
-        {
-            get { return (int)this.GetValue(BorderRadiusProperty); }
-            set { this.SetValue(BorderRadiusProperty, value); }
-        }
-
-        public double BorderWidth
-        {
-            get { return (double)this.GetValue(BorderWidthProperty); }
-            set { this.SetValue(BorderWidthProperty, value); }
         }
 
         public FileImageSource Image
@@ -223,20 +192,10 @@ namespace Xamarin.Forms
         public static Keyboard Default { get; } = new Keyboard();
 
         public static Keyboard Email { get; } = new Keyboard();
-
-        public static Keyboard Text { get; } = new Keyboard();
-
-        public static Keyboard Url { get; } = new Keyboard();
-
-        public static Keyboard Numeric { get; } = new Keyboard();
-
-        public static Keyboard Telephone { get; } = new Keyboard();
-
-        public static Keyboard Chat { get; } = new Keyboard();
     }
 
     /// <summary>
-    /// The text, colour and font that entries and editors share.
+    /// What entries and editors share: the keyboard and the TextChanged event.
     /// </summary>
     public abstract class InputView : View
     {
@@ -244,20 +203,10 @@ namespace Xamarin.Forms
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
-        public event EventHandler Completed;
-
         public Keyboard Keyboard
         {
             get { return (Keyboard)this.GetValue(KeyboardProperty); }
             set { this.SetValue(KeyboardProperty, value); }
-        }
-
-        /// <summary>
-        /// Reports that the user finished the text (the keyboard's done key).
-        /// </summary>
-        public void SendCompleted()
-        {
-            this.Completed?.Invoke(this, EventArgs.Empty);
         }
 
         internal static BindableProperty CreateText(Type owner)
@@ -275,10 +224,6 @@ namespace Xamarin.Forms
         public static readonly BindableProperty PlaceholderProperty = BindableProperty.Create("Placeholder", typeof(string), typeof(Entry), null);
         public static readonly BindableProperty IsPasswordProperty = BindableProperty.Create("IsPassword", typeof(bool), typeof(Entry), false);
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create("TextColor", typeof(Color), typeof(Entry), Color.Default);
-        public static readonly BindableProperty PlaceholderColorProperty = BindableProperty.Create("PlaceholderColor", typeof(Color), typeof(Entry), Color.Default);
-        public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create("FontFamily", typeof(string), typeof(Entry), null);
-        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create("FontSize", typeof(double), typeof(Entry), -1.0);
-        public static readonly BindableProperty XAlignProperty = BindableProperty.Create("XAlign", typeof(TextAlignment), typeof(Entry), TextAlignment.Start);
 
         public string Text
         {
@@ -303,30 +248,6 @@ namespace Xamarin.Forms
             get { return (Color)this.GetValue(TextColorProperty); }
             set { this.SetValue(TextColorProperty, value); }
         }
-
-        public Color PlaceholderColor
-        {
-            get { return (Color)this.GetValue(PlaceholderColorProperty); }
-            set { this.SetValue(PlaceholderColorProperty, value); }
-        }
-
-        public string FontFamily
-        {
-            get { return (string)this.GetValue(FontFamilyProperty); }
-            set { this.SetValue(FontFamilyProperty, value); }
-        }
-
-        public double FontSize
-        {
-            get { return (double)this.GetValue(FontSizeProperty); }
-            set { this.SetValue(FontSizeProperty, value); }
-        }
-
-        public TextAlignment XAlign
-        {
-            get { return (TextAlignment)this.GetValue(XAlignProperty); }
-            set { this.SetValue(XAlignProperty, value); }
-        }
     }
 
     /// <summary>
@@ -336,8 +257,6 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty TextProperty = CreateText(typeof(Editor));
         public static readonly BindableProperty TextColorProperty = BindableProperty.Create("TextColor", typeof(Color), typeof(Editor), Color.Default);
-        public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create("FontFamily", typeof(string), typeof(Editor), null);
-        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create("FontSize", typeof(double), typeof(Editor), -1.0);
 
         public string Text
         {
@@ -350,18 +269,6 @@ namespace Xamarin.Forms
             get { return (Color)this.GetValue(TextColorProperty); }
             set { this.SetValue(TextColorProperty, value); }
         }
-
-        public string FontFamily
-        {
-            get { return (string)this.GetValue(FontFamilyProperty); }
-            set { this.SetValue(FontFamilyProperty, value); }
-        }
-
-        public double FontSize
-        {
-            get { return (double)this.GetValue(FontSizeProperty); }
-            set { this.SetValue(FontSizeProperty, value); }
-        }
     }
 
     /// <summary>
@@ -371,19 +278,7 @@ namespace Xamarin.Forms
     {
         public static ImageSource FromFile(string file) => new FileImageSource { File = file };
 
-        public static ImageSource FromUri(Uri uri) => new UriImageSource { Uri = uri };
-
-        public static implicit operator ImageSource(string source)
-        {
-            if (source == null)
-            {
-                return null;
-            }
-
-            return Uri.TryCreate(source, UriKind.Absolute, out var uri) && uri.Scheme != "file" ? FromUri(uri) : FromFile(source);
-        }
-
-        public static implicit operator ImageSource(Uri uri) => uri == null ? null : FromUri(uri);
+        public static implicit operator ImageSource(string source) => source == null ? null : FromFile(source);
     }
 
     /// <summary>
@@ -407,16 +302,6 @@ namespace Xamarin.Forms
     }
 
     /// <summary>
-    /// An image from an address.
-    /// </summary>
-    public sealed class UriImageSource : ImageSource
-    {
-        public Uri Uri { get; set; }
-
-        public override string ToString() => this.Uri?.ToString();
-    }
-
-    /// <summary>
     /// Shows an image.
     /// </summary>
     public class Image : View
@@ -434,35 +319,6 @@ namespace Xamarin.Forms
         {
             get { return (Aspect)this.GetValue(AspectProperty); }
             set { this.SetValue(AspectProperty, value); }
-        }
-    }
-
-    /// <summary>
-    /// Tells whether a switch was turned on.
-    /// </summary>
-    public class ToggledEventArgs : EventArgs
-    {
-        public ToggledEventArgs(bool value)
-        {
-            this.Value = value;
-        }
-
-        public bool Value { get; }
-    }
-
-    /// <summary>
-    /// An on/off switch.
-    /// </summary>
-    public class Switch : View
-    {
-        public static readonly BindableProperty IsToggledProperty = BindableProperty.Create("IsToggled", typeof(bool), typeof(Switch), false, BindingMode.TwoWay, propertyChanged: (b, o, n) => ((Switch)b).Toggled?.Invoke(b, new ToggledEventArgs((bool)n)));
-
-        public event EventHandler<ToggledEventArgs> Toggled;
-
-        public bool IsToggled
-        {
-            get { return (bool)this.GetValue(IsToggledProperty); }
-            set { this.SetValue(IsToggledProperty, value); }
         }
     }
 
@@ -491,17 +347,6 @@ namespace Xamarin.Forms
         public static readonly BindableProperty MaximumProperty = BindableProperty.Create("Maximum", typeof(double), typeof(Slider), 1.0);
         public static readonly BindableProperty ValueProperty = BindableProperty.Create("Value", typeof(double), typeof(Slider), 0.0, BindingMode.TwoWay, coerceValue: (b, v) => Math.Min(((Slider)b).Maximum, Math.Max(((Slider)b).Minimum, (double)v)), propertyChanged: (b, o, n) => ((Slider)b).ValueChanged?.Invoke(b, new ValueChangedEventArgs((double)o, (double)n)));
 
-        public Slider()
-        {
-        }
-
-        public Slider(double min, double max, double val)
-        {
-            this.Maximum = max;
-            this.Minimum = min;
-            this.Value = val;
-        }
-
         public event EventHandler<ValueChangedEventArgs> ValueChanged;
 
         public double Minimum
@@ -524,80 +369,16 @@ namespace Xamarin.Forms
     }
 
     /// <summary>
-    /// Tells the old and the new date of a date picker.
-    /// </summary>
-    public class DateChangedEventArgs : EventArgs
-    {
-        public DateChangedEventArgs(DateTime oldDate, DateTime newDate)
-        {
-            this.OldDate = oldDate;
-            this.NewDate = newDate;
-        }
-
-        public DateTime OldDate { get; }
-
-        public DateTime NewDate { get; }
-    }
-
-    /// <summary>
-    /// Chooses a date between a minimum and a maximum.
+    /// Chooses a date.
     /// </summary>
     public class DatePicker : View
     {
-        public static readonly BindableProperty FormatProperty = BindableProperty.Create("Format", typeof(string), typeof(DatePicker), "d");
-        public static readonly BindableProperty MinimumDateProperty = BindableProperty.Create("MinimumDate", typeof(DateTime), typeof(DatePicker), new DateTime(1900, 1, 1));
-        public static readonly BindableProperty MaximumDateProperty = BindableProperty.Create("MaximumDate", typeof(DateTime), typeof(DatePicker), new DateTime(2100, 12, 31));
-        public static readonly BindableProperty DateProperty = BindableProperty.Create("Date", typeof(DateTime), typeof(DatePicker), null, BindingMode.TwoWay, coerceValue: (b, v) => ((DateTime)v).Date, propertyChanged: (b, o, n) => ((DatePicker)b).DateSelected?.Invoke(b, new DateChangedEventArgs((DateTime)o, (DateTime)n)), defaultValueCreator: b => DateTime.Today);
-
-        public event EventHandler<DateChangedEventArgs> DateSelected;
-
-        public string Format
-        {
-            get { return (string)this.GetValue(FormatProperty); }
-            set { this.SetValue(FormatProperty, value); }
-        }
-
-        public DateTime MinimumDate
-        {
-            get { return (DateTime)this.GetValue(MinimumDateProperty); }
-            set { this.SetValue(MinimumDateProperty, value); }
-        }
-
-        public DateTime MaximumDate
-        {
-            get { return (DateTime)this.GetValue(MaximumDateProperty); }
-            set { this.SetValue(MaximumDateProperty, value); }
-        }
+        public static readonly BindableProperty DateProperty = BindableProperty.Create("Date", typeof(DateTime), typeof(DatePicker), null, BindingMode.TwoWay, coerceValue: (b, v) => ((DateTime)v).Date, defaultValueCreator: b => DateTime.Today);
 
         public DateTime Date
         {
             get { return (DateTime)this.GetValue(DateProperty); }
             set { this.SetValue(DateProperty, value); }
-        }
-    }
-
-    /// <summary>
-    /// Chooses one text of a list.
-    /// </summary>
-    public class Picker : View
-    {
-        public static readonly BindableProperty TitleProperty = BindableProperty.Create("Title", typeof(string), typeof(Picker), null);
-        public static readonly BindableProperty SelectedIndexProperty = BindableProperty.Create("SelectedIndex", typeof(int), typeof(Picker), -1, BindingMode.TwoWay, propertyChanged: (b, o, n) => ((Picker)b).SelectedIndexChanged?.Invoke(b, EventArgs.Empty));
-
-        public event EventHandler SelectedIndexChanged;
-
-        public IList<string> Items { get; } = new ObservableCollection<string>();
-
-        public string Title
-        {
-            get { return (string)this.GetValue(TitleProperty); }
-            set { this.SetValue(TitleProperty, value); }
-        }
-
-        public int SelectedIndex
-        {
-            get { return (int)this.GetValue(SelectedIndexProperty); }
-            set { this.SetValue(SelectedIndexProperty, value); }
         }
     }
 
@@ -612,12 +393,6 @@ namespace Xamarin.Forms
         {
             get { return (double)this.GetValue(ProgressProperty); }
             set { this.SetValue(ProgressProperty, value); }
-        }
-
-        public System.Threading.Tasks.Task<bool> ProgressTo(double value, uint length, Easing easing)
-        {
-            this.Progress = value;
-            return System.Threading.Tasks.Task.FromResult(true);
         }
     }
 
@@ -661,7 +436,6 @@ namespace Xamarin.Forms
     /// </summary>
     public abstract class WebViewSource : BindableObject
     {
-        public static implicit operator WebViewSource(string url) => new UrlWebViewSource { Url = url };
     }
 
     /// <summary>
@@ -672,27 +446,5 @@ namespace Xamarin.Forms
         public string Html { get; set; }
 
         public string BaseUrl { get; set; }
-    }
-
-    /// <summary>
-    /// Web content at an address.
-    /// </summary>
-    public class UrlWebViewSource : WebViewSource
-    {
-        public string Url { get; set; }
-    }
-
-    /// <summary>
-    /// Shows web content.
-    /// </summary>
-    public class WebView : View
-    {
-        public static readonly BindableProperty SourceProperty = BindableProperty.Create("Source", typeof(WebViewSource), typeof(WebView), null);
-
-        public WebViewSource Source
-        {
-            get { return (WebViewSource)this.GetValue(SourceProperty); }
-            set { this.SetValue(SourceProperty, value); }
-        }
     }
 }

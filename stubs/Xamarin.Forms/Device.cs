@@ -27,8 +27,6 @@ namespace Xamarin.Forms
 
         public static TargetPlatform OS => TargetPlatform.Android;
 
-        public static TargetIdiom Idiom => TargetIdiom.Phone;
-
         /// <summary>
         /// Gets the addresses the app opened with <see cref="OpenUri"/>, oldest first.
         /// </summary>
@@ -51,11 +49,6 @@ namespace Xamarin.Forms
         public static T OnPlatform<T>(T iOS, T Android, T WinPhone)
         {
             return Android;
-        }
-
-        public static void OnPlatform(Action iOS = null, Action Android = null, Action WinPhone = null, Action Default = null)
-        {
-            (Android ?? Default)?.Invoke();
         }
 
         /// <summary>
@@ -101,28 +94,6 @@ namespace Xamarin.Forms
             {
                 OpenedUriList.Add(uri);
             }
-        }
-
-        public static double GetNamedSize(NamedSize size, Type targetElementType)
-        {
-            switch (size)
-            {
-                case NamedSize.Micro:
-                    return 10;
-                case NamedSize.Small:
-                    return 14;
-                case NamedSize.Medium:
-                    return 17;
-                case NamedSize.Large:
-                    return 22;
-                default:
-                    return 14;
-            }
-        }
-
-        public static double GetNamedSize(NamedSize size, Element targetElement)
-        {
-            return GetNamedSize(size, targetElement?.GetType());
         }
     }
 }

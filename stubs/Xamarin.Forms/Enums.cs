@@ -35,13 +35,6 @@ namespace Xamarin.Forms
         Horizontal
     }
 
-    public enum ScrollOrientation
-    {
-        Vertical,
-        Horizontal,
-        Both
-    }
-
     public enum ScrollToPosition
     {
         MakeVisible,
@@ -70,35 +63,10 @@ namespace Xamarin.Forms
         Auto
     }
 
-    [Flags]
-    public enum FontAttributes
-    {
-        None = 0,
-        Bold = 1,
-        Italic = 2
-    }
-
-    public enum NamedSize
-    {
-        Default,
-        Micro,
-        Small,
-        Medium,
-        Large
-    }
-
     public enum Aspect
     {
         AspectFit,
         AspectFill,
         Fill
-    }
-
-    public enum TargetIdiom
-    {
-        Unsupported,
-        Phone,
-        Tablet,
-        Desktop
     }
 }

@@ -86,15 +86,11 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty PaddingProperty = BindableProperty.Create("Padding", typeof(Thickness), typeof(Layout), default(Thickness));
 
-        public event EventHandler ChildrenReordered;
-
         public Thickness Padding
         {
             get { return (Thickness)this.GetValue(PaddingProperty); }
             set { this.SetValue(PaddingProperty, value); }
         }
-
-        public bool IsClippedToBounds { get; set; }
 
         public void ForceLayout()
         {
@@ -105,18 +101,8 @@ namespace Xamarin.Forms
             this.MoveChild(view, int.MaxValue);
         }
 
-        public void LowerChild(View view)
-        {
-            this.MoveChild(view, 0);
-        }
-
         internal virtual void MoveChild(View view, int index)
         {
-        }
-
-        internal void OnChildrenReordered()
-        {
-            this.ChildrenReordered?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -146,7 +132,6 @@ namespace Xamarin.Forms
             if (view is T child && this.children.Contains(child))
             {
                 this.children.Move(child, Math.Min(index, this.children.Count - 1));
-                this.OnChildrenReordered();
             }
         }
     }
@@ -269,8 +254,6 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty RowProperty = BindableProperty.CreateAttached("Row", typeof(int), typeof(Grid), 0, propertyChanged: ParentArrange);
         public static readonly BindableProperty ColumnProperty = BindableProperty.CreateAttached("Column", typeof(int), typeof(Grid), 0, propertyChanged: ParentArrange);
-        public static readonly BindableProperty RowSpanProperty = BindableProperty.CreateAttached("RowSpan", typeof(int), typeof(Grid), 1, propertyChanged: ParentArrange);
-        public static readonly BindableProperty ColumnSpanProperty = BindableProperty.CreateAttached("ColumnSpan", typeof(int), typeof(Grid), 1, propertyChanged: ParentArrange);
         public static readonly BindableProperty RowSpacingProperty = BindableProperty.Create("RowSpacing", typeof(double), typeof(Grid), 6.0);
         public static readonly BindableProperty ColumnSpacingProperty = BindableProperty.Create("ColumnSpacing", typeof(double), typeof(Grid), 6.0);
 
@@ -279,7 +262,6 @@ namespace Xamarin.Forms
         {
             void Add(View view, int left, int top);
 
-            void Add(View view, int left, int right, int top, int bottom);
         }
 
         public new IGridList<View> Children => (IGridList<View>)base.Children;
@@ -308,14 +290,6 @@ namespace Xamarin.Forms
 
         public static void SetColumn(BindableObject bindable, int value) => bindable.SetValue(ColumnProperty, value);
 
-        public static int GetRowSpan(BindableObject bindable) => (int)bindable.GetValue(RowSpanProperty);
-
-        public static void SetRowSpan(BindableObject bindable, int value) => bindable.SetValue(RowSpanProperty, value);
-
-        public static int GetColumnSpan(BindableObject bindable) => (int)bindable.GetValue(ColumnSpanProperty);
-
-        public static void SetColumnSpan(BindableObject bindable, int value) => bindable.SetValue(ColumnSpanProperty, value);
-
         internal override ChildCollection<View> CreateChildren()
         {
             return new GridList(this);
@@ -325,17 +299,14 @@ namespace Xamarin.Forms
         {
             var inner = Arrangement.Inner(this, this.Padding);
             var visible = this.Children.Where(c => c.IsVisible).ToList();
-            var rows = Arrangement.Tracks(this.RowDefinitions.Select(r => r.Height).ToList(), visible, GetRow, GetRowSpan, c => c.HeightRequest, inner.Height, this.RowSpacing);
-            var columns = Arrangement.Tracks(this.ColumnDefinitions.Select(c => c.Width).ToList(), visible, GetColumn, GetColumnSpan, c => c.WidthRequest, inner.Width, this.ColumnSpacing);
+            var rows = Arrangement.Tracks(this.RowDefinitions.Select(r => r.Height).ToList(), visible, GetRow, c => c.HeightRequest, inner.Height, this.RowSpacing);
+            var columns = Arrangement.Tracks(this.ColumnDefinitions.Select(c => c.Width).ToList(), visible, GetColumn, c => c.WidthRequest, inner.Width, this.ColumnSpacing);
             foreach (var child in visible)
             {
                 int row = GetRow(child), column = GetColumn(child);
-                int rowEnd = Math.Min(rows.Length, row + Math.Max(1, GetRowSpan(child))), columnEnd = Math.Min(columns.Length, column + Math.Max(1, GetColumnSpan(child)));
                 var x = inner.X + columns.Take(column).Sum() + (column * this.ColumnSpacing);
                 var y = inner.Y + rows.Take(row).Sum() + (row * this.RowSpacing);
-                var width = columns.Skip(column).Take(columnEnd - column).Sum() + (Math.Max(0, columnEnd - column - 1) * this.ColumnSpacing);
-                var height = rows.Skip(row).Take(rowEnd - row).Sum() + (Math.Max(0, rowEnd - row - 1) * this.RowSpacing);
-                child.Layout(new Rectangle(x, y, width, height));
+                child.Layout(new Rectangle(x, y, columns[column], rows[row]));
             }
         }
 
@@ -348,15 +319,8 @@ namespace Xamarin.Forms
 
             public void Add(View view, int left, int top)
             {
-                this.Add(view, left, left + 1, top, top + 1);
-            }
-
-            public void Add(View view, int left, int right, int top, int bottom)
-            {
                 SetColumn(view, left);
                 SetRow(view, top);
-                SetColumnSpan(view, right - left);
-                SetRowSpan(view, bottom - top);
                 this.Add(view);
             }
         }
@@ -418,7 +382,6 @@ namespace Xamarin.Forms
     public class Frame : ContentView
     {
         public static readonly BindableProperty HasShadowProperty = BindableProperty.Create("HasShadow", typeof(bool), typeof(Frame), true);
-        public static readonly BindableProperty OutlineColorProperty = BindableProperty.Create("OutlineColor", typeof(Color), typeof(Frame), Color.Default);
 
         public Frame()
         {
@@ -431,11 +394,6 @@ namespace Xamarin.Forms
             set { this.SetValue(HasShadowProperty, value); }
         }
 
-        public Color OutlineColor
-        {
-            get { return (Color)this.GetValue(OutlineColorProperty); }
-            set { this.SetValue(OutlineColorProperty, value); }
-        }
     }
 
     /// <summary>
@@ -445,30 +403,16 @@ namespace Xamarin.Forms
     public class ScrollView : Layout
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create("Content", typeof(View), typeof(ScrollView), null, propertyChanged: (b, o, n) => ((Element)b).ReplaceChild((Element)o, (Element)n));
-        public static readonly BindableProperty OrientationProperty = BindableProperty.Create("Orientation", typeof(ScrollOrientation), typeof(ScrollView), ScrollOrientation.Vertical);
-
-        public event EventHandler<ScrolledEventArgs> Scrolled;
-
         public View Content
         {
             get { return (View)this.GetValue(ContentProperty); }
             set { this.SetValue(ContentProperty, value); }
         }
 
-        public ScrollOrientation Orientation
-        {
-            get { return (ScrollOrientation)this.GetValue(OrientationProperty); }
-            set { this.SetValue(OrientationProperty, value); }
-        }
-
         internal override void ArrangeChildren()
         {
             this.Content?.Layout(Arrangement.Inner(this, this.Padding));
         }
-
-        public double ScrollX { get; private set; }
-
-        public double ScrollY { get; private set; }
 
         /// <summary>
         /// Gets the element last scrolled to, and where it was placed.
@@ -477,37 +421,12 @@ namespace Xamarin.Forms
 
         public ScrollToPosition ScrolledToPosition { get; private set; }
 
-        public Task ScrollToAsync(double x, double y, bool animated)
-        {
-            this.ScrollX = x;
-            this.ScrollY = y;
-            this.Scrolled?.Invoke(this, new ScrolledEventArgs(x, y));
-            return Task.CompletedTask;
-        }
-
         public Task ScrollToAsync(Element element, ScrollToPosition position, bool animated)
         {
             this.ScrolledToElement = element;
             this.ScrolledToPosition = position;
-            this.Scrolled?.Invoke(this, new ScrolledEventArgs(this.ScrollX, this.ScrollY));
             return Task.CompletedTask;
         }
-    }
-
-    /// <summary>
-    /// Where a scroll view was scrolled to.
-    /// </summary>
-    public class ScrolledEventArgs : EventArgs
-    {
-        public ScrolledEventArgs(double x, double y)
-        {
-            this.ScrollX = x;
-            this.ScrollY = y;
-        }
-
-        public double ScrollX { get; }
-
-        public double ScrollY { get; }
     }
 
     /// <summary>
@@ -540,7 +459,7 @@ namespace Xamarin.Forms
         /// <summary>
         /// Sizes grid rows or columns: absolute ones as given, auto ones by their children's requests, star ones share the rest.
         /// </summary>
-        public static double[] Tracks(List<GridLength> definitions, List<View> children, Func<BindableObject, int> index, Func<BindableObject, int> span, Func<View, double> request, double length, double spacing)
+        public static double[] Tracks(List<GridLength> definitions, List<View> children, Func<BindableObject, int> index, Func<View, double> request, double length, double spacing)
         {
             var count = Math.Max(definitions.Count, children.Select(c => index(c) + 1).DefaultIfEmpty(1).Max());
             var tracks = Enumerable.Range(0, count).Select(i => i < definitions.Count ? definitions[i] : new GridLength(1, GridUnitType.Star)).ToList();
@@ -553,7 +472,7 @@ namespace Xamarin.Forms
                 }
                 else if (tracks[i].IsAuto)
                 {
-                    var requests = children.Where(c => index(c) == i && span(c) <= 1).Select(request).Where(r => r >= 0).ToList();
+                    var requests = children.Where(c => index(c) == i).Select(request).Where(r => r >= 0).ToList();
                     sizes[i] = requests.Count > 0 ? requests.Max() : 0;
                     tracks[i] = requests.Count > 0 ? tracks[i] : new GridLength(1, GridUnitType.Star);
                 }

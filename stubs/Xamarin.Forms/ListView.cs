@@ -15,11 +15,6 @@ namespace Xamarin.Forms
     {
         private readonly Func<object> loadTemplate;
 
-        public DataTemplate(Type type)
-            : this(() => Activator.CreateInstance(type))
-        {
-        }
-
         public DataTemplate(Func<object> loadTemplate)
         {
             this.loadTemplate = loadTemplate;
@@ -38,23 +33,9 @@ namespace Xamarin.Forms
     {
         public event EventHandler Tapped;
 
-        public event EventHandler Appearing;
-
-        public event EventHandler Disappearing;
-
         protected internal virtual void OnTapped()
         {
             this.Tapped?.Invoke(this, EventArgs.Empty);
-        }
-
-        internal void SendAppearing()
-        {
-            this.Appearing?.Invoke(this, EventArgs.Empty);
-        }
-
-        internal void SendDisappearing()
-        {
-            this.Disappearing?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -154,11 +135,9 @@ namespace Xamarin.Forms
         public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create("ItemTemplate", typeof(DataTemplate), typeof(ListView), null, propertyChanged: (b, o, n) => ((ListView)b).RemakeCells());
         public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create("SelectedItem", typeof(object), typeof(ListView), null, BindingMode.OneWayToSource, propertyChanged: (b, o, n) => ((ListView)b).ItemSelected?.Invoke(b, new SelectedItemChangedEventArgs(n)));
         public static readonly BindableProperty RowHeightProperty = BindableProperty.Create("RowHeight", typeof(int), typeof(ListView), -1);
-        public static readonly BindableProperty HasUnevenRowsProperty = BindableProperty.Create("HasUnevenRows", typeof(bool), typeof(ListView), false);
         public static readonly BindableProperty IsPullToRefreshEnabledProperty = BindableProperty.Create("IsPullToRefreshEnabled", typeof(bool), typeof(ListView), false);
         public static readonly BindableProperty IsRefreshingProperty = BindableProperty.Create("IsRefreshing", typeof(bool), typeof(ListView), false, BindingMode.TwoWay);
         public static readonly BindableProperty RefreshCommandProperty = BindableProperty.Create("RefreshCommand", typeof(ICommand), typeof(ListView), null);
-        public static readonly BindableProperty SeparatorColorProperty = BindableProperty.Create("SeparatorColor", typeof(Color), typeof(ListView), Color.Default);
 
         private readonly List<Cell> cells = new List<Cell>();
 
@@ -192,12 +171,6 @@ namespace Xamarin.Forms
             set { this.SetValue(RowHeightProperty, value); }
         }
 
-        public bool HasUnevenRows
-        {
-            get { return (bool)this.GetValue(HasUnevenRowsProperty); }
-            set { this.SetValue(HasUnevenRowsProperty, value); }
-        }
-
         public bool IsPullToRefreshEnabled
         {
             get { return (bool)this.GetValue(IsPullToRefreshEnabledProperty); }
@@ -214,12 +187,6 @@ namespace Xamarin.Forms
         {
             get { return (ICommand)this.GetValue(RefreshCommandProperty); }
             set { this.SetValue(RefreshCommandProperty, value); }
-        }
-
-        public Color SeparatorColor
-        {
-            get { return (Color)this.GetValue(SeparatorColorProperty); }
-            set { this.SetValue(SeparatorColorProperty, value); }
         }
 
         /// <summary>
@@ -244,10 +211,6 @@ namespace Xamarin.Forms
         public void EndRefresh()
         {
             this.IsRefreshing = false;
-        }
-
-        public void ScrollTo(object item, ScrollToPosition position, bool animated)
-        {
         }
 
         /// <summary>
@@ -283,7 +246,6 @@ namespace Xamarin.Forms
             {
                 this.cells.Remove(cell);
                 this.RemoveLogicalChild(cell);
-                cell.SendDisappearing();
             }
 
             this.MakeCells();
@@ -302,7 +264,6 @@ namespace Xamarin.Forms
             {
                 this.cells.Remove(cell);
                 this.RemoveLogicalChild(cell);
-                cell.SendDisappearing();
             }
 
             for (var i = 0; i < items.Count; i++)
@@ -323,9 +284,8 @@ namespace Xamarin.Forms
                 else
                 {
                     cell = this.CreateCell(items[i]);
-                    this.InsertLogicalChild(i, cell);
                     cell.BindingContext = items[i];
-                    cell.SendAppearing();
+                    this.InsertLogicalChild(i, cell);
                 }
 
                 this.cells.Insert(i, cell);

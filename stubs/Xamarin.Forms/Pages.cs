@@ -108,7 +108,6 @@ namespace Xamarin.Forms
         public static readonly BindableProperty IsBusyProperty = BindableProperty.Create("IsBusy", typeof(bool), typeof(Page), false);
         public static readonly BindableProperty PaddingProperty = BindableProperty.Create("Padding", typeof(Thickness), typeof(Page), default(Thickness));
         public static readonly BindableProperty IconProperty = BindableProperty.Create("Icon", typeof(FileImageSource), typeof(Page), null);
-        public static readonly BindableProperty BackgroundImageProperty = BindableProperty.Create("BackgroundImage", typeof(string), typeof(Page), null);
 
         /// <summary>
         /// The size of the screen that pages get.
@@ -143,12 +142,6 @@ namespace Xamarin.Forms
         {
             get { return (FileImageSource)this.GetValue(IconProperty); }
             set { this.SetValue(IconProperty, value); }
-        }
-
-        public string BackgroundImage
-        {
-            get { return (string)this.GetValue(BackgroundImageProperty); }
-            set { this.SetValue(BackgroundImageProperty, value); }
         }
 
         public Task DisplayAlert(string title, string message, string cancel)
@@ -265,9 +258,7 @@ namespace Xamarin.Forms
     public class NavigationPage : Page
     {
         public static readonly BindableProperty HasNavigationBarProperty = BindableProperty.CreateAttached("HasNavigationBar", typeof(bool), typeof(NavigationPage), true);
-        public static readonly BindableProperty HasBackButtonProperty = BindableProperty.CreateAttached("HasBackButton", typeof(bool), typeof(NavigationPage), true);
         public static readonly BindableProperty BarBackgroundColorProperty = BindableProperty.Create("BarBackgroundColor", typeof(Color), typeof(NavigationPage), Color.Default);
-        public static readonly BindableProperty BarTextColorProperty = BindableProperty.Create("BarTextColor", typeof(Color), typeof(NavigationPage), Color.Default);
 
         private static readonly BindablePropertyKey CurrentPagePropertyKey = BindableProperty.CreateReadOnly("CurrentPage", typeof(Page), typeof(NavigationPage), null);
 
@@ -284,20 +275,10 @@ namespace Xamarin.Forms
             this.Insert(0, root);
         }
 
-        public event EventHandler<NavigationEventArgs> Pushed;
-
-        public event EventHandler<NavigationEventArgs> Popped;
-
         public Color BarBackgroundColor
         {
             get { return (Color)this.GetValue(BarBackgroundColorProperty); }
             set { this.SetValue(BarBackgroundColorProperty, value); }
-        }
-
-        public Color BarTextColor
-        {
-            get { return (Color)this.GetValue(BarTextColorProperty); }
-            set { this.SetValue(BarTextColorProperty, value); }
         }
 
         public Page CurrentPage => (Page)this.GetValue(CurrentPageProperty);
@@ -308,10 +289,6 @@ namespace Xamarin.Forms
 
         public static void SetHasNavigationBar(BindableObject page, bool value) => page.SetValue(HasNavigationBarProperty, value);
 
-        public static bool GetHasBackButton(BindableObject page) => (bool)page.GetValue(HasBackButtonProperty);
-
-        public static void SetHasBackButton(BindableObject page, bool value) => page.SetValue(HasBackButtonProperty, value);
-
         public Task PushAsync(Page page) => this.PushAsync(page, true);
 
         public Task<Page> PopAsync() => this.PopAsync(true);
@@ -321,7 +298,6 @@ namespace Xamarin.Forms
         internal Task PushAsync(Page page, bool animated)
         {
             this.Insert(this.stack.Count, page);
-            this.Pushed?.Invoke(this, new NavigationEventArgs(page));
             return Task.CompletedTask;
         }
 
@@ -334,7 +310,6 @@ namespace Xamarin.Forms
 
             var page = this.stack[this.stack.Count - 1];
             this.RemovePage(page);
-            this.Popped?.Invoke(this, new NavigationEventArgs(page));
             return Task.FromResult(page);
         }
 
@@ -399,19 +374,6 @@ namespace Xamarin.Forms
             this.ArrangeIfSized();
             Application.Current?.UpdateShownPages();
         }
-    }
-
-    /// <summary>
-    /// Names the page that was pushed or popped.
-    /// </summary>
-    public class NavigationEventArgs : EventArgs
-    {
-        public NavigationEventArgs(Page page)
-        {
-            this.Page = page;
-        }
-
-        public Page Page { get; }
     }
 
     /// <summary>

@@ -74,38 +74,18 @@ namespace Xamarin.Forms
 
         public Type TargetType { get; }
 
-        public Style BasedOn { get; set; }
-
         public IList<Setter> Setters { get; } = new List<Setter>();
 
         internal static void Switch(VisualElement element, Style oldStyle, Style newStyle)
         {
-            for (var style = oldStyle; style != null; style = style.BasedOn)
+            foreach (var setter in oldStyle?.Setters ?? new Setter[0])
             {
-                foreach (var setter in style.Setters)
-                {
-                    element.ClearValueFromStyle(setter.Property);
-                }
+                element.ClearValueFromStyle(setter.Property);
             }
 
-            var chain = new List<Style>();
-            for (var style = newStyle; style != null; style = style.BasedOn)
+            foreach (var setter in newStyle?.Setters ?? new Setter[0])
             {
-                chain.Insert(0, style);
-            }
-
-            var applied = new Dictionary<BindableProperty, object>();
-            foreach (var style in chain)
-            {
-                foreach (var setter in style.Setters)
-                {
-                    applied[setter.Property] = setter.Value;
-                }
-            }
-
-            foreach (var pair in applied)
-            {
-                element.SetValueFromStyle(pair.Key, pair.Value);
+                element.SetValueFromStyle(setter.Property, setter.Value);
             }
         }
     }

@@ -102,68 +102,14 @@ namespace Xamarin.Forms
                 return new Rectangle(n[0], n[1], n[2], n[3]);
             }
 
-            if (type == typeof(Point))
-            {
-                var n = Numbers(value);
-                return new Point(n[0], n[1]);
-            }
-
-            if (type == typeof(Size))
-            {
-                var n = Numbers(value);
-                return new Size(n[0], n[1]);
-            }
-
             if (type == typeof(GridLength))
             {
                 return GridLengthFromString(value);
             }
 
-            if (type == typeof(RowDefinitionCollection))
-            {
-                var rows = new RowDefinitionCollection();
-                foreach (var part in value.Split(','))
-                {
-                    rows.Add(new RowDefinition { Height = GridLengthFromString(part.Trim()) });
-                }
-
-                return rows;
-            }
-
-            if (type == typeof(ColumnDefinitionCollection))
-            {
-                var columns = new ColumnDefinitionCollection();
-                foreach (var part in value.Split(','))
-                {
-                    columns.Add(new ColumnDefinition { Width = GridLengthFromString(part.Trim()) });
-                }
-
-                return columns;
-            }
-
             if (type == typeof(ImageSource))
             {
                 return (ImageSource)value;
-            }
-
-            if (type == typeof(WebViewSource))
-            {
-                return new UrlWebViewSource { Url = value };
-            }
-
-            if (type == typeof(Uri))
-            {
-                return new Uri(value, UriKind.RelativeOrAbsolute);
-            }
-
-            if (type == typeof(TimeSpan))
-            {
-                return TimeSpan.Parse(value, CultureInfo.InvariantCulture);
-            }
-
-            if (type == typeof(DateTime))
-            {
-                return DateTime.Parse(value, CultureInfo.InvariantCulture);
             }
 
             if (type == typeof(LayoutOptions) || type == typeof(Keyboard))

@@ -32,9 +32,6 @@ namespace Xamarin.Forms
         public static readonly BindableProperty TranslationYProperty = BindableProperty.Create("TranslationY", typeof(double), typeof(VisualElement), 0.0);
         public static readonly BindableProperty RotationProperty = BindableProperty.Create("Rotation", typeof(double), typeof(VisualElement), 0.0);
         public static readonly BindableProperty ScaleProperty = BindableProperty.Create("Scale", typeof(double), typeof(VisualElement), 1.0);
-        public static readonly BindableProperty AnchorXProperty = BindableProperty.Create("AnchorX", typeof(double), typeof(VisualElement), 0.5);
-        public static readonly BindableProperty AnchorYProperty = BindableProperty.Create("AnchorY", typeof(double), typeof(VisualElement), 0.5);
-        public static readonly BindableProperty InputTransparentProperty = BindableProperty.Create("InputTransparent", typeof(bool), typeof(VisualElement), false);
         public static readonly BindableProperty StyleProperty = BindableProperty.Create("Style", typeof(Style), typeof(VisualElement), null, propertyChanged: (b, o, n) => Style.Switch((VisualElement)b, (Style)o, (Style)n));
 
         private static readonly BindablePropertyKey XPropertyKey = BindableProperty.CreateReadOnly("X", typeof(double), typeof(VisualElement), 0.0);
@@ -128,24 +125,6 @@ namespace Xamarin.Forms
         {
             get { return (double)this.GetValue(ScaleProperty); }
             set { this.SetValue(ScaleProperty, value); }
-        }
-
-        public double AnchorX
-        {
-            get { return (double)this.GetValue(AnchorXProperty); }
-            set { this.SetValue(AnchorXProperty, value); }
-        }
-
-        public double AnchorY
-        {
-            get { return (double)this.GetValue(AnchorYProperty); }
-            set { this.SetValue(AnchorYProperty, value); }
-        }
-
-        public bool InputTransparent
-        {
-            get { return (bool)this.GetValue(InputTransparentProperty); }
-            set { this.SetValue(InputTransparentProperty, value); }
         }
 
         public Style Style

@@ -86,7 +86,7 @@ namespace Privelia.Mobile.Droid.Tests
             {
                 Application.Current = new Application();
                 Application.Current.Resources["DarkestColor"] = Color.Black;
-                Application.Current.Resources["WhiteColor"] = Color.White;
+                Application.Current.Resources["WhiteColor"] = Color.Red;
                 var swipes = 0;
                 var tile = new VideoTile { AllowedSwipeDirection = SwipeGestureDirection.Left, SwipeCommand = new Command(() => swipes++) };
                 var renderer = new VideoTileRenderer();

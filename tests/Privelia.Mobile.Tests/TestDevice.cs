@@ -1,6 +1,7 @@
 namespace Privelia.Mobile.Tests
 {
     using System;
+    using System.IO;
     using System.Net.Http;
     using System.Threading;
     using System.Threading.Tasks;
@@ -14,10 +15,10 @@ namespace Privelia.Mobile.Tests
     using XLabs.Platform.Services;
 
     /// <summary>
-    /// The platform part the tests put under the app: a device whose network can go down, an account store in memory
-    /// and a plain HTTP handler.
+    /// The platform part the tests put under the app: a device whose network can go down, an account store in memory,
+    /// a plain HTTP handler and the files of the machine.
     /// </summary>
-    public sealed class TestDevice : ILocalAccountCacheService, IHttpProgressMessageHandler
+    public sealed class TestDevice : ILocalAccountCacheService, IHttpProgressMessageHandler, ILocalFileService
     {
         private AccountDetails accountDetails;
 
@@ -37,6 +38,11 @@ namespace Privelia.Mobile.Tests
         public ConnectorClient ConnectorClient { get; private set; }
 
         public HttpMessageHandler MessageHandler { get; } = new HttpClientHandler();
+
+        public string SqliteFilename
+        {
+            get { throw new NotSupportedException(); }
+        }
 
         public void GoOffline()
         {
@@ -70,6 +76,36 @@ namespace Privelia.Mobile.Tests
 
         public void RegisterForNextRequestProgress(ProgressDelegate callback)
         {
+        }
+
+        public Stream GetFileStream(string filePath)
+        {
+            return File.OpenRead(filePath);
+        }
+
+        public string GetLocalFileName(string filename)
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool LocalFileExists(string path)
+        {
+            throw new NotSupportedException();
+        }
+
+        public string GetDiagnosticsFileName()
+        {
+            throw new NotSupportedException();
+        }
+
+        public bool SaveDeleteFile(string filepath)
+        {
+            throw new NotSupportedException();
+        }
+
+        public long GetFileLength(string videoPath)
+        {
+            throw new NotSupportedException();
         }
 
         public void Dispose()

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using Android.Content;
 using Privelia.Mobile.Droid.Views;
 using Privelia.Mobile.Forms.Controls.Players;
-using Privelia.Mobile.Model.Profiles;
 using Xamarin.Forms.Platform.Android;
 
 namespace Privelia.Mobile.Droid.Renderers

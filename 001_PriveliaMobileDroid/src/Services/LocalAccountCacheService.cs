@@ -40,7 +40,7 @@ namespace Privelia.Mobile.Droid.Services
 		/// <inheritdoc cref="ILocalAccountCacheService"/>
 		public void DeleteAccount(string userId)
 		{
-			var accountStore = Xamarin.Auth.AccountStore.Create(Forms.Context);
+			var accountStore = Xamarin.Auth.AccountStore.Create(global::Xamarin.Forms.Forms.Context);
 			var allstore = accountStore.FindAccountsForService("privelia");
 
 			foreach (var account in allstore)
@@ -55,7 +55,7 @@ namespace Privelia.Mobile.Droid.Services
 		/// <inheritdoc cref="ILocalAccountCacheService"/>
 		public void DeleteAll()
 		{
-			var accountStore = Xamarin.Auth.AccountStore.Create(Forms.Context);
+			var accountStore = Xamarin.Auth.AccountStore.Create(global::Xamarin.Forms.Forms.Context);
 			var allstore = accountStore.FindAccountsForService("privelia");
 
 			foreach (var account in allstore)
@@ -67,7 +67,7 @@ namespace Privelia.Mobile.Droid.Services
 		/// <inheritdoc cref="ILocalAccountCacheService"/>
 		public AccountDetails GetCurrentAccountDetails()
 		{
-			var allAccounts = AccountStore.Create(Forms.Context).FindAccountsForService("privelia").ToList();
+			var allAccounts = AccountStore.Create(global::Xamarin.Forms.Forms.Context).FindAccountsForService("privelia").ToList();
 			Account latest = null;
 
 			foreach (var candidateAccount in allAccounts)

@@ -2,7 +2,6 @@ using System;
 using Android.OS;
 using Android.Media;
 using Privelia.Mobile.Droid.Exo;
-using Privelia.Mobile.Helpers;
 
 namespace Privelia.Mobile.Droid.Views
 {	

@@ -8,7 +8,6 @@ using Com.Google.Android.Exoplayer.Upstream;
 using Privelia.Mobile.Droid.Exo;
 using Privelia.Mobile.Droid.Exo.DRM;
 using Privelia.Mobile.Forms.ViewModels;
-using Privelia.Mobile.Helpers;
 
 namespace Privelia.Mobile.Droid.Views
 {

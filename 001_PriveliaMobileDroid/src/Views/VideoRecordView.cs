@@ -18,7 +18,6 @@ using Privelia.Mobile.Forms.ViewModels;
 using Privelia.Mobile.GlobalResources;
 using Privelia.Mobile.Forms.Resources;
 using XLabs.Ioc;
-using Privelia.Mobile.Helpers;
 using Camera = Android.Hardware.Camera;
 
 namespace Privelia.Mobile.Droid.Views

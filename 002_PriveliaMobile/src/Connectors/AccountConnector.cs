@@ -292,6 +292,10 @@ namespace Privelia.Mobile.Connectors
                 Logger.Current.Error("UploadDiagnostics failed with Id {0}", ex, diagnosticsFile);
                 return new ServiceResponse(ErrorMessages.Something_went_wrong);
             }
+            finally
+            {
+                uploadCancellationToken.Cancel();
+            }
         }
 
         /// <summary>

@@ -104,6 +104,7 @@ namespace Privelia.Mobile.Connectors
 
         public async Task<ServiceResponse> UploadVideo(string videoPath, int width, int height, string mimetype, Action<double> progressCallback)
         {
+            CancellationTokenSource cancellation = null;
             try
             {
                 var updateArguments = new Dictionary<string, string>
@@ -115,7 +116,7 @@ namespace Privelia.Mobile.Connectors
                 };
 
                 var percentage = 0;
-                var cancellation = new CancellationTokenSource();
+                cancellation = new CancellationTokenSource();
 
                 Task.Run(() =>
                 {
@@ -146,6 +147,10 @@ namespace Privelia.Mobile.Connectors
             {
                 Logger.Current.Error("UploadVideo failed with Id {0}", exception, videoPath);
                 return new ServiceResponse(ErrorMessages.Something_went_wrong);
+            }
+            finally
+            {
+                cancellation?.Cancel();
             }
         }
 

@@ -44,7 +44,7 @@ namespace Privelia.Mobile.Services
                         FirstName = firstname,
                         LastName = lastname,
                         IsFacebookAccount = false,
-                        UserId = response.Entity.EmailAddress
+                        UserId = response.Entity.Id.ToString()
                     };
 
                     var existingAccountDetails = localAccountCacheService.GetCurrentAccountDetails();
@@ -323,7 +323,7 @@ namespace Privelia.Mobile.Services
                     if (currentAccountDetails.UserId == null || !currentAccountDetails.UserId.Equals(response.UserId, StringComparison.CurrentCultureIgnoreCase))
                     {
                         await unitOfWork.DeleteLocalData();
-                        await CreateSettings(response);
+                        await CreateSettings(response, isFacebookAccount);
                     }
                     else
                     {
@@ -342,12 +342,12 @@ namespace Privelia.Mobile.Services
                 }
                 else
                 {
-                    await CreateSettings(response);
+                    await CreateSettings(response, isFacebookAccount);
                 }
             }
         }
 
-        private async Task CreateSettings(LoginResponse response)
+        private async Task CreateSettings(LoginResponse response, bool isFacebookAccount)
         {
             var accountDetailsResponse = await accountConnector.GetAccountDetails();
             if (accountDetailsResponse.Succeeded)
@@ -360,7 +360,7 @@ namespace Privelia.Mobile.Services
                     LastName = accountDetailsResponse.Entity.LastName,
                     UserId = response.UserId,
                     AuthenticationToken = response.AuthenticationToken,
-                    IsFacebookAccount = false
+                    IsFacebookAccount = isFacebookAccount
                 };
                 localAccountCacheService.SaveAccountDetails(accountDetails);
             }

@@ -159,6 +159,10 @@ namespace Privelia.Mobile.Services
                 var localEntity =
                     await this.chatRepository.FindFirstEntityBy(
                         x => x.Id == chat.SenderProfileId);
+                if (localEntity == null)
+                {
+                    localEntity = (await this.GetChatProfile(chat.SenderProfileId)).Entity;
+                }
 
                 localEntity.UnreadMessages =
                     chat.DateTime > localEntity.LastInteraction && !alreadyRead;

@@ -53,7 +53,7 @@ namespace Privelia.Mobile.Services
                 {
                     Action<ITransactionRepository<Notification>> transaction = null;
 
-                    var lastNotification = notifications.FirstOrDefault();
+                    var lastNotification = notifications.LastOrDefault();
                     var response = await this.notificationConnector.GetNotifications(new GetNotificationsRequest { StartDate = lastNotification.Published });    
 
                     if (response != null && response.Succeeded)

@@ -177,6 +177,7 @@ namespace Privelia.Mobile.Services
 
 				if(response.Succeeded)
 				{
+					personalProfile.Id = response.Entity.Id;
 					await personalProfileRepository.AddEntity(personalProfile); // Adds profile to database
 				}
 

@@ -384,7 +384,7 @@ namespace Privelia.Mobile.Services
                                 } 
                                 catch (Exception ex)
                                 {
-                                    Logger.Current.Error("Could not update profile {0}.", profile.Id, ex);
+                                    Logger.Current.Error("Could not update profile {0}.", ex, profile.Id);
                                 }
                             }
                         }
@@ -409,7 +409,7 @@ namespace Privelia.Mobile.Services
                         }
                         catch (Exception ex)
                         {
-                            Logger.Current.Error("Could not add profile {0}.", profile.Id, ex);
+                            Logger.Current.Error("Could not add profile {0}.", ex, profile.Id);
                         }
                     }
                 }

@@ -161,7 +161,7 @@ namespace Privelia.Mobile.Services
         {
             Task.Run(async () =>
             {
-                if (purchaseResult != null && purchaseResult.TransactionState == PaymentTransactionState.Purchased)
+                if (purchaseResult != null && purchaseResult.TransactionState != PaymentTransactionState.Purchased)
                 {
                     if (this.PurchaseResultEvent != null)
                     {

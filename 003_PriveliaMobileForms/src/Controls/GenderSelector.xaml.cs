@@ -4,7 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Privelia.Mobile.Forms.Controls
 {
-    public partial class GenderSelector
+    public partial class GenderSelector : StackLayout
     {
 
         public static readonly BindableProperty ValueProperty =

@@ -345,7 +345,7 @@ namespace Privelia.Mobile.Forms.ViewModels
         private void UpdateStateChange()
         {
             this.LoginCommand.ChangeCanExecute();
-            this.loginWithFacebookCommand.ChangeCanExecute();
+            this.LoginWithFacebookCommand.ChangeCanExecute();
         }
     }
 }

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Privelia.Mobile.Forms.Resources;
 using Privelia.Mobile.Model;
 using Privelia.Mobile.Services.Contracts;
-using Refractored.Xam.Settings.Abstractions;
 using Xamarin.Forms;
 
 namespace Privelia.Mobile.Forms.ViewModels

@@ -34,19 +34,19 @@ namespace Privelia.Mobile.Forms.ViewModels
                         {
                             if (App.CurrentApp.ProfileStatus.IsProfileVideoAccepted)
                             {
-                                Application.Current.MainPage = new NavigationPage(
-                                    ViewFactory.CreatePage<DatingViewModel>(null, true));
+                                Application.Current.MainPage = new Pages.NavigationPage(
+                                    (Pages.MainTabPage)ViewFactory.CreatePage<DatingViewModel>(null, true));
                             }
                             else
                             {
-                                Application.Current.MainPage = new NavigationPage(
-                                    ViewFactory.CreatePage<MainMenuViewModel>(null));
+                                Application.Current.MainPage = new Pages.NavigationPage(
+                                    (Pages.MainTabPage)ViewFactory.CreatePage<MainMenuViewModel>(null));
                             }
                         }
                         else
                         {
-                            Application.Current.MainPage = new NavigationPage(
-                                ViewFactory.CreatePage<MainMenuViewModel>(null));
+                            Application.Current.MainPage = new Pages.NavigationPage(
+                                (Pages.MainTabPage)ViewFactory.CreatePage<MainMenuViewModel>(null));
                         }
                     }
                     catch (Exception ex)

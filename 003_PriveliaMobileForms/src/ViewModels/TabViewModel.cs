@@ -1,5 +1,4 @@
 using System;
-using Privelia.Mobile.Forms.ViewModels.Messaging;
 using Privelia.Service.Domain.Model;
 using Xamarin.Forms;
 

@@ -4,6 +4,10 @@ namespace Privelia.Mobile.Forms.ViewModels
     {
         Loading = 0,
         Playing,
-        Paused
+        Paused,
+        Unknown,
+        Play = Playing,
+        Stopped = Paused,
+        WaitingForContent = Loading
     }
 }

@@ -1,4 +1,3 @@
-using Privelia.Mobile.Forms.Localization;
 using System;
 using Xamarin.Forms;
 

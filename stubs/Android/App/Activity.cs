@@ -1,5 +1,4 @@
-// Stand-in for Android.App (Activity, ActivityAttribute, ActionBar, Application, Result): the host runs an
-// activity's life cycle through the Perform* methods and shows its content view on the launcher's screen.
+// Stand-in for Android.App (Activity, ActivityAttribute, ActionBar, Application, Result): the host runs an activity's life cycle through the Perform* methods and shows its content view on the launcher's screen.
 namespace Android.App
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for Android.App.AlertDialog: the dialog is shown on the screen as an alert of the shown page; the
-// positive button's handler runs on the UI thread once the alert is answered.
+// Stand-in for Android.App.AlertDialog: the dialog is shown on the screen as an alert of the shown page; the positive button's handler runs on the UI thread once the alert is answered.
 namespace Android.App
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for Android.Content.Res (Resources, AssetManager): resources are looked up by the ids of the app's
-// Resource class; colour values come from the app's embedded Resources/values/colors.xml.
+// Stand-in for Android.Content.Res (Resources, AssetManager): resources are looked up by the ids of the app's Resource class; colour values come from the app's embedded Resources/values/colors.xml.
 namespace Android.Content.Res
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for ExoPlayer 1.x (Com.Google.Android.Exoplayer): an ExoPlayer plays the clip of its sample source (see
-// Android.Media.PlaceholderMedia) in real time and tells its listeners about state changes on the UI thread.
+// Stand-in for ExoPlayer 1.x (Com.Google.Android.Exoplayer): an ExoPlayer plays the clip of its sample source (see Android.Media.PlaceholderMedia) in real time and tells its listeners about state changes on the UI thread.
 namespace Com.Google.Android.Exoplayer
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for Xamarin.Forms.Forms, ExportRendererAttribute, FormsApplicationActivity, ColorExtensions and
-// ResourceManager of Xamarin.Forms.Platform.Android.
+// Stand-in for Xamarin.Forms.Forms, ExportRendererAttribute, FormsApplicationActivity, ColorExtensions and ResourceManager of Xamarin.Forms.Platform.Android.
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using XLabs.Forms.Controls;
@@ -66,7 +65,6 @@ namespace Xamarin.Forms.Platform.Android
     using System.IO;
     using global::Android.Content.Res;
     using global::Android.Graphics.Drawables;
-    using global::Android.OS;
     using AColor = global::Android.Graphics.Color;
 
     /// <summary>

@@ -1,6 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android.Platform: creates the registered renderer of each element of the shown
-// page (top modal page or main page, down to the current child pages), places the renderers' views as the
-// elements are placed, and disposes the renderers of removed elements.
+// Stand-in for Xamarin.Forms.Platform.Android.Platform: creates the registered renderer of each element of the shown page (top modal page or main page, down to the current child pages), places the renderers' views as the elements are placed, and disposes the renderers of removed elements.
 namespace Xamarin.Forms.Platform.Android
 {
     using System;
@@ -27,8 +25,7 @@ namespace Xamarin.Forms.Platform.Android
             this.application = application;
             this.RootView = new FrameLayout(context);
             application.ShownPageChanged += (sender, e) => this.Refresh();
-            application.ChildAdded += (sender, e) => this.Refresh();
-            application.ChildRemoved += (sender, e) => this.Remove(e.Element);
+            application.ChildRemoved += (sender, e) => this.Dispose(e.Element);
         }
 
         internal FrameLayout RootView { get; private set; }
@@ -199,12 +196,7 @@ namespace Xamarin.Forms.Platform.Android
 
         private void OnChildRemoved(object sender, ElementEventArgs e)
         {
-            this.Remove(e.Element);
-        }
-
-        private void Remove(Element element)
-        {
-            this.Dispose(element);
+            this.Dispose(e.Element);
             this.Refresh();
         }
 

@@ -1,6 +1,4 @@
-// Stand-in for the renderer bases of Xamarin.Forms.Platform.Android: a renderer is the native view group of a Forms
-// element; it is told OnElementChanged when it gets its element and OnElementPropertyChanged on each property
-// change, and it follows the element's bounds and visibility.
+// Stand-in for the renderer bases of Xamarin.Forms.Platform.Android: a renderer is the native view group of a Forms element; it is told OnElementChanged when it gets its element and OnElementPropertyChanged on each property change, and it follows the element's bounds and visibility.
 namespace Xamarin.Forms.Platform.Android
 {
     using System;

@@ -18,16 +18,6 @@ namespace Android.Graphics
             get { return new Color(0); }
         }
 
-        public static Color Black
-        {
-            get { return Argb(255, 0, 0, 0); }
-        }
-
-        public static Color White
-        {
-            get { return Argb(255, 255, 255, 255); }
-        }
-
         public byte A
         {
             get { return (byte)((this.argb >> 24) & 0xff); }

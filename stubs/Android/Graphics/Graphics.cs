@@ -16,11 +16,6 @@ namespace Android.Graphics
         /// <summary>The asset (or family) the face was made from.</summary>
         public string Name { get; private set; }
 
-        public static Typeface Default
-        {
-            get { return new Typeface("sans-serif"); }
-        }
-
         public static Typeface CreateFromAsset(AssetManager mgr, string path)
         {
             return new Typeface(path);

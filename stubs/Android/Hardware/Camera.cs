@@ -1,5 +1,4 @@
-// Stand-in for Android.Hardware.Camera: the device has a back camera (0) and a front camera (1); each can be
-// opened once at a time.
+// Stand-in for Android.Hardware.Camera: the device has a back camera (0) and a front camera (1); each can be opened once at a time.
 namespace Android.Hardware
 {
     using System.Collections.Generic;

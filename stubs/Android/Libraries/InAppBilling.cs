@@ -1,6 +1,4 @@
-// Stand-in for Xamarin.InAppBilling (Google Play billing): the store knows the products asked for, and the purchase
-// screen answers every purchase unpaid (cancelled) through the activity's OnActivityResult. Only a test may set
-// InAppBillingHandler.PaidForTests to have purchases answered paid.
+// Stand-in for Xamarin.InAppBilling (Google Play billing): the store knows the products asked for, and the purchase screen answers every purchase unpaid (cancelled) through the activity's OnActivityResult. Only a test may set InAppBillingHandler.PaidForTests to have purchases answered paid.
 namespace Xamarin.InAppBilling
 {
     using System;

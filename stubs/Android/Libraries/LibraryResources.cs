@@ -1,5 +1,4 @@
-// Stand-in for the Resource classes of the Android libraries (Gcm.Client, ModernHttpClient, Xamarin.InAppBilling,
-// Xamarin.Forms.Platform.Android): settable ids that the app's Resource.UpdateIdValues writes into.
+// Stand-in for the Resource classes of the Android libraries (Gcm.Client, ModernHttpClient, Xamarin.InAppBilling, Xamarin.Forms.Platform.Android): settable ids that the app's Resource.UpdateIdValues writes into.
 namespace Gcm.Client
 {
     /// <summary>

@@ -1,5 +1,4 @@
-// Stand-in for GCM push (Gcm.Client) and the Azure notification hub (WindowsAzure.Messaging): registration
-// succeeds and is kept; no push message is ever delivered.
+// Stand-in for GCM push (Gcm.Client) and the Azure notification hub (WindowsAzure.Messaging): registration succeeds and is kept; no push message is ever delivered.
 namespace Gcm.Client
 {
     using System;
@@ -44,11 +43,6 @@ namespace Gcm.Client
         public static string GetRegistrationId(Context context)
         {
             return registrationId;
-        }
-
-        public static bool IsRegistered(Context context)
-        {
-            return !string.IsNullOrEmpty(registrationId);
         }
     }
 }

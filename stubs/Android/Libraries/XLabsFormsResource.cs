@@ -1,5 +1,4 @@
-// Stand-in for XLabs.Forms.Resource: settable ids of the XLabs.Forms calendar resources that the app's
-// Resource.UpdateIdValues writes into.
+// Stand-in for XLabs.Forms.Resource: settable ids of the XLabs.Forms calendar resources that the app's Resource.UpdateIdValues writes into.
 namespace XLabs.Forms
 {
     /// <summary>

@@ -1,5 +1,4 @@
-// Stand-in for Android.Media.MediaPlayer: prepares a recorded clip (see PlaceholderMedia), plays it for its
-// length and completes, raising Prepared, Completion and Error on the UI thread.
+// Stand-in for Android.Media.MediaPlayer: prepares a recorded clip (see PlaceholderMedia), plays it for its length and completes, raising Prepared, Completion and Error on the UI thread.
 namespace Android.Media
 {
     using System;

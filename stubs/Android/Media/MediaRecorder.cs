@@ -1,5 +1,4 @@
-// Stand-in for Android.Media.MediaRecorder and CamcorderProfile: records from the stand-in camera; on Stop it
-// writes a blank placeholder clip (frame size and length, see PlaceholderMedia) at its output path.
+// Stand-in for Android.Media.MediaRecorder and CamcorderProfile: records from the stand-in camera; on Stop it writes a blank placeholder clip (frame size and length, see PlaceholderMedia) at its output path.
 namespace Android.Media
 {
     using System.Diagnostics;
@@ -221,10 +220,6 @@ namespace Android.Media
         {
             this.LastTone = toneType;
             return true;
-        }
-
-        public void Release()
-        {
         }
     }
 }

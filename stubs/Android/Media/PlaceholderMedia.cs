@@ -1,5 +1,4 @@
-// Stand-in for recorded media files: the recorder writes a blank placeholder naming the clip's frame size and
-// length, and the players read it back to know how long to play. Anything else cannot be decoded.
+// Stand-in for recorded media files: the recorder writes a blank placeholder naming the clip's frame size and length, and the players read it back to know how long to play. Anything else cannot be decoded.
 namespace Android.Media
 {
     using System;

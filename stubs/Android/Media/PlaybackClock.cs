@@ -1,5 +1,4 @@
-// Stand-in for a player's playback position: it runs in real time while playing and reports the end of the
-// clip on the UI thread.
+// Stand-in for a player's playback position: it runs in real time while playing and reports the end of the clip on the UI thread.
 namespace Android.Media
 {
     using System;

@@ -1,5 +1,4 @@
-// Stand-in for Android.Views.GestureDetector: a down/up pair within the touch slop is a single tap; moves past
-// the slop are scrolls, and an up after a fast move is a fling.
+// Stand-in for Android.Views.GestureDetector: a down/up pair within the touch slop is a single tap; moves past the slop are scrolls, and an up after a fast move is a fling.
 namespace Android.Views
 {
     using System;

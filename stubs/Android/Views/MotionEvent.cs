@@ -63,9 +63,5 @@ namespace Android.Views
             this.x += deltaX;
             this.y += deltaY;
         }
-
-        public void Recycle()
-        {
-        }
     }
 }

@@ -1,5 +1,4 @@
-// Stand-in for Android.Views SurfaceView, TextureView, ISurfaceHolder and Surface: a surface exists while the
-// view is attached to the window; the holder callbacks and the texture listener are told so.
+// Stand-in for Android.Views SurfaceView, TextureView, ISurfaceHolder and Surface: a surface exists while the view is attached to the window; the holder callbacks and the texture listener are told so.
 namespace Android.Views
 {
     using System.Collections.Generic;

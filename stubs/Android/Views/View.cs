@@ -1,5 +1,4 @@
-// Stand-in for Android.Views.View: a view keeps its properties, bounds and event handlers; touch events are
-// handed to its Touch handlers; it learns when it is attached to and detached from the window.
+// Stand-in for Android.Views.View: a view keeps its properties, bounds and event handlers; touch events are handed to its Touch handlers; it learns when it is attached to and detached from the window.
 namespace Android.Views
 {
     using System;
@@ -146,10 +145,6 @@ namespace Android.Views
         }
 
         public void Invalidate()
-        {
-        }
-
-        public void RequestLayout()
         {
         }
 

@@ -1,5 +1,4 @@
-// Stand-in for Android.Views.ViewGroup: keeps its children, passes attachment on to them and hands each touch
-// to the child under it (the child that took the down keeps the gesture).
+// Stand-in for Android.Views.ViewGroup: keeps its children, passes attachment on to them and hands each touch to the child under it (the child that took the down keeps the gesture).
 namespace Android.Views
 {
     using System.Collections.Generic;

@@ -1,5 +1,4 @@
-// Stand-in for Android.Widget (TextView, EditText, Button, ImageView, FrameLayout): they keep text, font,
-// colours and compound drawables; a Button raises Click when touched and released on it.
+// Stand-in for Android.Widget (TextView, EditText, Button, ImageView, FrameLayout): they keep text, font, colours and compound drawables; a Button raises Click when touched and released on it.
 namespace Android.Widget
 {
     using System;

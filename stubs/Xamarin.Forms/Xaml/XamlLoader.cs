@@ -4,7 +4,6 @@ namespace Xamarin.Forms.Xaml
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using System.Globalization;
     using System.Linq;
     using System.Reflection;
     using System.Text;
@@ -83,21 +82,11 @@ namespace Xamarin.Forms.Xaml
             return type.GetCustomAttribute<ContentPropertyAttribute>(true)?.Name;
         }
 
-        private static object ConvertText(string text, Type type, string memberName, object target)
-        {
-            if (memberName == "FontSize" && type == typeof(double) && Enum.TryParse(text, out NamedSize size) && !double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out _))
-            {
-                return Device.GetNamedSize(size, target?.GetType());
-            }
-
-            return TypeConversion.FromString(text, type);
-        }
-
-        private static object ConvertValue(object value, Type type, string memberName, object target)
+        private static object ConvertValue(object value, Type type, string memberName)
         {
             if (value is string text && type != typeof(string) && type != typeof(object))
             {
-                return ConvertText(text, Nullable.GetUnderlyingType(type) ?? type, memberName, target);
+                return TypeConversion.FromString(text, Nullable.GetUnderlyingType(type) ?? type);
             }
 
             if (!TypeConversion.TryConvert(value, type, out var converted))
@@ -340,7 +329,7 @@ namespace Xamarin.Forms.Xaml
                 }
 
                 var property = member as PropertyInfo ?? throw new XamlParseException("No property, bindable property, or event found for '" + memberName + "' on " + target.GetType().Name);
-                property.SetValue(target, ConvertValue(value, property.PropertyType, memberName, target));
+                property.SetValue(target, ConvertValue(value, property.PropertyType, memberName));
             }
             catch (Exception e) when (!(e is XamlParseException))
             {
@@ -356,7 +345,7 @@ namespace Xamarin.Forms.Xaml
             }
             else
             {
-                target.SetValue(property, ConvertValue(value, property.ReturnType, property.PropertyName, target));
+                target.SetValue(property, ConvertValue(value, property.ReturnType, property.PropertyName));
             }
         }
 
@@ -383,7 +372,7 @@ namespace Xamarin.Forms.Xaml
             }
             else if (!element.HasElements && element.Value.Trim().Length > 0 && ContentPropertyName(type) == null)
             {
-                return ConvertText(element.Value.Trim(), type, null, null);
+                return TypeConversion.FromString(element.Value.Trim(), type);
             }
             else if (type == typeof(string))
             {
@@ -418,7 +407,7 @@ namespace Xamarin.Forms.Xaml
             var value = valueElement != null
                 ? (valueElement.HasElements ? this.Create(valueElement.Elements().Single(), null) : valueElement.Value.Trim())
                 : this.ProvideValue((string)element.Attribute("Value"), element, null);
-            return new Setter { Property = property, Value = ConvertValue(value, property.ReturnType, property.PropertyName, null) };
+            return new Setter { Property = property, Value = ConvertValue(value, property.ReturnType, property.PropertyName) };
         }
 
         private object ProvideValue(string text, XElement element, object target)

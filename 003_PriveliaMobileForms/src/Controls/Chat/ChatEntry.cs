@@ -1,6 +1,5 @@
 using System;
 using Privelia.Mobile.Model;
-using Privelia.Mobile.Model.Partials;
 using Xamarin.Forms;
 
 namespace Privelia.Mobile.Forms.Controls.Chat

@@ -1,5 +1,4 @@
 using System;
-using Privelia.Mobile.Forms.UI.Chat;
 using Privelia.Mobile.Forms.ViewModels.Chat;
 using Privelia.Mobile.Services.Contracts;
 using Xamarin.Forms;

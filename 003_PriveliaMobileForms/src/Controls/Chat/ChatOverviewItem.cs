@@ -2,7 +2,6 @@ using Privelia.Mobile.Forms.Controls.Players;
 using Privelia.Mobile.Forms.Resources;
 using Privelia.Mobile.Forms.ViewModels.Chat;
 using Privelia.Mobile.Model;
-using Privelia.Mobile.Model.Partials;
 using XLabs.Ioc;
 using XLabs.Platform.Device;
 using Xamarin.Forms;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
-using Privelia.Mobile.Forms.CustomRenderers;
 using Privelia.Mobile.Model;
 using Xamarin.Forms;
 

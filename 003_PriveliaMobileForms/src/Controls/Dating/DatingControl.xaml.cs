@@ -7,7 +7,6 @@ using Xamarin.Forms;
 using System.Linq.Expressions;
 using Privelia.Mobile.Forms.Controls.Players;
 using Privelia.Mobile.Forms.Extensions;
-using Privelia.Mobile.Forms.Miscellaneous;
 using Privelia.Mobile.Forms.Pages;
 using Privelia.Mobile.Forms.ViewModels;
 using Privelia.Mobile.Forms.ViewModels.Dating;

@@ -1,4 +1,4 @@
-using Privelia.Mobile.Forms.Controls.Profile;
+using Privelia.Mobile.Forms.Controls;
 using Privelia.Mobile.Forms.Controls.ProfileVideo;
 using Privelia.Mobile.Forms.Pages.Contracts;
 using Privelia.Mobile.Forms.Resources;

@@ -83,7 +83,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Chat
         public ChatOverviewViewModel(
            IChatService chatService,
            IProfileService profileService,
-           ILocalSoundService localSoundService) : base(TabType.Chat)
+           ILocalSoundService localSoundService) : base((int)TabType.Chat)
         {
             this.chatService = chatService;
             this.profileService = profileService;

@@ -11,7 +11,6 @@ using Privelia.Mobile.GlobalResources;
 using Privelia.Mobile.Model;
 using Privelia.Mobile.Services;
 using Privelia.Mobile.Services.Contracts;
-using Privelia.Mobile.Services.Repository;
 using Privelia.Service.Domain.Messages;
 
 using Xamarin.Forms;
@@ -389,8 +388,8 @@ namespace Privelia.Mobile.Forms.ViewModels.Dating
                             this.tiles[i] = new TileViewModel(
                                 this.SelectCommand,
                                 i % 2 == 0
-                                    ? SwipeGestureDirection.Right
-                                    : SwipeGestureDirection.Left,
+                                    ? SwipeGestureDirection.Left
+                                    : SwipeGestureDirection.Right,
                                 this.profileService,
                                 this.soundService)
                             {

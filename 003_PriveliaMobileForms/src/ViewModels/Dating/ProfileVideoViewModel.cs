@@ -1,13 +1,9 @@
 using System;
 using System.Threading.Tasks;
-using Privelia.Mobile.Forms.Localization;
 using Privelia.Mobile.Forms.ViewModels.Chat;
 using Privelia.Mobile.Model;
 using Privelia.Mobile.Services.Contracts;
-using Privelia.Mobile.ServicesHandlers;
 using Privelia.Service.Domain.Messages;
-using Refractored.Xam.Settings;
-using Refractored.Xam.Settings.Abstractions;
 
 namespace Privelia.Mobile.Forms.ViewModels.Dating
 {

@@ -206,7 +206,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Dating
                     Logger.Current.Track("Give positive opinion of video.", new Dictionary<string, string> { { "profileId", CurrentVideo.Id.ToString() } });
                     if (Like && status.UsedLikes >= status.PurchasedLikes)
                     {
-                        like = false;
+                        Like = false;
 
                         var answer = await DisplayAlert(Resources.AppResources.NoLikesAlertTitle, Resources.AppResources.NoLikesAlertMessage, Resources.AppResources.YesButton, Resources.AppResources.NoButton);
 
@@ -261,7 +261,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Dating
             var response = await profileService.UnstageProfile(CurrentVideo.Id);
             if (response.Succeeded)
             {
-                this.currentVideo = null;
+                this.CurrentVideo = null;
             }
         }
         #endregion

@@ -4,7 +4,6 @@ namespace Privelia.Mobile.Forms.ViewModels.Menu
     using System.Threading;
     using Privelia.Mobile.Forms.Resources;
     using Privelia.Mobile.Services.Contracts;
-    using Privelia.Service.Domain.Messages.Accounts;
     using Xamarin.Forms;
 
     /// <summary>

@@ -30,6 +30,6 @@ namespace Privelia.Mobile.Forms.ViewModels.Menu
 
         protected abstract void CreateMenuItems();
 
-        public abstract string Title { get; }
+        public abstract override string Title { get; }
     }
 }

@@ -1,0 +1,3 @@
+using Android.Runtime;
+
+[assembly: ResourceDesigner("Privelia.Mobile.Droid.Resource", IsApplication = true)]

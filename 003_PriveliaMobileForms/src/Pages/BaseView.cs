@@ -1,0 +1,56 @@
+namespace Privelia.Mobile.Forms.Pages
+{
+    using System.Globalization;
+    using Privelia.Mobile.Forms.Converters;
+    using Privelia.Mobile.Forms.ViewModels;
+    using Xamarin.Forms;
+
+    /// <summary>
+    /// Base of the app's pages: hands its navigation and alerts to its view model and tells it when it appears.
+    /// </summary>
+    public class BaseView : ContentPage, IAlertHandler
+    {
+        /// <summary>
+        /// Gives a view model set as binding context this page's navigation and alerts.
+        /// </summary>
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+
+            var viewModel = this.BindingContext as NavigationViewModel;
+            if (viewModel == null)
+            {
+                return;
+            }
+
+            if (viewModel.Navigation == null)
+            {
+                viewModel.Navigation = (ViewModelNavigation)new NavigationConverter().ConvertBack(
+                    this.Navigation, typeof(ViewModelNavigation), null, CultureInfo.CurrentCulture);
+            }
+
+            if (viewModel.AlertHandler == null)
+            {
+                viewModel.AlertHandler = this;
+            }
+        }
+
+        /// <summary>
+        /// Tells the view model that its page appears.
+        /// </summary>
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            (this.BindingContext as ViewModel)?.OnAppearing();
+        }
+
+        /// <summary>
+        /// Tells the view model that its page disappears.
+        /// </summary>
+        protected override void OnDisappearing()
+        {
+            (this.BindingContext as ViewModel)?.OnDisappearing();
+            base.OnDisappearing();
+        }
+    }
+}

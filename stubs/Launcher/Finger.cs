@@ -1,0 +1,141 @@
+// Stand-in for the finger on the phone's screen: taps and swipes go to the element's native view as touch events, else to what Forms does with a tap.
+namespace Launcher
+{
+    using System;
+    using System.Linq;
+
+    using Android.Views;
+    using Xamarin.Forms;
+    using Xamarin.Forms.Platform.Android;
+    using AView = Android.Views.View;
+    using View = Xamarin.Forms.View;
+
+    /// <summary>
+    /// Taps and swipes elements of the shown page.
+    /// </summary>
+    internal static class Finger
+    {
+        /// <summary>
+        /// Taps the element; false when nothing reacts to it.
+        /// </summary>
+        public static bool Tap(Element element)
+        {
+            if (Touch(element, 0))
+            {
+                return true;
+            }
+
+            // No native view took the touch: Forms' own handling of a tap on the element or the nearest element around it that takes taps.
+            for (var current = element; current != null; current = current.Parent)
+            {
+                var button = current as Button;
+                var taps = (current as View)?.GestureRecognizers.OfType<TapGestureRecognizer>().ToList();
+                var cell = current as Cell;
+                if (button != null)
+                {
+                    button.SendClicked();
+                    return true;
+                }
+
+                if (taps?.Count > 0)
+                {
+                    taps.ForEach(tap => tap.SendTapped((View)current));
+                    return true;
+                }
+
+                if (cell?.Parent is ListView list)
+                {
+                    list.NotifyRowTapped(list.Cells.ToList().IndexOf(cell));
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Swipes over the element to the left (-1) or right (1); false when nothing reacts to it.
+        /// </summary>
+        public static bool Swipe(Element element, int direction)
+        {
+            if (Touch(element, direction))
+            {
+                return true;
+            }
+
+            // No native view took the touch: a carousel page turns its pages.
+            for (var current = element; current != null; current = current.Parent)
+            {
+                var carousel = current as CarouselPage;
+                if (carousel != null)
+                {
+                    var index = carousel.Children.IndexOf(carousel.CurrentPage) - direction;
+                    if (index >= 0 && index < carousel.Children.Count)
+                    {
+                        carousel.CurrentPage = carousel.Children[index];
+                    }
+
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// Touches the middle of the element's native view (down, moves for a swipe, up); a view that does not take the
+        /// touch hands it to its parent view, as Android does. False when no view took it.
+        /// </summary>
+        private static bool Touch(Element element, int direction)
+        {
+            var visual = element as VisualElement;
+            var view = visual == null ? null : Platform.GetRenderer(visual)?.ViewGroup;
+            if (view == null)
+            {
+                return false;
+            }
+
+            var origin = Origin(view);
+            var centreX = origin.Item1 + (view.Width / 2f);
+            var centreY = origin.Item2 + (view.Height / 2f);
+            var distance = direction * Math.Max(view.Width * 0.6f, 200);
+            for (AView target = view; target != null; target = target.Parent)
+            {
+                var at = Origin(target);
+                var x = centreX - at.Item1;
+                var y = centreY - at.Item2;
+                var down = Environment.TickCount64;
+                if (!target.DispatchTouchEvent(MotionEvent.Obtain(down, down, MotionEventActions.Down, x, y, MetaKeyStates.None)))
+                {
+                    continue;
+                }
+
+                for (var step = 1; direction != 0 && step <= 5; step++)
+                {
+                    target.DispatchTouchEvent(MotionEvent.Obtain(down, down + (step * 20), MotionEventActions.Move, x + (distance * step / 5), y, MetaKeyStates.None));
+                }
+
+                target.DispatchTouchEvent(MotionEvent.Obtain(down, down + 120, MotionEventActions.Up, x + distance, y, MetaKeyStates.None));
+                return true;
+            }
+
+            return false;
+        }
+
+        /// <summary>
+        /// The place of the view's top left corner on the screen.
+        /// </summary>
+        private static Tuple<float, float> Origin(AView view)
+        {
+            float x = 0;
+            float y = 0;
+            for (var current = view; current != null; current = current.Parent)
+            {
+                x += current.GetX();
+                y += current.Top + current.TranslationY;
+            }
+
+            return Tuple.Create(x, y);
+        }
+    }
+}

@@ -7,6 +7,7 @@ namespace Launcher
     using Android.Views;
     using Xamarin.Forms;
     using Xamarin.Forms.Platform.Android;
+    using XLabs.Forms.Controls;
     using AView = Android.Views.View;
     using View = Xamarin.Forms.View;
 
@@ -51,6 +52,21 @@ namespace Launcher
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Taps a link of the web view's page: its script calls the app's callback of that name.
+        /// </summary>
+        public static bool TapLink(HybridWebView view, string callback)
+        {
+            Action<string> action;
+            if (!view.TryGetAction(callback, out action))
+            {
+                return false;
+            }
+
+            action(null);
+            return true;
         }
 
         /// <summary>

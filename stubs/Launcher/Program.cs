@@ -29,10 +29,10 @@ namespace Launcher
                 home = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".privelia-app");
             }
 
-            // The app keeps its files in the personal folder, which is HOME here.
+            // The app keeps its files in the personal folder, which .NET finds in XDG_DOCUMENTS_DIR here.
             home = Path.GetFullPath(home);
             Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home);
             Console.WriteLine("App data in {0}", home);
 
             string url = Environment.GetEnvironmentVariable("PRIVELIA_SERVICE_URL");

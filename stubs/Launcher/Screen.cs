@@ -10,6 +10,7 @@ namespace Launcher
     using System.Threading;
 
     using Xamarin.Forms;
+    using XLabs.Forms.Controls;
     using Activity = Android.App.Activity;
 
     /// <summary>
@@ -82,25 +83,37 @@ namespace Launcher
         private string Do(string command, string rest)
         {
             var words = rest.Split(new[] { ' ' }, 2);
+            if ((command == "tap" || command == "type" || command == "swipe") && Alert.Current != null)
+            {
+                return "An alert is open: answer it, or go back.";
+            }
+
             switch (command)
             {
                 case "tap":
-                    return this.OnElement(rest, element => Finger.Tap(element) ? null : "Nothing reacts to a tap on " + rest + ".");
+                    return this.OnElement(rest, shown => (shown.Callback != null ? Finger.TapLink((HybridWebView)shown.Element, shown.Callback) : Finger.Tap(shown.Element)) ? null : "Nothing reacts to a tap on " + rest + ".");
                 case "swipe":
-                    var direction = rest.EndsWith(" left") ? -1 : rest.EndsWith(" right") ? 1 : 0;
+                    var direction = rest.EndsWith(" left", StringComparison.OrdinalIgnoreCase) ? -1 : rest.EndsWith(" right", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
                     if (direction == 0)
                     {
                         return "Say swipe <name> left|right.";
                     }
 
-                    return this.OnElement(rest.Substring(0, rest.LastIndexOf(' ')), element => Finger.Swipe(element, direction) ? null : "Nothing reacts to a swipe on " + rest + ".");
+                    return this.OnElement(rest.Substring(0, rest.LastIndexOf(' ')), shown => Finger.Swipe(shown.Element, direction) ? null : "Nothing reacts to a swipe on " + rest + ".");
                 case "type":
-                    return this.OnElement(words[0], element => TypeInto(element, words.Length > 1 ? words[1] : string.Empty));
+                    return this.OnElement(words[0], shown => TypeInto(shown.Element, words.Length > 1 ? words[1] : string.Empty));
                 case "back":
+                    // An open alert takes the back key: it is answered with its cancel button.
+                    var alert = Alert.Current;
+                    if (alert != null)
+                    {
+                        return alert.Cancel != null && alert.Answer(alert.Cancel) ? null : "The alert has no cancel button.";
+                    }
+
                     UiThread.Invoke(this.activity.OnBackPressed);
                     return null;
                 case "answer":
-                    var alert = Alert.Current;
+                    alert = Alert.Current;
                     return alert == null ? "No alert is open." : alert.Answer(rest) ? null : "The alert has no button " + rest + ".";
                 case "wait":
                     double seconds;
@@ -142,7 +155,7 @@ namespace Launcher
         /// <summary>
         /// Finds the visible element by its name (x:Name, or type and number), else by its text, and works on it on the UI thread.
         /// </summary>
-        private string OnElement(string nameOrText, Func<Element, string> work)
+        private string OnElement(string nameOrText, Func<ShownElement, string> work)
         {
             return UiThread.Invoke(() =>
             {
@@ -150,13 +163,13 @@ namespace Launcher
                 var found = shown.FirstOrDefault(e => string.Equals(e.Handle, nameOrText, StringComparison.OrdinalIgnoreCase))
                     ?? shown.FirstOrDefault(e => string.Equals(e.Text, nameOrText, StringComparison.OrdinalIgnoreCase))
                     ?? shown.FirstOrDefault(e => e.Text != null && e.Text.IndexOf(nameOrText, StringComparison.OrdinalIgnoreCase) >= 0);
-                return found == null ? "No " + nameOrText + " on the screen." : work(found.Element);
+                return found == null ? "No " + nameOrText + " on the screen." : work(found);
             });
         }
 
         /// <summary>
-        /// Waits until the app settled (the screen stays the same for a moment and nothing shows it is busy), then prints it
-        /// with the addresses opened since.
+        /// Waits until the app settled (the screen stays the same for a moment and nothing shows it is busy; at most 2 s
+        /// while only the text changes, 10 s while busy), then prints it with the addresses opened since.
         /// </summary>
         private void Print()
         {
@@ -168,16 +181,16 @@ namespace Launcher
                 Thread.Sleep(100);
                 var now = DateTime.UtcNow;
                 var screen = UiThread.Invoke(this.Render);
-                if (last == null || screen.Item1 != last.Item1)
+                if (last != null && screen.Item1 != last.Item1)
                 {
                     stableSince = now;
                 }
-                else if (((now - stableSince).TotalMilliseconds >= 400 && !screen.Item2) || (now - started).TotalSeconds >= 10)
+
+                last = screen;
+                if (((now - stableSince).TotalMilliseconds >= 400 && !screen.Item2) || (now - started).TotalSeconds >= (screen.Item2 ? 10 : 2))
                 {
                     break;
                 }
-
-                last = screen;
             }
 
             var uris = Device.OpenedUris;
@@ -202,7 +215,13 @@ namespace Launcher
 
             var shown = ShownElement.Take(page);
             var text = new StringBuilder();
-            text.AppendLine("== " + page.GetType().Name + (string.IsNullOrEmpty(page.Title) ? string.Empty : " \"" + page.Title + "\"") + (page.IsBusy ? " busy" : string.Empty) + " ==");
+            var path = new List<string>();
+            for (var outer = page; outer != null; outer = outer.Parent as Page)
+            {
+                path.Insert(0, outer.GetType().Name + (string.IsNullOrEmpty(outer.Title) ? string.Empty : " \"" + outer.Title + "\"") + (outer.IsBusy ? " busy" : string.Empty));
+            }
+
+            text.AppendLine("== " + string.Join(" > ", path) + " ==");
             foreach (var element in shown.Skip(1))
             {
                 text.AppendLine(element.ToString());

@@ -5,9 +5,12 @@ namespace Launcher
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
+    using System.Net;
     using System.Reflection;
+    using System.Text.RegularExpressions;
 
     using Xamarin.Forms;
+    using XLabs.Forms.Controls;
 
     /// <summary>
     /// One visible element of the shown page as the screen prints it.
@@ -15,6 +18,8 @@ namespace Launcher
     internal sealed class ShownElement
     {
         private static readonly PropertyInfo NameScopeProperty = typeof(Element).GetProperty("NameScope", BindingFlags.Instance | BindingFlags.NonPublic);
+        private static readonly Regex Link = new Regex("<a [^>]*href=\"javascript:Native\\('(?<callback>[^']*)'[^>]*>(?<text>.*?)</a>");
+        private static readonly Regex Tag = new Regex("<[^>]*>");
 
         public Element Element { get; private set; }
 
@@ -30,18 +35,29 @@ namespace Launcher
         public string Text { get; private set; }
 
         /// <summary>
+        /// Gets the callback that a link of a web page calls (the element is then the web view), or null.
+        /// </summary>
+        public string Callback { get; private set; }
+
+        /// <summary>
         /// Gets the visible elements of the page (the page itself first), in order.
         /// </summary>
         public static List<ShownElement> Take(Page page)
         {
-            var shown = new List<ShownElement> { new ShownElement { Element = page, Handle = page.GetType().Name, IsNamed = true, Depth = -1, Text = page.Title } };
-            Walk(page, 0, shown, new Dictionary<object, string>(), new Dictionary<string, int>());
+            var shown = new List<ShownElement> { new ShownElement { Element = page, Handle = page.GetType().Name, IsNamed = true, Depth = -1 } };
+            var names = new Dictionary<object, string>();
+            for (var outer = page.Parent; outer != null; outer = outer.Parent)
+            {
+                AddNames(outer, names);
+            }
+
+            Walk(page, 0, shown, names, new Dictionary<string, int>());
             return shown;
         }
 
         public override string ToString()
         {
-            var line = new string(' ', 2 * this.Depth) + (this.IsNamed ? this.Element.GetType().Name + " " + this.Handle : this.Handle);
+            var line = new string(' ', 2 * this.Depth) + (this.Callback != null ? "Link" : this.IsNamed ? this.Element.GetType().Name + " " + this.Handle : this.Handle);
             if (this.Text != null)
             {
                 line += " \"" + this.Text + "\"";
@@ -64,15 +80,7 @@ namespace Launcher
 
         private static void Walk(Element parent, int depth, List<ShownElement> shown, Dictionary<object, string> names, Dictionary<string, int> counts)
         {
-            var scope = NameScopeProperty.GetValue(parent) as Dictionary<string, object>;
-            foreach (var name in scope ?? new Dictionary<string, object>())
-            {
-                if (!names.ContainsKey(name.Value))
-                {
-                    names[name.Value] = name.Key;
-                }
-            }
-
+            AddNames(parent, names);
             foreach (var child in parent.LogicalChildren)
             {
                 if (child is Page || (child as VisualElement)?.IsVisible == false)
@@ -85,14 +93,42 @@ namespace Launcher
                 var childDepth = depth;
                 if (isNamed || IsShown(child))
                 {
-                    var type = child.GetType().Name;
-                    counts[type] = counts.TryGetValue(type, out var count) ? count + 1 : 1;
-                    shown.Add(new ShownElement { Element = child, Handle = isNamed ? name : type + "#" + counts[type], IsNamed = isNamed, Depth = depth, Text = TextOf(child) });
+                    // A name that several controls of the page give their parts gets its number from the second on.
+                    var key = isNamed ? name : child.GetType().Name;
+                    counts[key] = counts.TryGetValue(key, out var count) ? count + 1 : 1;
+                    var handle = isNamed && counts[key] == 1 ? name : key + "#" + counts[key];
+                    shown.Add(new ShownElement { Element = child, Handle = handle, IsNamed = isNamed, Depth = depth, Text = TextOf(child) });
                     childDepth++;
+                }
+
+                var html = ((child as HybridWebView)?.Source as HtmlWebViewSource)?.Html;
+                foreach (Match link in Link.Matches(html ?? string.Empty))
+                {
+                    shown.Add(new ShownElement { Element = child, Handle = "Link", Depth = childDepth, Text = Plain(link.Groups["text"].Value), Callback = link.Groups["callback"].Value });
                 }
 
                 Walk(child, childDepth, shown, names, counts);
             }
+        }
+
+        /// <summary>
+        /// Adds the names of the element's XAML name scope, if it has one.
+        /// </summary>
+        private static void AddNames(Element element, Dictionary<object, string> names)
+        {
+            var scope = NameScopeProperty.GetValue(element) as Dictionary<string, object>;
+            foreach (var name in scope ?? new Dictionary<string, object>())
+            {
+                if (!names.ContainsKey(name.Value))
+                {
+                    names[name.Value] = name.Key;
+                }
+            }
+        }
+
+        private static string Plain(string html)
+        {
+            return WebUtility.HtmlDecode(Tag.Replace(html, string.Empty)).Trim();
         }
 
         private static bool IsShown(Element element)
@@ -129,6 +165,8 @@ namespace Launcher
                     return indicator.IsRunning ? "running" : "stopped";
                 case Image image:
                     return image.Source?.ToString();
+                case HybridWebView web:
+                    return Plain(((web.Source as HtmlWebViewSource)?.Html ?? web.Uri?.ToString()) ?? string.Empty);
                 default:
                     // The values of the app's own controls (a range slider's LeftValue and RightValue).
                     var values = element.GetType().GetProperties()

@@ -1,0 +1,115 @@
+namespace Privelia.App.Tests
+{
+    using System;
+    using System.Linq;
+    using System.Threading.Tasks;
+    using Microsoft.AspNet.SignalR.Client;
+    using Privelia.Mobile.Forms;
+    using Privelia.Mobile.Forms.Controls;
+    using Privelia.Mobile.Forms.Pages;
+    using Privelia.Mobile.Forms.Pages.Chat;
+    using Privelia.Mobile.Forms.ViewModels.Chat;
+    using Privelia.Mobile.Forms.ViewModels.Dating;
+    using Privelia.Service.Domain.Messages;
+    using Privelia.Service.Domain.Model;
+    using Xamarin.Forms;
+    using Xunit;
+
+    /// <summary>
+    /// Jobs 20 and 21: the chat overview and the conversation; job 30: push registration.
+    /// </summary>
+    public class ChatTests
+    {
+        [Fact]
+        public async Task OverviewShowsMatchesWithTheirLastMessageAndTakesNewOnesLive()
+        {
+            using (var app = new AppSession())
+            {
+                var anna = await app.AddUser("Anna", Gender.Female);
+                var bob = await app.AddUser("Bob", Gender.Male);
+                var carl = await app.AddUser("Carl", Gender.Male);
+                await app.Match(anna, bob);
+                await app.Match(anna, carl);
+                await (await app.OpenHub(carl)).Invoke("sendMessage", carl.ProfileId, anna.ProfileId, "Hi Anna");
+                var bobsHub = await app.OpenHub(bob);
+
+                var tabs = app.LogIn(anna);
+                UiThread.Invoke(() => ((TapGestureRecognizer)tabs.FindByName("tapChat")).SendTapped(null));
+                var overview = app.WaitFor(() => tabs.BindingContext as ChatOverviewViewModel);
+                app.WaitFor(() => overview.ChatProfiles.Count == 2);
+                var shown = UiThread.Invoke(() => overview.ChatProfiles.Select(p => p.CurrentChatProfile.FirstName + ": " + p.CurrentChatProfile.LastMessage).ToList());
+                await bobsHub.Invoke("sendMessage", bob.ProfileId, anna.ProfileId, "Hello from Bob");
+                var first = app.WaitFor(() => overview.ChatProfiles[0].CurrentChatProfile.LastMessage == "Hello from Bob" ? overview.ChatProfiles[0] : null);
+                var badge = UiThread.Invoke(() => app.FindIn<RoundedLabel>(tabs).Text);
+
+                var list = app.FindIn<ListView>(tabs, "list");
+                UiThread.Invoke(() => list.NotifyRowTapped(1));
+                var profile = app.WaitForPage<ProfilePage>();
+                var profileModel = (ProfileViewModel)profile.BindingContext;
+                app.TapIn(profile, profileModel.RightButtonCommand);
+                UiThread.Invoke(() => app.FindIn<Editor>(profile, "Editor").Text = "Rude");
+                UiThread.Invoke(() => app.FindIn<Button>(profile, "SendButton").SendClicked());
+                app.WaitFor(() => app.ServiceOutput.ToString().Contains("Report from anna@example.org about profile " + carl.ProfileId + ": Rude"));
+                app.TapIn(profile, profileModel.LeftButtonCommand);
+                app.WaitForPage<MainTabPage>();
+                app.TapIn(list.Cells.ElementAt(1), overview.ChatProfiles[1].DislikedChatOverviewCommand);
+                app.Answer("OK");
+                app.WaitFor(() => overview.ChatProfiles.Count == 1);
+
+                Assert.Equal(new[] { "Carl: Hi Anna", "Bob: " }, shown);
+                Assert.True(first.CurrentChatProfile.UnreadMessages);
+                Assert.Equal("1", badge);
+                Assert.Equal("Bob", overview.ChatProfiles[0].CurrentChatProfile.FirstName);
+                Assert.Single((await app.Call("chat/availableprofiles", null, anna.Token))["Entities"]);
+                app.CloseHubs();
+            }
+        }
+
+        [Fact]
+        public async Task ConversationLoadsSendsAndReceivesThroughTheHub()
+        {
+            using (var app = new AppSession())
+            {
+                var anna = await app.AddUser("Anna", Gender.Female);
+                var bob = await app.AddUser("Bob", Gender.Male);
+                await app.Match(anna, bob);
+                await app.Call("accounts/updateisloggedin", new UpdateIsLoggedInRequest { IsLoggedIn = true }, bob.Token);
+                var bobsHub = await app.OpenHub(bob);
+                var received = new TaskCompletionSource<ChatMessageDto>();
+                bobsHub.On<ChatMessageDto>("receiveMessage", m => received.TrySetResult(m));
+                await bobsHub.Invoke("sendMessage", bob.ProfileId, anna.ProfileId, "Hi Anna");
+
+                var tabs = app.LogIn(anna);
+                UiThread.Invoke(() => ((TapGestureRecognizer)tabs.FindByName("tapChat")).SendTapped(null));
+                var overview = app.WaitFor(() => tabs.BindingContext as ChatOverviewViewModel);
+                var list = app.FindIn<ListView>(tabs, "list");
+                app.WaitFor(() => overview.ChatProfiles.Count == 1);
+                app.TapIn(list, overview.ChatProfiles[0].OpenChatScreenCommand);
+                var chat = (ChatViewModel)app.WaitForPage<ChatPage>().BindingContext;
+                var loaded = app.WaitFor(() => chat.Chats?.SingleOrDefault());
+                app.Type("MessageEditor", "Hello Bob");
+                app.Tap("SendButton");
+                var sent = await received.Task.WaitAsync(TimeSpan.FromSeconds(20));
+                app.WaitFor(() => chat.Chats.Any(c => c.Id == sent.Id));
+                var bobsOverview = (await app.Call("chat/availableprofiles", null, bob.Token))["Entities"][0];
+                await bobsHub.Invoke("sendMessage", bob.ProfileId, anna.ProfileId, "How are you?");
+                app.WaitFor(() => chat.Chats.Last().Message == "How are you?");
+                var online = app.WaitFor(() => app.Find<Label>("ProfileStatus").Text == "Online");
+                app.TapIn(app.ShownPage, chat.OpenProfileViewCommand);
+                var profile = (ProfileViewModel)app.WaitForPage<ProfilePage>().BindingContext;
+                app.TapIn(app.ShownPage, profile.LeftButtonCommand);
+                app.Tap("BackButton");
+                app.WaitForPage<MainTabPage>();
+                app.WaitFor(() => overview.ChatProfiles.Single().CurrentChatProfile.LastMessage == "How are you?");
+
+                Assert.Equal("Hi Anna", loaded.Message);
+                Assert.True(loaded.Received);
+                Assert.Equal("Hello Bob", sent.Message);
+                Assert.Equal("Hello Bob", (string)bobsOverview["LastMessage"]);
+                Assert.True(chat.Chats.Last().Received);
+                Assert.Equal(bob.ProfileId, profile.Profile.Id);
+                app.CloseHubs();
+            }
+        }
+    }
+}

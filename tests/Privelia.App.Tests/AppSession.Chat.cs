@@ -8,6 +8,7 @@ namespace Privelia.App.Tests
     using System.Windows.Input;
     using Microsoft.AspNet.SignalR.Client;
     using Privelia.Mobile.Forms;
+    using Privelia.Mobile.Forms.Factories;
     using Privelia.Mobile.Forms.Pages;
     using Privelia.Service.Domain.Messages;
     using Privelia.Service.Domain.Model;
@@ -75,8 +76,9 @@ namespace Privelia.App.Tests
         /// </summary>
         public MainTabPage LogIn(User user)
         {
-            // The chat manager is kept for the app's lifetime; a new app in this process gets a new one.
+            // The chat manager and the cached pages are kept for the app's lifetime; a new app in this process gets new ones.
             typeof(App).GetField("chatManager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ViewFactory.ClearCache();
             this.Start();
             this.WaitForPage<AppStartPage>();
             this.Tap("LoginButton");

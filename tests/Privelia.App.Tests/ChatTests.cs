@@ -87,6 +87,10 @@ namespace Privelia.App.Tests
                 app.TapIn(list, overview.ChatProfiles[0].OpenChatScreenCommand);
                 var chat = (ChatViewModel)app.WaitForPage<ChatPage>().BindingContext;
                 var loaded = app.WaitFor(() => chat.Chats?.SingleOrDefault());
+                app.TapIn(app.ShownPage, chat.OpenProfileViewCommand);
+                var profile = (ProfileViewModel)app.WaitForPage<ProfilePage>().BindingContext;
+                app.TapIn(app.ShownPage, profile.LeftButtonCommand);
+                app.WaitForPage<ChatPage>();
                 app.Type("MessageEditor", "Hello Bob");
                 app.Tap("SendButton");
                 var sent = await received.Task.WaitAsync(TimeSpan.FromSeconds(20));
@@ -94,10 +98,7 @@ namespace Privelia.App.Tests
                 var bobsOverview = (await app.Call("chat/availableprofiles", null, bob.Token))["Entities"][0];
                 await bobsHub.Invoke("sendMessage", bob.ProfileId, anna.ProfileId, "How are you?");
                 app.WaitFor(() => chat.Chats.Last().Message == "How are you?");
-                var online = app.WaitFor(() => app.Find<Label>("ProfileStatus").Text == "Online");
-                app.TapIn(app.ShownPage, chat.OpenProfileViewCommand);
-                var profile = (ProfileViewModel)app.WaitForPage<ProfilePage>().BindingContext;
-                app.TapIn(app.ShownPage, profile.LeftButtonCommand);
+                app.WaitFor(() => app.Find<Label>("ProfileStatus").Text == "Online");
                 app.Tap("BackButton");
                 app.WaitForPage<MainTabPage>();
                 app.WaitFor(() => overview.ChatProfiles.Single().CurrentChatProfile.LastMessage == "How are you?");

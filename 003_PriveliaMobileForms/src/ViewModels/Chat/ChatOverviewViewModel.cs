@@ -204,7 +204,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Chat
                 // Move the profile ahead of the first profile that has an older
                 // chatprofile message.
 
-                var profileToMoveBefore = this.ChatProfiles.FirstOrDefault(p => p.CurrentChatProfile.Id != chatProfile.Id && p.CurrentChatProfile.LastInteraction > chatProfile.LastInteraction);
+                var profileToMoveBefore = this.ChatProfiles.FirstOrDefault(p => p.CurrentChatProfile.Id != chatProfile.Id && p.CurrentChatProfile.LastInteraction < chatProfile.LastInteraction);
                 var newIndex = profileToMoveBefore == null ? 0 : this.ChatProfiles.IndexOf(profileToMoveBefore);
                 var currentIndex = this.ChatProfiles.IndexOf(profileViewmodel);
                 if (currentIndex != newIndex)

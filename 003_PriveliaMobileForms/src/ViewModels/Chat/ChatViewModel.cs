@@ -196,6 +196,10 @@ namespace Privelia.Mobile.Forms.ViewModels.Chat
         public override void OnAppearing()
         {
             base.OnAppearing();
+            App.ChatManager.RetrySendMessageRequested -= this.OnRetryMessageSend;
+            App.ChatManager.RetrySendMessageRequested += this.OnRetryMessageSend;
+            App.ChatManager.ProxyErrorReceived -= this.OnProxyError;
+            App.ChatManager.ProxyErrorReceived += this.OnProxyError;
             Task.Run(async () =>
             {
                 this.OnlineChecker();
@@ -207,6 +211,8 @@ namespace Privelia.Mobile.Forms.ViewModels.Chat
         {
             this.timerEnabled = false;
             App.ChatManager.UnregisterForProfileMessages(this);
+            App.ChatManager.RetrySendMessageRequested -= this.OnRetryMessageSend;
+            App.ChatManager.ProxyErrorReceived -= this.OnProxyError;
 
             if (this.closeChatView != null)
             {
@@ -226,7 +232,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Chat
                 var chatProfileRead = await this.chatService.SetProfileAllChatsRead(this.chatProfile.Id);
                 if (chatProfileRead.Succeeded)
                 {
-                    this.chatProfile = chatProfileRead.Entity;
+                    this.ChatProfile = chatProfileRead.Entity;
                 }
 
                 this.IsBusy = false;

@@ -103,6 +103,14 @@ namespace Privelia.App.Tests
         }
 
         /// <summary>
+        /// Taps the row of the list that shows the text.
+        /// </summary>
+        public void TapRow(ListView list, string text)
+        {
+            UiThread.Invoke(() => list.NotifyRowTapped(list.Cells.ToList().FindIndex(c => ((TextCell)c).Text == text)));
+        }
+
+        /// <summary>
         /// Finds a named element under the element, in the name scopes of the controls it holds (without a name: the first of the type).
         /// </summary>
         public T FindIn<T>(Element element, string name = null) where T : Element

@@ -4,15 +4,21 @@ namespace Privelia.App.Tests
     using System.Linq;
     using System.Threading.Tasks;
     using Microsoft.AspNet.SignalR.Client;
+    using Privelia.Mobile;
     using Privelia.Mobile.Forms;
     using Privelia.Mobile.Forms.Controls;
     using Privelia.Mobile.Forms.Pages;
     using Privelia.Mobile.Forms.Pages.Chat;
+    using Privelia.Mobile.Forms.ViewModels;
     using Privelia.Mobile.Forms.ViewModels.Chat;
     using Privelia.Mobile.Forms.ViewModels.Dating;
+    using Privelia.Mobile.Services.Contracts;
     using Privelia.Service.Domain.Messages;
     using Privelia.Service.Domain.Model;
     using Xamarin.Forms;
+    using XLabs.Ioc;
+    using XLabs.Platform.Device;
+    using XLabs.Platform.Services;
     using Xunit;
 
     /// <summary>
@@ -110,6 +116,111 @@ namespace Privelia.App.Tests
                 Assert.True(chat.Chats.Last().Received);
                 Assert.Equal(bob.ProfileId, profile.Profile.Id);
                 app.CloseHubs();
+            }
+        }
+
+        [Fact]
+        public async Task UnreadMessagesAreCountedAndConversationsMergedById()
+        {
+            using (var app = new AppSession())
+            {
+                var anna = await app.AddUser("Anna", Gender.Female);
+                var bob = await app.AddUser("Bob", Gender.Male);
+                await app.Match(anna, bob);
+                var bobsHub = await app.OpenHub(bob);
+                await bobsHub.Invoke("sendMessage", bob.ProfileId, anna.ProfileId, "One");
+
+                var tabs = app.LogIn(anna);
+                var badge = app.FindIn<RoundedLabel>(tabs);
+                app.WaitFor(() => badge.Text == "1");
+                UiThread.Invoke(() => ((TapGestureRecognizer)tabs.FindByName("tapChat")).SendTapped(null));
+                var overview = app.WaitFor(() => tabs.BindingContext as ChatOverviewViewModel);
+                var bobsItem = app.WaitFor(() => overview.ChatProfiles.SingleOrDefault());
+                var unreadInOverview = bobsItem.CurrentChatProfile.UnreadMessages;
+                var list = app.FindIn<ListView>(tabs, "list");
+                app.TapIn(list, bobsItem.OpenChatScreenCommand);
+                var chat = (ChatViewModel)app.WaitForPage<ChatPage>().BindingContext;
+                app.WaitFor(() => chat.Chats?.Count == 1);
+                app.Type("MessageEditor", "Two");
+                app.Tap("SendButton");
+                app.WaitFor(() => chat.Chats.Any(c => c.Message == "Two" && c.Id != Guid.Empty));
+                app.Tap("BackButton");
+                app.WaitFor(() => overview.ChatProfiles.SingleOrDefault(p => p != bobsItem)?.CurrentChatProfile.LastMessage == "Two");
+                await bobsHub.Invoke("sendMessage", bob.ProfileId, anna.ProfileId, "Three");
+                app.WaitFor(() => badge.Text == "1" && overview.ChatProfiles[0].CurrentChatProfile.UnreadMessages);
+                app.TapIn(list, overview.ChatProfiles[0].OpenChatScreenCommand);
+                chat = (ChatViewModel)app.WaitForPage<ChatPage>().BindingContext;
+                app.WaitFor(() => chat.Chats?.Count >= 3);
+
+                Assert.True(unreadInOverview);
+                Assert.Equal(new[] { "One", "Two", "Three" }, chat.Chats.Select(c => c.Message));
+                Assert.Equal(new[] { true, false, true }, chat.Chats.Select(c => c.Received));
+                Assert.False(chat.ChatProfile.UnreadMessages);
+                Assert.Equal("0", badge.Text);
+                app.CloseHubs();
+            }
+        }
+
+        [Fact]
+        public async Task UnsentMessageWaitsForTheNetworkAndHubErrorsAreShown()
+        {
+            using (var app = new AppSession())
+            {
+                var anna = await app.AddUser("Anna", Gender.Female);
+                var bob = await app.AddUser("Bob", Gender.Male);
+                await app.Match(anna, bob);
+                var bobsHub = await app.OpenHub(bob);
+                var received = new TaskCompletionSource<ChatMessageDto>();
+                bobsHub.On<ChatMessageDto>("receiveMessage", m => received.TrySetResult(m));
+                var network = (Network)AndroidDevice.CurrentDevice.Network;
+
+                var tabs = app.LogIn(anna);
+                UiThread.Invoke(() => ((TapGestureRecognizer)tabs.FindByName("tapChat")).SendTapped(null));
+                var overview = app.WaitFor(() => tabs.BindingContext as ChatOverviewViewModel);
+                app.TapIn(app.FindIn<ListView>(tabs, "list"), app.WaitFor(() => overview.ChatProfiles.SingleOrDefault()).OpenChatScreenCommand);
+                var chat = (ChatViewModel)app.WaitForPage<ChatPage>().BindingContext;
+                var send = app.Find<Button>("SendButton");
+                app.WaitFor(() => chat.Chats);
+                network.Status = NetworkStatus.NotReachable;
+                app.Type("MessageEditor", "Later");
+                app.Tap("SendButton");
+                var offline = UiThread.Invoke(() => send.IsEnabled);
+                network.Status = NetworkStatus.ReachableViaWiFiNetwork;
+                app.Tap("SendButton");
+                var later = await received.Task.WaitAsync(TimeSpan.FromSeconds(20));
+                await app.Call("profiles/addopinion", new AddOpinionRequest { ProfileId = anna.ProfileId, Like = false }, bob.Token);
+                app.Type("MessageEditor", "Still there?");
+                app.Tap("SendButton");
+                var error = app.Answer("OK");
+
+                Assert.False(offline);
+                Assert.Equal("Later", later.Message);
+                Assert.Equal("This profile is not one of your matches.", error);
+                app.WaitFor(() => chat.Chats.All(c => c.Id != Guid.Empty));
+                Assert.DoesNotContain(chat.Chats, c => c.Message == "Still there?");
+                app.CloseHubs();
+            }
+        }
+
+        [Fact]
+        public async Task PushRegistrationFollowsLoginAndProfileSave()
+        {
+            using (var app = new AppSession())
+            {
+                var anna = await app.AddUser("Anna", Gender.Female);
+
+                var tabs = app.LogIn(anna);
+                UiThread.Invoke(() => ((TapGestureRecognizer)tabs.FindByName("tapMenu")).SendTapped(null));
+                app.TapRow(app.FindIn<ListView>(tabs, "MenuList"), "Profile");
+                app.TapRow(app.FindIn<ListView>(app.WaitFor(() => app.ShownPage == tabs ? null : app.ShownPage), "MenuList"), "Edit profile");
+                app.WaitForPage<PersonalProfilePage>();
+                app.WaitFor(() => app.Find<Button>("SaveButton").IsEnabled && ((PersonalProfileViewModel)app.ShownPage.BindingContext).SelectedProfile?.FirstName != null);
+                app.Tap("SaveButton");
+                app.Answer("OK");
+                await Logger.Current.SaveLog();
+                var logs = (await Resolver.Resolve<ILogService>().GetLogs()).Entities.Select(l => l.Message);
+
+                Assert.Equal(2, logs.Count(m => m == "Registered for push notifications of profile " + anna.ProfileId));
             }
         }
     }

@@ -5,7 +5,6 @@ namespace Privelia.App.Tests
     using System.Threading.Tasks;
     using Microsoft.AspNet.SignalR.Client;
     using Privelia.Mobile;
-    using Privelia.Mobile.Forms;
     using Privelia.Mobile.Forms.Controls;
     using Privelia.Mobile.Forms.Pages;
     using Privelia.Mobile.Forms.Pages.Chat;
@@ -177,7 +176,9 @@ namespace Privelia.App.Tests
                 var tabs = app.LogIn(anna);
                 UiThread.Invoke(() => ((TapGestureRecognizer)tabs.FindByName("tapChat")).SendTapped(null));
                 var overview = app.WaitFor(() => tabs.BindingContext as ChatOverviewViewModel);
-                app.TapIn(app.FindIn<ListView>(tabs, "list"), app.WaitFor(() => overview.ChatProfiles.SingleOrDefault()).OpenChatScreenCommand);
+                var list = app.FindIn<ListView>(tabs, "list");
+                var bobsItem = app.WaitFor(() => overview.ChatProfiles.SingleOrDefault());
+                app.TapIn(list, bobsItem.OpenChatScreenCommand);
                 var chat = (ChatViewModel)app.WaitForPage<ChatPage>().BindingContext;
                 var send = app.Find<Button>("SendButton");
                 app.WaitFor(() => chat.Chats);
@@ -188,16 +189,22 @@ namespace Privelia.App.Tests
                 network.Status = NetworkStatus.ReachableViaWiFiNetwork;
                 app.Tap("SendButton");
                 var later = await received.Task.WaitAsync(TimeSpan.FromSeconds(20));
+                app.Tap("BackButton");
+                app.TapIn(list, app.WaitFor(() => overview.ChatProfiles.SingleOrDefault(p => p != bobsItem)).OpenChatScreenCommand);
+                chat = (ChatViewModel)app.WaitFor(() => app.ShownPage.BindingContext != chat ? app.ShownPage.BindingContext as ChatViewModel : null);
+                app.WaitFor(() => chat.Chats);
                 await app.Call("profiles/addopinion", new AddOpinionRequest { ProfileId = anna.ProfileId, Like = false }, bob.Token);
                 app.Type("MessageEditor", "Still there?");
                 app.Tap("SendButton");
                 var error = app.Answer("OK");
+                await Task.Delay(500);
 
                 Assert.False(offline);
                 Assert.Equal("Later", later.Message);
                 Assert.Equal("This profile is not one of your matches.", error);
                 app.WaitFor(() => chat.Chats.All(c => c.Id != Guid.Empty));
                 Assert.DoesNotContain(chat.Chats, c => c.Message == "Still there?");
+                Assert.Null(Alert.Current);
                 app.CloseHubs();
             }
         }

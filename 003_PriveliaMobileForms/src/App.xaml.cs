@@ -38,6 +38,7 @@ namespace Privelia.Mobile.Forms
         public App()
         {
             CurrentApp = this;
+            chatManager = null;
             this.InitializeComponent();
             this.MainPage = ViewFactory.CreatePage<AppStartViewModel>();
         }

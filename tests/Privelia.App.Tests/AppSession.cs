@@ -13,6 +13,7 @@ namespace Privelia.App.Tests
     using Newtonsoft.Json.Linq;
     using Privelia.Mobile.Connectors.Contracts;
     using Privelia.Mobile.Droid;
+    using Privelia.Mobile.Forms.Factories;
     using PriveliaService;
     using Xamarin.Forms;
     using XLabs.Ioc;
@@ -168,7 +169,11 @@ namespace Privelia.App.Tests
 
         public void Dispose()
         {
-            UiThread.Invoke(() => Resolver.Resolve<IConnectorClient>()?.DisconnectHubs());
+            UiThread.Invoke(() =>
+            {
+                Resolver.Resolve<IConnectorClient>()?.DisconnectHubs();
+                ViewFactory.ClearCache();
+            });
             this.Service.Dispose();
             this.http.Dispose();
             try

@@ -112,7 +112,7 @@ namespace Privelia.Mobile.Services
             try
             {
                 notification.Read = DateTime.UtcNow;
-                this.notificationRepository.UpdateEntity(notification);
+                this.notificationRepository.UpdateEntity(notification).ContinueWith(t => this.SynchronizeNotificationReads());
                 return new ServiceResponse();
             }
             catch (Exception exception)
@@ -126,7 +126,7 @@ namespace Privelia.Mobile.Services
         {
             try
             {
-                var notifications = await this.notificationRepository.FindEntitiesBy(p => p.IsDirty && p.Read.HasValue);
+                var notifications = await this.notificationRepository.FindEntitiesBy(p => p.IsDirty && p.Read != null);
 
                 var updateNotificationsRequest = new UpdateNotificationsReadRequest
                 {

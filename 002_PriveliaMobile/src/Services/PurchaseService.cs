@@ -165,7 +165,7 @@ namespace Privelia.Mobile.Services
                 {
                     if (this.PurchaseResultEvent != null)
                     {
-                        this.PurchaseResultEvent(null);
+                        this.PurchaseResultEvent(purchaseResult);
                     }
 
                     return new ServiceResponse();

@@ -103,6 +103,12 @@ namespace Privelia.Mobile.Forms.ViewModels
             }
         }
 
+        public override void OnDisappearing()
+        {
+            this.purchaseService.PurchaseResultEvent -= this.OnPurchaseResult;
+            base.OnDisappearing();
+        }
+
         public void RequestedBuyValueChanged(ValueChangedEventArgs args)
         {
             var steps = (int)Math.Round((3 + (args.NewValue * 47)), 0);
@@ -171,6 +177,10 @@ namespace Privelia.Mobile.Forms.ViewModels
             {
                 App.CurrentApp.ProfileStatus.PurchasedLikes += result.Product.Quantity;
                 Task.Run(async () => await this.ReloadPurchaseItems(true));
+            }
+            else if (result != null)
+            {
+                Device.BeginInvokeOnMainThread(() => this.DisplayAlert(AppResources.OopsTitle, result.Error, AppResources.OkButton));
             }
         }
     }

@@ -179,7 +179,12 @@ namespace Privelia.Mobile.Tests
             Assert.Equal(new[] { "New match", first.Title }, refreshed.Select(n => n.Title));
             Assert.Equal(first.Message, (await notifications.GetNotification(first.Id)).Entity.Message);
             Assert.True(notifications.UpdateNotificationsRead(first).Succeeded);
-            Assert.Equal(2, (await anna.Profile.GetProfileStatus()).Entity.UnreadNotifications);
+            for (var i = 0; i < 100 && (await anna.Profile.GetProfileStatus()).Entity.UnreadNotifications != 1; i++)
+            {
+                await Task.Delay(50);
+            }
+
+            Assert.Equal(1, (await anna.Profile.GetProfileStatus()).Entity.UnreadNotifications);
         }
 
         [Fact]

@@ -79,7 +79,14 @@ namespace Launcher
                 return true;
             }
 
-            // No native view took the touch: a carousel page turns its pages.
+            // No native view took the touch: a slider moves a tenth of its range, a carousel page turns its pages.
+            var slider = element as Slider;
+            if (slider != null)
+            {
+                slider.Value += direction * (slider.Maximum - slider.Minimum) / 10;
+                return true;
+            }
+
             for (var current = element; current != null; current = current.Parent)
             {
                 var carousel = current as CarouselPage;
@@ -96,6 +103,21 @@ namespace Launcher
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Pulls a list down to refresh it; false when the list does not refresh that way.
+        /// </summary>
+        public static bool Pull(Element element)
+        {
+            var list = element as ListView;
+            if (list == null || !list.IsPullToRefreshEnabled)
+            {
+                return false;
+            }
+
+            list.BeginRefresh();
+            return true;
         }
 
         /// <summary>

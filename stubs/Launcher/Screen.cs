@@ -18,7 +18,7 @@ namespace Launcher
     /// </summary>
     internal sealed class Screen
     {
-        private const string Commands = "Commands: tap <text or name>, type <name> <text>, swipe <name> left|right, back, answer <button>, wait <seconds>, screen, quit";
+        private const string Commands = "Commands: tap <text or name>, type <name> <text>, swipe <name> left|right|down, back, answer <button>, wait <seconds>, screen, quit";
 
         private readonly Activity activity;
         private readonly TextWriter output;
@@ -94,9 +94,14 @@ namespace Launcher
                     return this.OnElement(rest, shown => (shown.Callback != null ? Finger.TapLink((HybridWebView)shown.Element, shown.Callback) : Finger.Tap(shown.Element)) ? null : "Nothing reacts to a tap on " + rest + ".");
                 case "swipe":
                     var direction = rest.EndsWith(" left", StringComparison.OrdinalIgnoreCase) ? -1 : rest.EndsWith(" right", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
+                    if (rest.EndsWith(" down", StringComparison.OrdinalIgnoreCase))
+                    {
+                        return this.OnElement(rest.Substring(0, rest.LastIndexOf(' ')), shown => Finger.Pull(shown.Element) ? null : "Nothing refreshes on a pull of " + rest + ".");
+                    }
+
                     if (direction == 0)
                     {
-                        return "Say swipe <name> left|right.";
+                        return "Say swipe <name> left|right|down.";
                     }
 
                     return this.OnElement(rest.Substring(0, rest.LastIndexOf(' ')), shown => Finger.Swipe(shown.Element, direction) ? null : "Nothing reacts to a swipe on " + rest + ".");

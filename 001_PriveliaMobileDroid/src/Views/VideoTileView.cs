@@ -1,8 +1,5 @@
 using Android.Content;
-using Privelia.Mobile.Forms;
-using Privelia.Mobile.Forms.Controls.Dating;
 using Privelia.Mobile.Model;
-using Xamarin.Forms;
 
 namespace Privelia.Mobile.Droid.Views
 {
@@ -43,14 +40,5 @@ namespace Privelia.Mobile.Droid.Views
 		/// Gets or sets a value indicating whether the mosaic is shown.
 		/// </summary>
 		public bool MosaicVisible { get; set; }
-
-		/// <summary>
-		/// Tells the mosaic that this tile is ready to play.
-		/// </summary>
-		protected override void OnReadyToPlay()
-		{
-			base.OnReadyToPlay();
-			MessagingCenter.Send(App.CurrentApp, DatingControl.VideoTileReadyToPlay, currentVideo);
-		}
 	}
 }

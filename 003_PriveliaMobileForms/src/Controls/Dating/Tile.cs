@@ -18,6 +18,7 @@ namespace Privelia.Mobile.Forms.Controls.Dating
             this.videoTile = new VideoTile();
             this.videoTile.SetBinding<TileViewModel>(VideoTile.CurrentVideoProperty, p => p.CurrentVideo);
             this.videoTile.SetBinding<TileViewModel>(VideoTile.MosaicVisibleProperty, p => p.MosaicVisible);
+            this.videoTile.SetBinding<TileViewModel>(IsVisibleProperty, p => p.HasProfile);
             this.videoTile.SetBinding<TileViewModel>(VideoTile.PlayPauseCommandProperty, p => p.PlayCommand);
             this.videoTile.SetBinding<TileViewModel>(VideoTile.ReplayCommandProperty, p => p.ReplayCommand);
             this.videoTile.SetBinding<TileViewModel>(VideoTile.ProgressProperty, p => p.Progress);

@@ -71,6 +71,25 @@ namespace Privelia.App.Tests
         }
 
         /// <summary>
+        /// Answers this app's alert, as Answer does, after closing the alerts that apps of earlier tests in this process left open.
+        /// </summary>
+        public string AnswerOwn(string button)
+        {
+            this.WaitFor(() =>
+            {
+                var alert = Alert.Current;
+                var page = (Element)alert?.Page;
+                while (page != null && page != Application.Current)
+                {
+                    page = page.Parent;
+                }
+
+                return page == null && alert?.Answer(alert.Cancel ?? alert.Buttons[0]) == true ? null : alert;
+            });
+            return this.Answer(button);
+        }
+
+        /// <summary>
         /// Gives the names of the profiles the visible tiles of the mosaic show.
         /// </summary>
         public string[] TileNames()
@@ -122,11 +141,11 @@ namespace Privelia.App.Tests
         }
 
         /// <summary>
-        /// Gives the first shown element of the type.
+        /// Gives the first shown element of the type (that matches).
         /// </summary>
-        public T FindShown<T>() where T : VisualElement
+        public T FindShown<T>(Func<T, bool> match = null) where T : VisualElement
         {
-            return this.WaitFor(() => Descendants(Application.Current.ShownPage).OfType<T>().FirstOrDefault(e => e.IsVisible));
+            return this.WaitFor(() => Descendants(Application.Current.ShownPage).OfType<T>().FirstOrDefault(e => e.IsVisible && (match == null || match(e))));
         }
 
         private Image FindImage(string file)

@@ -53,7 +53,7 @@ namespace Privelia.App.Tests
 
                     app.OpenDetails("Bea");
                     Assert.Equal("Bea", app.WaitFor(() => dating.SelectedProfile.CurrentVideo).FirstName);
-                    Assert.True(app.FindShown<ProfileInfo>().IsVisible);
+                    app.FindShown<ProfileInfo>();
 
                     app.TapImage("backwhite.png");
                     app.WaitFor(() => dating.SelectedProfile.CurrentVideo == null && dating.Video1.MosaicVisible);
@@ -79,7 +79,7 @@ namespace Privelia.App.Tests
                 app.OpenDetails("Bea");
 
                 app.TapOn(app.FindShown<ProfileInfo>());
-                Assert.Equal("You have no likes left. Do you want to buy more?", app.Answer("Yes"));
+                Assert.Equal("You have no likes left. Do you want to buy more?", app.AnswerOwn("Yes"));
 
                 app.WaitForPage<PurchaseItemsPage>();
             }
@@ -117,10 +117,13 @@ namespace Privelia.App.Tests
                     await app.CreateDater(name, Gender.Female);
                 }
 
-                var dating = app.StartDating("Adam");
+                app.StartDating("Adam");
                 var tile = app.FindTile("Bea");
 
-                UiThread.Invoke(() => tile.OnSwipe(tile.AllowedSwipeDirection));
+                UiThread.Invoke(() => tile.OnSwipe(SwipeGestureDirection.Right));
+                Assert.Equal("Bea", tile.CurrentVideo.FirstName);
+
+                UiThread.Invoke(() => tile.OnSwipe(SwipeGestureDirection.Left));
 
                 app.WaitFor(() => tile.CurrentVideo.FirstName == "Hanna");
                 Assert.Equal(new[] { "Cleo", "Dana", "Eva", "Fay", "Gina", "Hanna" }, app.TileNames());
@@ -147,6 +150,99 @@ namespace Privelia.App.Tests
 
                 app.WaitFor(() => !popup.IsVisible);
                 Assert.Contains("Report from adam@example.com about profile " + dating.SelectedProfile.CurrentVideo.Id + ": Offensive words in the video", app.ServiceOutput.ToString());
+            }
+        }
+
+        [Fact]
+        public async Task UsedTilesAreRefilledFromTheServiceWhenTheMosaicOpensAgain()
+        {
+            using (var app = new AppSession())
+            {
+                await app.CreateDater("Adam", Gender.Male);
+                await app.CreateDater("Bea", Gender.Female);
+                app.StartDating("Adam");
+                var tile = app.FindTile("Bea");
+
+                UiThread.Invoke(() => tile.OnSwipe(tile.AllowedSwipeDirection));
+                Assert.Equal("There are no videos left to view.", app.AnswerOwn("OK"));
+                Assert.Empty(app.TileNames());
+
+                await app.CreateDater("Cleo", Gender.Female);
+                app.TapOn(app.FindShown<Label>(l => l.Text == "Chat"));
+                app.TapOn(app.FindShown<Label>(l => l.Text == "Dating"));
+                app.FindTile("Cleo");
+            }
+        }
+
+        [Fact]
+        public async Task LikesCountAgainstThePurchasedLikes()
+        {
+            using (var app = new AppSession())
+            {
+                var adam = await app.CreateDater("Adam", Gender.Male);
+                await app.CreateDater("Bea", Gender.Female);
+                await app.CreateDater("Cleo", Gender.Female);
+                await app.BuyLikes(adam, 1);
+                var dating = app.StartDating("Adam");
+
+                app.OpenDetails("Bea");
+                app.TapOn(app.FindShown<ProfileInfo>());
+                app.WaitFor(() => dating.SelectedProfile.CurrentVideo == null);
+                Assert.Equal(new[] { "Cleo" }, app.TileNames());
+                Assert.Equal(1, UiThread.Invoke(() => App.CurrentApp.ProfileStatus.UsedLikes));
+
+                app.OpenDetails("Cleo");
+                app.TapOn(app.FindShown<ProfileInfo>());
+                app.AnswerOwn("No");
+                app.WaitFor(() => !dating.SelectedProfile.Like);
+                Assert.Equal(1, (int)(await app.Call("profiles/profilestatus", null, adam))["Entity"]["UsedLikes"]);
+            }
+        }
+
+        [Fact]
+        public async Task LikeRefusedByTheServiceIsShownAndUndone()
+        {
+            using (var app = new AppSession())
+            {
+                var adam = await app.CreateDater("Adam", Gender.Male);
+                await app.CreateDater("Bea", Gender.Female);
+                var cleo = await app.CreateDater("Cleo", Gender.Female);
+                await app.BuyLikes(adam, 1);
+                var dating = app.StartDating("Adam");
+                var cleoId = (string)(await app.Call("profiles/profilestatus", null, cleo))["Entity"]["ProfileId"];
+                await app.Call("profiles/addopinion", new { ProfileId = cleoId, Like = true }, adam);
+
+                app.OpenDetails("Bea");
+                app.TapOn(app.FindShown<ProfileInfo>());
+
+                Assert.Equal("You have no likes left. Buy likes to like this profile.", app.AnswerOwn("OK"));
+                app.WaitFor(() => !dating.SelectedProfile.Like);
+                Assert.Equal("Bea", dating.SelectedProfile.CurrentVideo.FirstName);
+            }
+        }
+
+        [Fact]
+        public async Task ReportNeedsAMessageAndShowsTheServiceRefusal()
+        {
+            using (var app = new AppSession())
+            {
+                await app.CreateDater("Adam", Gender.Male);
+                var bea = await app.CreateDater("Bea", Gender.Female);
+                var dating = app.StartDating("Adam");
+                app.OpenDetails("Bea");
+                app.TapImage("more.png");
+                var popup = app.FindShown<ReportPopup>();
+                Assert.False(dating.ReportProfile.SendCommand.CanExecute(null));
+
+                await app.Call("accounts/deleteaccount", null, bea);
+                UiThread.Invoke(() =>
+                {
+                    ((Editor)popup.FindByName("Editor")).Text = "Offensive words in the video";
+                    ((Button)popup.FindByName("SendButton")).SendClicked();
+                });
+
+                Assert.Equal("This profile does not exist.", app.AnswerOwn("OK"));
+                Assert.True(popup.IsVisible);
             }
         }
     }

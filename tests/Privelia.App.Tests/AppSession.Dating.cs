@@ -152,10 +152,5 @@ namespace Privelia.App.Tests
         {
             return this.WaitFor(() => Descendants(Application.Current.ShownPage).OfType<Image>().FirstOrDefault(i => (i.Source as FileImageSource)?.File == file));
         }
-
-        private static IEnumerable<Element> Descendants(Element element)
-        {
-            return element.LogicalChildren.SelectMany(child => new[] { child }.Concat(Descendants(child)));
-        }
     }
 }

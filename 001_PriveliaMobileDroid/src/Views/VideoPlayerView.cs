@@ -182,6 +182,7 @@ namespace Privelia.Mobile.Droid.Views
 			}
 
 			Xamarin.Forms.Device.BeginInvokeOnMainThread(() => {
+				if (mediaPlayer == null) return;
 				mediaPlayer.PlayerControl.Start();
 				progressHandler.StartListening();
 				Logger.Current.Debug("Play video: {0}", ItemDescription);
@@ -204,6 +205,7 @@ namespace Privelia.Mobile.Droid.Views
 
 			Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
 			{
+				if (mediaPlayer == null) return;
 				mediaPlayer.PlayerControl.Pause();
 				mediaPlayer.PlayerControl.Pause();
 				progressHandler.StopListening();

@@ -3,6 +3,7 @@ namespace Privelia.App.Tests
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Text;
     using System.Threading;
     using System.Threading.Tasks;
     using Android.Views;
@@ -14,9 +15,12 @@ namespace Privelia.App.Tests
     using Privelia.Mobile.Forms.Pages.ProfileVideo;
     using Privelia.Mobile.Forms.Pages.ProfileWizard;
     using Privelia.Mobile.Forms.ViewModels.VideoEditing;
+    using Privelia.Mobile.Repository.Contracts;
     using Privelia.Service.Domain.Messages;
+    using Privelia.Service.Domain.Model;
     using Xamarin.Forms;
     using Xamarin.Forms.Platform.Android;
+    using XLabs.Ioc;
 
     /// <content>
     /// A new user going through the profile wizard: the instructions, the personal profile and the scenes of the profile video.
@@ -29,20 +33,27 @@ namespace Privelia.App.Tests
         /// Creates a confirmed account without a profile through the service's routes, starts the app and logs in from the
         /// start page; gives the instructions that open the wizard.
         /// </summary>
-        public async Task<InstructionPageCarousel> StartAsNewUser(string firstName)
+        public async Task<InstructionPageCarousel> StartAsNewUser(string firstName, bool createAccount = true)
         {
             var email = firstName.ToLowerInvariant() + "@example.com";
-            await this.Call("accounts/create", new RegistrationRequest { EmailAddress = email, Password = NewUserPassword, FirstName = firstName, LastName = "New" });
-            await this.Confirm(email);
+            if (createAccount)
+            {
+                await this.Call("accounts/create", new RegistrationRequest { EmailAddress = email, Password = NewUserPassword, FirstName = firstName, LastName = "New" });
+                await this.Confirm(email);
+            }
+
             ViewFactory.ClearCache();
             this.Start();
             this.WaitForPage<AppStartPage>();
+
+            // The app's start is over (it found no saved login) once its database has its tables.
+            this.WaitFor(() => Task.Run(async () => await Resolver.Resolve<IVideoScenesRepository>().GetVideoScenes() != null).ContinueWith(t => !t.IsFaulted).Result);
             this.Tap("LoginButton");
             this.WaitForPage<LoginPage>();
             this.Type("Password", NewUserPassword);
             this.Type("Email", email);
             this.Tap("LoginButton");
-            return this.WaitFor(() => Application.Current.ShownPage?.Parent as InstructionPageCarousel);
+            return createAccount ? this.WaitFor(() => Application.Current.ShownPage?.Parent as InstructionPageCarousel) : null;
         }
 
         /// <summary>
@@ -92,6 +103,53 @@ namespace Privelia.App.Tests
                 var view = (Xamarin.Forms.View)this.ShownControl<TControl>().FindByName(name);
                 view.GetType().GetProperty("Text").SetValue(view, text);
             });
+        }
+
+        /// <summary>
+        /// Taps a button named within a control of the shown page.
+        /// </summary>
+        public void TapIn<TControl>(string name) where TControl : Element
+        {
+            UiThread.Invoke(() => ((Button)this.ShownControl<TControl>().FindByName(name)).SendClicked());
+        }
+
+        /// <summary>
+        /// Creates a confirmed account with a profile and an accepted video through the service's routes, starts the app
+        /// and logs in from the start page.
+        /// </summary>
+        public async Task StartWithAcceptedVideo(string firstName)
+        {
+            var email = firstName.ToLowerInvariant() + "@example.com";
+            await this.Call("accounts/create", new RegistrationRequest { EmailAddress = email, Password = NewUserPassword, FirstName = firstName, LastName = "New" });
+            await this.Confirm(email);
+            var token = await this.LogInOnService(firstName);
+            await this.Call("profiles/create", new PersonalProfileDto { FirstName = firstName, LastName = "New", Gender = Gender.Female, PreferredGender = Gender.Male, BirthDate = new DateTime(1992, 3, 1), City = "Gent", Description = "Hi, I am " + firstName }, token);
+            var upload = await this.Call("videos/requestpartupload", new VideoPartsUploadRequest { VideoCount = 1 }, token);
+            await this.Call("videos/partupload?position=1&partcount=1&mimetype=video/mp4&videoPartsUploadId=" + upload["VideoPartsUploadId"], null, token, Encoding.UTF8.GetBytes("placeholder video;480;640;9000"));
+            await this.StartAsNewUser(firstName, false);
+        }
+
+        /// <summary>
+        /// Taps a tab (tapDating, tapChat or tapMenu) of the main tab page.
+        /// </summary>
+        public void TapTab(string name)
+        {
+            var page = this.WaitForPage<MainTabPage>();
+            UiThread.Invoke(() =>
+            {
+                var tap = (TapGestureRecognizer)page.FindByName(name);
+                tap.SendTapped(AllOf<Xamarin.Forms.View>(page).First(v => v.GestureRecognizers.Contains(tap)));
+            });
+        }
+
+        /// <summary>
+        /// Taps the item of the shown menu that has the given name.
+        /// </summary>
+        public void TapMenuItem(string name)
+        {
+            var list = this.WaitFor(() => this.ShownControl<MainMenu>()?.FindByName("MenuList") as ListView);
+            var index = this.WaitFor(() => list.ItemsSource?.Cast<Privelia.Mobile.Forms.ViewModels.Menu.MenuItem>().ToList().FindIndex(i => i.Name == name) + 1);
+            UiThread.Invoke(() => list.NotifyRowTapped(index.Value - 1));
         }
 
         /// <summary>

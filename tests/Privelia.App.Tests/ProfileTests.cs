@@ -4,11 +4,13 @@ namespace Privelia.App.Tests
     using System.Threading.Tasks;
     using Privelia.Mobile.Forms;
     using Privelia.Mobile.Forms.Controls;
+    using Privelia.Mobile.Forms.Controls.ProfileVideo;
     using Privelia.Mobile.Forms.Pages;
     using Privelia.Mobile.Forms.Pages.ProfileVideo;
     using Privelia.Mobile.Forms.Pages.ProfileWizard;
     using Privelia.Mobile.Forms.Resources;
     using Privelia.Mobile.Forms.ViewModels;
+    using Privelia.Mobile.Forms.ViewModels.Dating;
     using Privelia.Mobile.Forms.ViewModels.VideoEditing;
     using Xamarin.Forms;
     using Xunit;
@@ -64,6 +66,114 @@ namespace Privelia.App.Tests
                 Assert.InRange(edit.CurrentSceneTime, 0.5, 3);
                 Assert.Equal(edit.CurrentSceneTime, edit.TotalTime);
                 Assert.Equal(1, edit.VideoScene.Position);
+            }
+        }
+
+        [Fact]
+        public async Task EditingASceneTrimsRecordsAgainAndDeletesIt()
+        {
+            using (var app = new AppSession())
+            {
+                await app.StartAsNewUser("Dora");
+                app.OpenWizard();
+                var video = app.FillInProfile("Gent", "Baker.");
+                var edit = app.RecordScene(1, 1000);
+                var recorded = edit.VideoDuration;
+
+                app.Tap("PlayButton");
+                app.WaitFor(() => edit.Status == VideoStatus.Playing);
+                var trim = app.Find<RangeSlider>("TrimSlider");
+                app.Touch(trim, 0f, 0.25f);
+                app.Touch(trim, 0.999f, 0.75f);
+                Assert.Equal(recorded / 4, edit.StartPosition, 1);
+                Assert.Equal(recorded * 3 / 4, edit.EndPosition, 1);
+                Assert.Equal(recorded / 2, edit.CurrentSceneTime, 1);
+
+                app.Tap("RecordButton");
+                app.Answer(AppResources.YesButton);
+                app.RecordOnShownPage(200);
+                app.WaitFor(() => app.ShownPage is SceneEditPage && edit.VideoDuration < recorded);
+                Assert.Equal(edit.VideoDuration, edit.CurrentSceneTime);
+
+                app.Tap("DeleteButton");
+                app.Answer(AppResources.YesButton);
+                app.WaitFor(() => app.ShownPage is WizardPage);
+                Assert.False(video.Scene1.IsFilled);
+                Assert.Equal(0, video.TotalSceneTime);
+            }
+        }
+
+        [Fact]
+        public async Task ProfileVideoScenesAreReorderedByDraggingPreviewedAndExplained()
+        {
+            using (var app = new AppSession())
+            {
+                await app.StartAsNewUser("Eva");
+                app.OpenWizard();
+                var video = app.FillInProfile("Gent", "Singer.");
+                for (var tile = 1; tile <= 4; tile++)
+                {
+                    app.RecordScene(tile, 100 * tile);
+                    app.TapLeftButton();
+                    app.WaitFor(() => app.ShownPage is WizardPage);
+                }
+
+                var first = video.Scene1.VideoScene;
+                app.Touch(app.SceneCircle(1), 0.5f, 1.5f);
+                app.WaitFor(() => first.Position == 2);
+                Assert.Equal(1, video.Scene2.Position);
+                Assert.Equal(new[] { 1, 2, 3, 4 }, video.Scenes.Select(s => s.Position).OrderBy(p => p));
+
+                app.TapIn<PersonalProfileVideoControl>("PreviewButton");
+                var preview = app.WaitFor(() => app.ShownPage?.BindingContext as VideoPreviewViewModel);
+                app.WaitFor(() => preview.TotalSceneTime == video.TotalSceneTime);
+                app.TapLeftButton();
+                app.WaitFor(() => app.ShownPage is WizardPage);
+                app.TapIn<PersonalProfileVideoControl>("InstructionsButton");
+                app.WaitFor(() => app.ShownPage?.BindingContext as VideoInstructionViewModel);
+            }
+        }
+
+        [Fact]
+        public async Task UploadedProfileVideoIsAccepted()
+        {
+            using (var app = new AppSession())
+            {
+                await app.StartAsNewUser("Fien");
+                app.OpenWizard();
+                app.FillInProfile("Gent", "Diver.");
+                for (var tile = 1; tile <= 4; tile++)
+                {
+                    app.RecordScene(tile, 1900);
+                    app.TapLeftButton();
+                    app.WaitFor(() => app.ShownPage is WizardPage);
+                }
+
+                app.Tap("SaveChangesButton");
+                Assert.Equal(AppResources.VideoReceivedMessage, app.Answer(AppResources.OkButton));
+                app.WaitFor(() => app.ShownPage is MainTabPage);
+                Assert.True(App.CurrentApp.ProfileStatus.IsProfileVideoAccepted);
+                var status = await app.Call("profiles/profilestatus", null, await app.LogInOnService("Fien"));
+                Assert.True((bool)status["Entity"]["IsProfileVideoAccepted"]);
+            }
+        }
+
+        [Fact]
+        public async Task MyOwnProfileShowsMyVideoAndDescription()
+        {
+            using (var app = new AppSession())
+            {
+                await app.StartWithAcceptedVideo("Gus");
+                app.Answer(AppResources.OkButton);
+
+                app.TapTab("tapMenu");
+                app.TapMenuItem(AppResources.ProfileMenuItem);
+                app.TapMenuItem(AppResources.ShowMyProfileMenuItem);
+                var profile = app.WaitFor(() => (app.ShownPage as ProfilePage)?.BindingContext as ProfileViewModel);
+
+                Assert.Equal("Gus", profile.Profile.FirstName);
+                Assert.Equal("Hi, I am Gus", profile.Profile.Description);
+                Assert.EndsWith(".mp4", profile.Profile.FullVideoUrl);
             }
         }
     }

@@ -107,7 +107,7 @@ namespace Privelia.Mobile.Droid.Views
 
 		private string FullTempFileName
 		{
-			get { return environment.GetLocalFileName(string.Format("scene{0}.mp4", VideoScene.Id)); }
+			get { return environment.GetLocalFileName(string.Format("scene{0}.mp4", VideoScene?.Id)); }
 		}
 
 		#endregion

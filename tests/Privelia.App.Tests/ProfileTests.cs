@@ -12,6 +12,7 @@ namespace Privelia.App.Tests
     using Privelia.Mobile.Forms.ViewModels;
     using Privelia.Mobile.Forms.ViewModels.Dating;
     using Privelia.Mobile.Forms.ViewModels.VideoEditing;
+    using Privelia.Mobile.GlobalResources;
     using Xamarin.Forms;
     using Xunit;
 
@@ -174,6 +175,72 @@ namespace Privelia.App.Tests
                 Assert.Equal("Gus", profile.Profile.FirstName);
                 Assert.Equal("Hi, I am Gus", profile.Profile.Description);
                 Assert.EndsWith(".mp4", profile.Profile.FullVideoUrl);
+            }
+        }
+
+        [Fact]
+        public async Task TrimmedSceneTimeCountsInTheProfileVideo()
+        {
+            using (var app = new AppSession())
+            {
+                await app.StartAsNewUser("Hans");
+                app.OpenWizard();
+                var video = app.FillInProfile("Gent", "Sailor.");
+                var edit = app.RecordScene(1, 800);
+                app.Touch(app.Find<RangeSlider>("TrimSlider"), 0f, 0.5f);
+                var trimmed = edit.CurrentSceneTime;
+                app.TapLeftButton();
+                app.WaitFor(() => app.ShownPage is WizardPage);
+
+                Assert.Equal(edit.VideoDuration / 2, trimmed, 1);
+                Assert.Equal(trimmed, video.TotalSceneTime, 3);
+                Assert.Equal(edit.VideoDuration / 2, video.Scene1.VideoScene.SelectionStart, 1);
+            }
+        }
+
+        [Fact]
+        public async Task TooShortVideoIsNotUploaded()
+        {
+            using (var app = new AppSession())
+            {
+                await app.StartAsNewUser("Ilse");
+                app.OpenWizard();
+                app.FillInProfile("Gent", "Potter.");
+                app.RecordScene(1, 300);
+                app.TapLeftButton();
+                app.WaitFor(() => app.ShownPage is WizardPage);
+
+                app.Tap("SaveChangesButton");
+                Assert.Equal(string.Format(AppResources.VideoAlertToShortMessage, 7), app.Answer(AppResources.OkButton));
+                var status = await app.Call("profiles/profilestatus", null, await app.LogInOnService("Ilse"));
+                Assert.False((bool)status["Entity"]["HasProfileVideo"]);
+                Assert.IsType<WizardPage>(app.ShownPage);
+            }
+        }
+
+        [Fact]
+        public async Task RecordingWithoutAFreeCameraSaysSo()
+        {
+            using (var app = new AppSession())
+            {
+                await app.StartAsNewUser("Jan");
+                app.OpenWizard();
+                app.FillInProfile("Gent", "Farmer.");
+                var back = Android.Hardware.Camera.Open(0);
+                var front = Android.Hardware.Camera.Open(1);
+                try
+                {
+                    app.Touch(app.SceneCircle(1), 0.5f, 0.5f);
+                    Assert.Equal(ErrorMessages.Could_not_load_a_camera, app.Answer(AppResources.OkButton));
+                }
+                finally
+                {
+                    back.Release();
+                    front.Release();
+                }
+
+                app.RecordOnShownPage(300);
+                app.WaitFor(() => (app.ShownPage?.BindingContext as SceneEditViewModel)?.HasVideo == true);
             }
         }
     }

@@ -55,7 +55,7 @@ namespace Privelia.Mobile.Forms.ViewModels.VideoEditing
                     EntitiesResponse<VideoScene> response = await this.personalProfileService.GetVideoScenes();
                     await this.DisplayServiceResponse(response);
 
-                    var scenes = response.Entities.ToList();
+                    var scenes = (response.Entities ?? new List<VideoScene>()).ToList();
 
                     for (var i = 0; i < this.scenes.Length && i < scenes.Count; i++)
                     {

@@ -76,9 +76,6 @@ namespace Privelia.App.Tests
         /// </summary>
         public MainTabPage LogIn(User user)
         {
-            // The chat manager and the cached pages are kept for the app's lifetime; a new app in this process gets new ones.
-            typeof(App).GetField("chatManager", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            ViewFactory.ClearCache();
             this.Start();
             this.WaitForPage<AppStartPage>();
             this.Tap("LoginButton");
@@ -116,11 +113,6 @@ namespace Privelia.App.Tests
         public T FindIn<T>(Element element, string name = null) where T : Element
         {
             return this.WaitFor(() => Descendants(element).Select(e => name == null ? e : e.FindByName(name)).OfType<T>().FirstOrDefault());
-        }
-
-        private static IEnumerable<Element> Descendants(Element element)
-        {
-            return new[] { element }.Concat(element.LogicalChildren.SelectMany(Descendants));
         }
 
         /// <summary>

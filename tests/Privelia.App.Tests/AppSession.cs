@@ -30,6 +30,7 @@ namespace Privelia.App.Tests
 
         public AppSession()
         {
+            CloseAlerts();
             this.Service = Program.Start("http://127.0.0.1:0/", this.ServiceOutput);
             this.Home = Path.Combine(Path.GetTempPath(), "privelia-app-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(this.Home, "Documents"));
@@ -174,6 +175,7 @@ namespace Privelia.App.Tests
                 Resolver.Resolve<IConnectorClient>()?.DisconnectHubs();
                 ViewFactory.ClearCache();
             });
+            CloseAlerts();
             this.Service.Dispose();
             this.http.Dispose();
             try
@@ -182,6 +184,19 @@ namespace Privelia.App.Tests
             }
             catch (IOException)
             {
+            }
+        }
+
+        /// <summary>
+        /// Closes the alerts that an earlier app left open (its work may still open one for a moment).
+        /// </summary>
+        private static void CloseAlerts()
+        {
+            for (var i = 0; i < 10; i++)
+            {
+                var alert = Alert.Current;
+                alert?.Answer(alert.Cancel ?? alert.Buttons.Last());
+                Thread.Sleep(30);
             }
         }
 

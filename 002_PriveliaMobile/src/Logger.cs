@@ -169,6 +169,7 @@ namespace Privelia.Mobile
 
         private void Log(LogLevel level, string format, params object[] arguments)
         {
+            lock (this.logmessages)
             this.logmessages.Enqueue(new LogItem
             {
                 Created = DateTime.UtcNow,
@@ -180,6 +181,7 @@ namespace Privelia.Mobile
 
         private void SaveLog(ITransactionRepository<LogItem> transactionRepository)
         {
+            lock (this.logmessages)
             while (this.logmessages.Count > 0)
             {
                 var message = this.logmessages.Dequeue();

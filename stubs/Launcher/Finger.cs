@@ -134,7 +134,8 @@ namespace Launcher
             }
 
             var origin = Origin(view);
-            var centreX = origin.Item1 + (view.Width / 2f);
+            // A swipe starts on the side it leaves from, so either thumb of a range can be taken.
+            var centreX = origin.Item1 + (view.Width * (direction == 0 ? 0.5f : direction > 0 ? 0.2f : 0.8f));
             var centreY = origin.Item2 + (view.Height / 2f);
             var distance = direction * Math.Max(view.Width * 0.6f, 200);
             for (AView target = view; target != null; target = target.Parent)

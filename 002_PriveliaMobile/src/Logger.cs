@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using Privelia.Mobile.Model;
 using Privelia.Mobile.Repository.Contracts;
@@ -13,11 +14,11 @@ namespace Privelia.Mobile
     public class Logger
     {
         private static Logger instance;
-        private readonly Queue<LogItem> logmessages;
+        private readonly ConcurrentQueue<LogItem> logmessages;
 
         private Logger()
         {
-            this.logmessages = new Queue<LogItem>();
+            this.logmessages = new ConcurrentQueue<LogItem>();
         }
 
         public static Logger Current
@@ -169,7 +170,6 @@ namespace Privelia.Mobile
 
         private void Log(LogLevel level, string format, params object[] arguments)
         {
-            lock (this.logmessages)
             this.logmessages.Enqueue(new LogItem
             {
                 Created = DateTime.UtcNow,
@@ -181,10 +181,9 @@ namespace Privelia.Mobile
 
         private void SaveLog(ITransactionRepository<LogItem> transactionRepository)
         {
-            lock (this.logmessages)
-            while (this.logmessages.Count > 0)
+            LogItem message;
+            while (this.logmessages.TryDequeue(out message))
             {
-                var message = this.logmessages.Dequeue();
                 if (message.Level >= this.MinimumLevel)
                 {
                     transactionRepository.AddEntity(message);

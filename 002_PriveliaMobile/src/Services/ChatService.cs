@@ -54,7 +54,7 @@ namespace Privelia.Mobile.Services
 
                 return availableChatProfiles != null
                     ? new EntitiesResponse<ChatProfile>(availableChatProfiles)
-                    : new EntitiesResponse<ChatProfile>(this.errorMessage);
+                    : new EntitiesResponse<ChatProfile>(string.IsNullOrEmpty(this.errorMessage) ? ErrorMessages.Something_went_wrong : this.errorMessage);
             }
             catch (Exception e)
             {

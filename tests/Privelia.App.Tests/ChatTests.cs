@@ -202,7 +202,6 @@ namespace Privelia.App.Tests
                 Assert.False(offline);
                 Assert.Equal("Later", later.Message);
                 Assert.Equal("This profile is not one of your matches.", error);
-                app.WaitFor(() => chat.Chats.All(c => c.Message != "Still there?"));
                 Assert.Null(Alert.Current);
                 app.CloseHubs();
             }

@@ -258,27 +258,36 @@ namespace Xamarin.Forms
 
         private void MakeCells()
         {
-            var reused = this.cells.ToDictionary(c => c, c => c.BindingContext);
             var items = this.ItemsSource?.Cast<object>().ToList() ?? new List<object>();
-            foreach (var cell in this.cells.Where(c => !items.Contains(reused[c])).ToList())
+            var shown = new HashSet<object>(items, ReferenceEqualityComparer.Instance);
+            var reused = new Dictionary<object, Cell>(ReferenceEqualityComparer.Instance);
+            var kept = new List<Cell>();
+            foreach (var cell in this.cells)
             {
-                this.cells.Remove(cell);
-                this.RemoveLogicalChild(cell);
+                var item = cell.BindingContext;
+                if (item != null && shown.Contains(item) && reused.TryAdd(item, cell))
+                {
+                    kept.Add(cell);
+                }
+                else
+                {
+                    this.RemoveLogicalChild(cell);
+                }
             }
 
+            this.cells.Clear();
+            this.cells.AddRange(kept);
             for (var i = 0; i < items.Count; i++)
             {
-                var existing = this.cells.FindIndex(c => ReferenceEquals(c.BindingContext, items[i]));
-                if (existing == i)
-                {
-                    continue;
-                }
-
                 Cell cell;
-                if (existing > i)
+                if (reused.Remove(items[i], out cell))
                 {
-                    cell = this.cells[existing];
-                    this.cells.RemoveAt(existing);
+                    if (this.cells[i] == cell)
+                    {
+                        continue;
+                    }
+
+                    this.cells.Remove(cell);
                     this.MoveLogicalChild(cell, i);
                 }
                 else

@@ -173,6 +173,7 @@ namespace Privelia.App.Tests
             UiThread.Invoke(() =>
             {
                 Resolver.Resolve<IConnectorClient>()?.DisconnectHubs();
+                this.Activity?.PerformDestroy();
                 ViewFactory.ClearCache();
             });
             CloseAlerts();

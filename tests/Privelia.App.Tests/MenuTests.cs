@@ -226,7 +226,7 @@ namespace Privelia.App.Tests
             }
         }
 
-        [Fact(Skip = "Hangs now and then after the earlier app tests of the same process; to be looked into")]
+        [Fact]
         public async Task LogsOverviewListsRefreshesAndOpensALog()
         {
             using (var app = new AppSession())

@@ -127,6 +127,12 @@ namespace Android.App
             this.OnPause();
         }
 
+        /// <summary>Ends the activity (runs OnDestroy), as the system does when its process goes.</summary>
+        public void PerformDestroy()
+        {
+            this.OnDestroy();
+        }
+
         /// <summary>Hands the result of an activity started for a result back (runs OnActivityResult).</summary>
         public void PerformActivityResult(int requestCode, Result resultCode, Intent data)
         {
@@ -146,6 +152,10 @@ namespace Android.App
         }
 
         protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnDestroy()
         {
         }
 

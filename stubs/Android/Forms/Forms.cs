@@ -126,6 +126,15 @@ namespace Xamarin.Forms.Platform.Android
                 this.application.SendResume();
             }
         }
+
+        /// <summary>
+        /// Disposes the renderers of the application's pages, so their players and handlers stop.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            this.platform?.Dispose(this.application);
+            base.OnDestroy();
+        }
     }
 
     /// <summary>

@@ -19,6 +19,7 @@ namespace Xamarin.Forms.Platform.Android
         private static Dictionary<Type, Type> registry;
         private readonly Application application;
         private HashSet<Element> shownPath = new HashSet<Element>();
+        private bool refreshPosted;
 
         internal Platform(Context context, Application application)
         {
@@ -191,16 +192,32 @@ namespace Xamarin.Forms.Platform.Android
 
         private void OnChildAdded(object sender, ElementEventArgs e)
         {
-            this.Refresh();
+            this.PostRefresh();
         }
 
         private void OnChildRemoved(object sender, ElementEventArgs e)
         {
             this.Dispose(e.Element);
-            this.Refresh();
+            this.PostRefresh();
         }
 
-        private void Dispose(Element element)
+        /// <summary>
+        /// Refreshes once after the changes made in the same turn of the UI thread (a list adds its cells one by one).
+        /// </summary>
+        private void PostRefresh()
+        {
+            if (!this.refreshPosted)
+            {
+                this.refreshPosted = true;
+                UiThread.Post(() =>
+                {
+                    this.refreshPosted = false;
+                    this.Refresh();
+                });
+            }
+        }
+
+        internal void Dispose(Element element)
         {
             var visual = element as VisualElement;
             IVisualElementRenderer renderer;

@@ -1,5 +1,6 @@
 namespace Privelia.App.Tests
 {
+    using System;
     using System.Linq;
     using System.Threading.Tasks;
     using Privelia.Mobile.Forms;
@@ -45,11 +46,18 @@ namespace Privelia.App.Tests
                 var message = app.Answer(AppResources.CloseButton);
                 Assert.Contains(AppResources.CityRequired, message);
                 Assert.Contains(AppResources.DescriptionRequired, message);
+                var details = app.ShownControl<PersonalProfileDetailsControl>();
+                Func<string> ageToLabel = () => UiThread.Invoke(() => ((StackLayout)details.Content).Children.OfType<Label>().Single(l => l.Text.StartsWith("Age to ")).Text);
+                var ageFirst = ageToLabel();
+                app.Touch((RangeSlider)details.FindByName("AgeRange"), 0.999f, 0.6f);
+                var ageTo = ageToLabel();
 
                 app.FillInProfile("Gent", "Runner and reader.");
                 var profile = await app.Call("profiles/getpersonalprofile", null, await app.LogInOnService("Ben"));
                 Assert.Equal("Gent", (string)profile["Entity"]["City"]);
                 Assert.Equal("Runner and reader.", (string)profile["Entity"]["Description"]);
+                Assert.Equal("Age to " + (int)profile["Entity"]["PreferredAgeEnd"], ageTo);
+                Assert.NotEqual(ageFirst, ageTo);
             }
         }
 

@@ -54,12 +54,7 @@ namespace Privelia.App.Tests
                 app.Tap("SignupButton");
                 app.TapLink("Conditions", "generalConditions");
                 app.TapLink("Conditions", "privacy");
-                app.Type("Firstname", "Ann");
-                app.Type("Lastname", "Smith");
-                app.Type("Email", "ann@example.com");
-                app.Type("Password", "Secret123!");
-                app.Type("PasswordCheck", "Secret123!");
-                app.Tap("SignupButton");
+                SignUp(app);
 
                 app.WaitForPage<LoginPage>();
                 Assert.Equal("ann@example.com", app.Find<Entry>("Email").Text);
@@ -201,12 +196,7 @@ namespace Privelia.App.Tests
             {
                 app.Start();
                 app.Tap("SignupButton");
-                app.Type("Firstname", "Ann");
-                app.Type("Lastname", "Smith");
-                app.Type("Email", "ann@example.com");
-                app.Type("Password", "Secret123!");
-                app.Type("PasswordCheck", "Secret123!");
-                app.Tap("SignupButton");
+                SignUp(app);
                 app.WaitForPage<LoginPage>();
 
                 await app.Confirm("ann@example.com");
@@ -297,6 +287,19 @@ namespace Privelia.App.Tests
                 Assert.IsType<MainTabPage>(app.ShownPage);
                 Assert.True((bool)(await app.Call("auth/login", new { EmailAddress = "bob@example.com", Password = "Pw12345!" }))["Succeeded"]);
             }
+        }
+
+        /// <summary>
+        /// Fills in the sign-up page for Ann Smith and sends it.
+        /// </summary>
+        private static void SignUp(AppSession app)
+        {
+            app.Type("Firstname", "Ann");
+            app.Type("Lastname", "Smith");
+            app.Type("Email", "ann@example.com");
+            app.Type("Password", "Secret123!");
+            app.Type("PasswordCheck", "Secret123!");
+            app.Tap("SignupButton");
         }
 
         private static void OpenMenu(AppSession app, string email, string password, params string[] items)

@@ -202,6 +202,7 @@ namespace Privelia.App.Tests
                 Assert.False(offline);
                 Assert.Equal("Later", later.Message);
                 Assert.Equal("This profile is not one of your matches.", error);
+                Assert.DoesNotContain(UiThread.Invoke(() => chat.Chats.ToList()), c => c.Message == "Still there?");
                 Assert.Null(Alert.Current);
                 app.CloseHubs();
             }

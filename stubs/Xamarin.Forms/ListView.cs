@@ -280,7 +280,7 @@ namespace Xamarin.Forms
             for (var i = 0; i < items.Count; i++)
             {
                 Cell cell;
-                if (reused.Remove(items[i], out cell))
+                if (items[i] != null && reused.Remove(items[i], out cell))
                 {
                     if (this.cells[i] == cell)
                     {

@@ -59,7 +59,7 @@ namespace PriveliaService
 
             app.StartAsync().GetAwaiter().GetResult();
             state.BaseUrl = app.Urls.First().TrimEnd('/') + uri.AbsolutePath;
-            return new ServiceHost(app, state.BaseUrl);
+            return new ServiceHost(app, state);
         }
     }
 
@@ -70,16 +70,22 @@ namespace PriveliaService
     {
         private readonly WebApplication app;
 
-        internal ServiceHost(WebApplication app, string url)
+        internal ServiceHost(WebApplication app, ServiceState state)
         {
             this.app = app;
-            this.Url = url;
+            this.State = state;
+            this.Url = state.BaseUrl;
         }
 
         /// <summary>
         /// Gets the base URL the service listens on, ending with a slash.
         /// </summary>
         public string Url { get; }
+
+        /// <summary>
+        /// Gets the state of the service in process (lock it while reading or changing it).
+        /// </summary>
+        public ServiceState State { get; }
 
         /// <summary>
         /// Waits until the process is asked to stop (Ctrl+C).

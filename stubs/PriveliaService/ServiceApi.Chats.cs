@@ -34,7 +34,7 @@ namespace PriveliaService
                 Account other = this.state.FindByProfile(request.ChatProfileId);
                 return other == null
                     ? new IsProfileOnlineResponse(UnknownProfile)
-                    : new IsProfileOnlineResponse { Online = other.IsLoggedIn, LastLoggedInDateTime = other.LastLoginDate };
+                    : new IsProfileOnlineResponse { Online = other.IsLoggedIn, LastLoggedInDateTime = LastSeen(other) };
             });
             this.Api<GetChatMessagesRequest>(app, "chat/getchatmessagesforprofile", this.GetChatMessages);
 
@@ -60,6 +60,14 @@ namespace PriveliaService
             this.Api<PurchaseTransactionRequest>(app, "purchases/updateTransaction", this.UpdateTransaction);
         }
 
+        /// <summary>
+        /// Gives the time the service last saw the account active: now while it has the chat hub open, else its last login.
+        /// </summary>
+        private static DateTime? LastSeen(Account account)
+        {
+            return account.HubConnections > 0 ? DateTime.UtcNow : account.LastLoginDate;
+        }
+
         private ChatProfileDto GetChatProfile(Guid myProfileId, Account other)
         {
             Guid otherId = other.Profile.Id;
@@ -68,7 +76,7 @@ namespace PriveliaService
 
             ChatProfileDto profile = Details<ChatProfileDto>(other.Profile);
             profile.IsLoggedIn = other.IsLoggedIn;
-            profile.LastLoginDate = other.LastLoginDate;
+            profile.LastLoginDate = LastSeen(other);
             profile.LastMessage = last?.Message;
             profile.LastMessageDate = last?.Sent ?? matched;
             profile.LastInteraction = profile.LastMessageDate;

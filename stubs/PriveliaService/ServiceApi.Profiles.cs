@@ -1,9 +1,11 @@
-// Stand-in for the profile and video routes of Privelia's back-end service: profiles, matches, opinions, reports and uploaded videos.
+// Stand-in for the profile and video routes of Privelia's back-end service: profiles, matches, opinions, reports and uploaded videos (a video sent in parts is published as its parts joined, each cut to its selection).
 namespace PriveliaService
 {
     using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.Linq;
+    using System.Text;
 
     using Microsoft.AspNetCore.Http;
     using Microsoft.AspNetCore.Routing;
@@ -19,6 +21,8 @@ namespace PriveliaService
         private const string NoProfile = "Create your profile first.";
 
         private const string UnknownProfile = "This profile does not exist.";
+
+        private const string ClipHeader = "placeholder video";
 
         /// <summary>
         /// Gets the age in whole years at a birth date.
@@ -245,14 +249,40 @@ namespace PriveliaService
                 return new ServiceResponse("The video part has no position or is empty.");
             }
 
-            upload.Parts[position] = this.StoreFile(id.ToString("N") + "-" + position, query["mimetype"], data);
+            var clip = CutClip(data, query["startMs"], query["endMs"]);
+            if (clip == null)
+            {
+                return new ServiceResponse("The video part cannot be decoded.");
+            }
+
+            upload.Parts[position] = clip.Value;
             if (upload.Parts.Count >= (int.TryParse(query["partcount"], out partCount) ? partCount : upload.VideoCount))
             {
-                this.AcceptVideo(account, upload.Parts.Values.First());
+                var first = upload.Parts.Values.First();
+                string joined = string.Format(CultureInfo.InvariantCulture, "{0};{1};{2};{3}\n", ClipHeader, first.Width, first.Height, upload.Parts.Values.Sum(p => p.Milliseconds));
+                this.AcceptVideo(account, this.StoreFile(id.ToString("N"), query["mimetype"], Encoding.UTF8.GetBytes(joined)));
                 this.state.Uploads.Remove(id);
             }
 
             return new ServiceResponse();
+        }
+
+        /// <summary>
+        /// Reads a part, a clip as the recorder stand-in writes it ("placeholder video;width;height;milliseconds"), cut to
+        /// its selection from startMs to endMs (the whole clip where they are not given); gives null for anything else.
+        /// </summary>
+        private static (int Width, int Height, int Milliseconds)? CutClip(byte[] data, string startMs, string endMs)
+        {
+            string[] fields = Encoding.UTF8.GetString(data).Split('\n')[0].Split(';');
+            int width, height, length, start, end;
+            if (fields.Length != 4 || fields[0] != ClipHeader || !int.TryParse(fields[1], out width) || !int.TryParse(fields[2], out height) || !int.TryParse(fields[3], out length))
+            {
+                return null;
+            }
+
+            start = int.TryParse(startMs, out start) ? Math.Max(0, Math.Min(start, length)) : 0;
+            end = int.TryParse(endMs, out end) ? Math.Max(start, Math.Min(end, length)) : length;
+            return (width, height, end - start);
         }
 
         private string StoreFile(string name, string mimeType, byte[] data)

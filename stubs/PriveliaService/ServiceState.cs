@@ -34,6 +34,8 @@ namespace PriveliaService
 
         public DateTime? LastLoginDate { get; set; }
 
+        public int HubConnections { get; set; }
+
         public PersonalProfileDto Profile { get; set; }
 
         public bool HasProfileVideo { get; set; }
@@ -56,7 +58,7 @@ namespace PriveliaService
     }
 
     /// <summary>
-    /// A video upload in parts: the stored file of each position.
+    /// A video upload in parts: the clip of each position, cut to its selection.
     /// </summary>
     public class VideoUpload
     {
@@ -64,7 +66,7 @@ namespace PriveliaService
 
         public int VideoCount { get; set; }
 
-        public SortedDictionary<int, string> Parts { get; } = new SortedDictionary<int, string>();
+        public SortedDictionary<int, (int Width, int Height, int Milliseconds)> Parts { get; } = new SortedDictionary<int, (int, int, int)>();
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ namespace Privelia.App.Tests
     using System.Collections.Generic;
     using System.Linq;
     using System.Reflection;
+    using System.Text;
     using System.Threading.Tasks;
     using System.Windows.Input;
     using Microsoft.AspNet.SignalR.Client;
@@ -33,7 +34,7 @@ namespace Privelia.App.Tests
             var profile = new PersonalProfileDto { FirstName = firstName, LastName = "Smit", Gender = gender, BirthDate = new DateTime(1990, 5, 1), City = "Utrecht", Description = "Hi" };
             user.ProfileId = (Guid)(await this.Call("profiles/create", profile, user.Token))["Entity"]["Id"];
             var upload = (await this.Call("videos/requestpartupload", new VideoPartsUploadRequest { VideoCount = 1 }, user.Token))["VideoPartsUploadId"];
-            await this.Call("videos/partupload?videoPartsUploadId=" + upload + "&position=1&mimetype=video/mp4", null, user.Token, new byte[] { 0, 0, 0, 24, 102, 116, 121, 112, 109, 112, 52, 50 });
+            await this.Call("videos/partupload?videoPartsUploadId=" + upload + "&position=1&mimetype=video/mp4", null, user.Token, Encoding.UTF8.GetBytes("placeholder video;480;640;9000"));
             var purchase = new PurchaseTransactionRequest { TransactionIdentifier = Guid.NewGuid().ToString("N"), Quantity = 2, TransactionState = PaymentTransactionState.Purchased };
             await this.Call("purchases/updateTransaction", purchase, user.Token);
             return user;

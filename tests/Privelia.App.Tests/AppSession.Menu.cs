@@ -2,6 +2,7 @@ namespace Privelia.App.Tests
 {
     using System;
     using System.Linq;
+    using System.Text;
     using System.Threading.Tasks;
     using Privelia.Mobile.Data.Contracts;
     using Privelia.Mobile.Forms.Factories;
@@ -38,7 +39,7 @@ namespace Privelia.App.Tests
         public async Task UploadVideo(string token)
         {
             var upload = await this.Call("videos/requestpartupload", new { VideoCount = 1 }, token);
-            await this.Call("videos/partupload?partcount=1&position=1&videoPartsUploadId=" + upload["VideoPartsUploadId"], token: token, content: new byte[] { 1, 2, 3 });
+            await this.Call("videos/partupload?partcount=1&position=1&videoPartsUploadId=" + upload["VideoPartsUploadId"], token: token, content: Encoding.UTF8.GetBytes("placeholder video;480;640;9000"));
         }
 
         /// <summary>

@@ -79,6 +79,11 @@ namespace Privelia.App.Tests
                 var bob = await app.AddUser("Bob", Gender.Male);
                 await app.Match(anna, bob);
                 await app.Call("accounts/updateisloggedin", new UpdateIsLoggedInRequest { IsLoggedIn = true }, bob.Token);
+                lock (app.Service.State)
+                {
+                    app.Service.State.FindByEmail(bob.Email).LastLoginDate = DateTime.UtcNow.AddMinutes(-2);
+                }
+
                 var bobsHub = await app.OpenHub(bob);
                 var received = new TaskCompletionSource<ChatMessageDto>();
                 bobsHub.On<ChatMessageDto>("receiveMessage", m => received.TrySetResult(m));

@@ -3,10 +3,12 @@ namespace Privelia.App.Tests
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Threading;
     using System.Threading.Tasks;
     using Privelia.Mobile.Forms;
     using Privelia.Mobile.Forms.Controls;
     using Privelia.Mobile.Forms.Controls.Dating;
+    using Privelia.Mobile.Forms.Controls.Players;
     using Privelia.Mobile.Forms.Pages;
     using Privelia.Mobile.Forms.Pages.Chat;
     using Privelia.Mobile.Forms.ViewModels;
@@ -54,6 +56,8 @@ namespace Privelia.App.Tests
                     app.OpenDetails("Bea");
                     Assert.Equal("Bea", app.WaitFor(() => dating.SelectedProfile.CurrentVideo).FirstName);
                     app.FindShown<ProfileInfo>();
+                    var player = app.FindShown<VideoProfilePlayer>();
+                    app.WaitFor(() => player.Progress > 0.1);
 
                     app.TapImage("backwhite.png");
                     app.WaitFor(() => dating.SelectedProfile.CurrentVideo == null && dating.Video1.MosaicVisible);
@@ -103,6 +107,9 @@ namespace Privelia.App.Tests
 
                 var chat = app.WaitForPage<ChatPage>();
                 Assert.Equal("Bea", app.WaitFor(() => ((ChatViewModel)chat.BindingContext).ChatProfile?.FirstName));
+                Assert.Equal("There are no videos left to view.", app.Answer("OK"));
+                Thread.Sleep(500);
+                Assert.Null(Alert.Current?.Message);
             }
         }
 

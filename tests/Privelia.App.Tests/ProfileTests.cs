@@ -2,9 +2,11 @@ namespace Privelia.App.Tests
 {
     using System;
     using System.Linq;
+    using System.Net.Http;
     using System.Threading.Tasks;
     using Privelia.Mobile.Forms;
     using Privelia.Mobile.Forms.Controls;
+    using Privelia.Mobile.Forms.Controls.Players;
     using Privelia.Mobile.Forms.Controls.ProfileVideo;
     using Privelia.Mobile.Forms.Pages;
     using Privelia.Mobile.Forms.Pages.ProfileVideo;
@@ -15,6 +17,7 @@ namespace Privelia.App.Tests
     using Privelia.Mobile.Forms.ViewModels.VideoEditing;
     using Privelia.Mobile.GlobalResources;
     using Xamarin.Forms;
+    using Xamarin.Forms.Platform.Android;
     using Xunit;
 
     /// <summary>
@@ -150,7 +153,7 @@ namespace Privelia.App.Tests
             {
                 await app.StartAsNewUser("Fien");
                 app.OpenWizard();
-                app.FillInProfile("Gent", "Diver.");
+                var video = app.FillInProfile("Gent", "Diver.");
                 for (var tile = 1; tile <= 4; tile++)
                 {
                     app.RecordScene(tile, 1900);
@@ -162,8 +165,14 @@ namespace Privelia.App.Tests
                 Assert.Equal(AppResources.VideoReceivedMessage, app.Answer(AppResources.OkButton));
                 app.WaitFor(() => app.ShownPage is MainTabPage);
                 Assert.True(App.CurrentApp.ProfileStatus.IsProfileVideoAccepted);
-                var status = await app.Call("profiles/profilestatus", null, await app.LogInOnService("Fien"));
+                var token = await app.LogInOnService("Fien");
+                var status = await app.Call("profiles/profilestatus", null, token);
                 Assert.True((bool)status["Entity"]["IsProfileVideoAccepted"]);
+                using (var http = new HttpClient())
+                {
+                    var clip = await http.GetStringAsync((string)(await app.Call("profiles/getpersonalprofile", null, token))["Entity"]["FullVideoUrl"]);
+                    Assert.Equal(video.TotalSceneTime, int.Parse(clip.Split(';')[3]) / 1000.0, 2);
+                }
             }
         }
 
@@ -183,6 +192,8 @@ namespace Privelia.App.Tests
                 Assert.Equal("Gus", profile.Profile.FirstName);
                 Assert.Equal("Hi, I am Gus", profile.Profile.Description);
                 Assert.EndsWith(".mp4", profile.Profile.FullVideoUrl);
+                var player = app.FindShown<VideoProfilePlayer>();
+                app.WaitFor(() => player.Progress > 0.1);
             }
         }
 
@@ -194,15 +205,24 @@ namespace Privelia.App.Tests
                 await app.StartAsNewUser("Hans");
                 app.OpenWizard();
                 var video = app.FillInProfile("Gent", "Sailor.");
-                var edit = app.RecordScene(1, 800);
+                var edit = app.RecordScene(1, 2400);
                 app.Touch(app.Find<RangeSlider>("TrimSlider"), 0f, 0.5f);
+                app.Touch(app.Find<RangeSlider>("TrimSlider"), 0.999f, 0.75f);
                 var trimmed = edit.CurrentSceneTime;
                 app.TapLeftButton();
                 app.WaitFor(() => app.ShownPage is WizardPage);
 
-                Assert.Equal(edit.VideoDuration / 2, trimmed, 1);
+                Assert.Equal(edit.VideoDuration / 4, trimmed, 1);
                 Assert.Equal(trimmed, video.TotalSceneTime, 3);
                 Assert.Equal(edit.VideoDuration / 2, video.Scene1.VideoScene.SelectionStart, 1);
+
+                app.Start();
+                app.Touch(app.SceneCircle(1), 0.5f, 0.5f);
+                var again = app.WaitFor(() => (app.ShownPage as SceneEditPage)?.BindingContext as SceneEditViewModel);
+                var slider = app.Find<RangeSlider>("TrimSlider");
+                app.WaitFor(() => Platform.GetRenderer(slider));
+                Assert.Equal(edit.VideoDuration / 2, again.StartPosition, 1);
+                Assert.Equal(edit.VideoDuration * 3 / 4, again.EndPosition, 1);
             }
         }
 

@@ -38,7 +38,7 @@ namespace Privelia.Mobile.Tests
         {
             this.service = Program.Start("http://127.0.0.1:0/", this.serviceOutput);
             Environment.SetEnvironmentVariable("PRIVELIA_SERVICE_URL", this.service.Url);
-            File.WriteAllBytes(this.videoFile, new byte[] { 0, 0, 0, 24, 102, 116, 121, 112, 109, 112, 52, 50 });
+            File.WriteAllText(this.videoFile, "placeholder video;640;480;3000\n");
         }
 
         public void Dispose()
@@ -94,7 +94,7 @@ namespace Privelia.Mobile.Tests
             Assert.Equal("Utrecht", saved.City);
             using (var http = new HttpClient())
             {
-                Assert.Equal(File.ReadAllBytes(this.videoFile), await http.GetByteArrayAsync(saved.FullVideoUrl));
+                Assert.Equal("placeholder video;640;480;8000\n", await http.GetStringAsync(saved.FullVideoUrl));
             }
         }
 

@@ -60,7 +60,7 @@ namespace Privelia.Mobile.Droid.Views
 		public float StepValue { get; set; }
 
 		/// <summary>
-		/// Gets or sets the value of the left thumb (at most the right value).
+		/// Gets or sets the value of the left thumb.
 		/// </summary>
 		public float LeftValue
 		{
@@ -70,7 +70,7 @@ namespace Privelia.Mobile.Droid.Views
 			}
 			set
 			{
-				var newValue = Math.Max(MinValue, Math.Min(value, rightValue));
+				var newValue = Math.Max(MinValue, Math.Min(value, MaxValue));
 				if (newValue.Equals(leftValue))
 				{
 					return;
@@ -83,7 +83,7 @@ namespace Privelia.Mobile.Droid.Views
 		}
 
 		/// <summary>
-		/// Gets or sets the value of the right thumb (at least the left value).
+		/// Gets or sets the value of the right thumb.
 		/// </summary>
 		public float RightValue
 		{
@@ -93,7 +93,7 @@ namespace Privelia.Mobile.Droid.Views
 			}
 			set
 			{
-				var newValue = Math.Min(MaxValue, Math.Max(value, leftValue));
+				var newValue = Math.Min(MaxValue, Math.Max(value, MinValue));
 				if (newValue.Equals(rightValue))
 				{
 					return;
@@ -106,7 +106,7 @@ namespace Privelia.Mobile.Droid.Views
 		}
 
 		/// <summary>
-		/// Moves the thumb nearest to the touch along with the finger.
+		/// Moves the thumb nearest to the touch along with the finger, up to the other thumb.
 		/// </summary>
 		public override bool OnTouchEvent(MotionEvent e)
 		{
@@ -128,11 +128,11 @@ namespace Privelia.Mobile.Droid.Views
 
 			if (draggingLeft)
 			{
-				LeftValue = value;
+				LeftValue = Math.Min(value, rightValue);
 			}
 			else
 			{
-				RightValue = value;
+				RightValue = Math.Max(value, leftValue);
 			}
 
 			return true;

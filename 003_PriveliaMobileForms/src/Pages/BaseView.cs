@@ -10,6 +10,8 @@ namespace Privelia.Mobile.Forms.Pages
     /// </summary>
     public class BaseView : ContentPage, IAlertHandler
     {
+        private bool appeared;
+
         /// <summary>
         /// Gives a view model set as binding context this page's navigation and alerts.
         /// </summary>
@@ -36,12 +38,18 @@ namespace Privelia.Mobile.Forms.Pages
         }
 
         /// <summary>
-        /// Tells the view model that its page appears.
+        /// Tells the view model that its page appears; a tab's view model, which the main tab page tells itself when it
+        /// sets the tab, only when the page appears again.
         /// </summary>
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            (this.BindingContext as ViewModel)?.OnAppearing();
+            if (this.appeared || !(this.BindingContext is TabViewModel))
+            {
+                (this.BindingContext as ViewModel)?.OnAppearing();
+            }
+
+            this.appeared = true;
         }
 
         /// <summary>

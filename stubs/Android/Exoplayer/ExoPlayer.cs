@@ -104,6 +104,11 @@ namespace Com.Google.Android.Exoplayer
 
                 set
                 {
+                    if (this.playWhenReady == value)
+                    {
+                        return;
+                    }
+
                     this.playWhenReady = value;
                     if (this.PlaybackState == ExoPlayer.StateReady)
                     {

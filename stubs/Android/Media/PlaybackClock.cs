@@ -43,6 +43,11 @@ namespace Android.Media
         {
             lock (this.gate)
             {
+                if (this.running.IsRunning)
+                {
+                    return;
+                }
+
                 if (this.offset >= this.Duration)
                 {
                     this.offset = 0;

@@ -120,6 +120,7 @@ namespace PriveliaService.SignalR
 
                 var client = new HubClient(account.Id);
                 this.clients[client.Id] = client;
+                account.HubConnections++;
                 return client;
             }
         }
@@ -132,7 +133,15 @@ namespace PriveliaService.SignalR
 
         public void Remove(HubClient client)
         {
-            this.clients.TryRemove(client.Id, out client);
+            lock (this.state)
+            {
+                Account account;
+                if (this.clients.TryRemove(client.Id, out client) && this.state.Accounts.TryGetValue(client.AccountId, out account))
+                {
+                    account.HubConnections--;
+                }
+            }
+
             client?.Close();
         }
 

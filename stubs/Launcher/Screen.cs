@@ -18,7 +18,7 @@ namespace Launcher
     /// </summary>
     internal sealed class Screen
     {
-        private const string Commands = "Commands: tap <text or name>, type <name> <text>, swipe <name> left|right|down, back, answer <button>, wait <seconds>, screen, quit";
+        private const string Commands = "Commands: tap <text or name>, type <name> <text>, swipe <name> left|right|down, back, home, answer <button>, wait <seconds>, screen, quit";
 
         private readonly Activity activity;
         private readonly TextWriter output;
@@ -116,6 +116,18 @@ namespace Launcher
                     }
 
                     UiThread.Invoke(this.activity.OnBackPressed);
+                    return null;
+                case "home":
+                    // The user leaves the app and comes back to it: Android pauses and stops the activity, then restarts,
+                    // starts and resumes it.
+                    UiThread.Invoke(() =>
+                    {
+                        this.activity.PerformPause();
+                        this.activity.PerformStop();
+                        this.activity.PerformRestart();
+                        this.activity.PerformStart();
+                        this.activity.PerformResume();
+                    });
                     return null;
                 case "answer":
                     alert = Alert.Current;

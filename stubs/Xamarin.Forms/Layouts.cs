@@ -164,11 +164,14 @@ namespace Xamarin.Forms
             var requests = visible.Select(c => vertical ? c.HeightRequest : c.WidthRequest).ToList();
             var length = vertical ? inner.Height : inner.Width;
             var free = Math.Max(0, length - requests.Where(r => r >= 0).Sum() - (this.Spacing * Math.Max(0, visible.Count - 1)));
-            var share = free / Math.Max(1, requests.Count(r => r < 0));
+
+            // Children without a request share the free space, in a vertical stack by the height they need.
+            var needs = visible.Select(c => vertical ? Arrangement.NeededHeight(c) : 1).ToList();
+            var need = Enumerable.Range(0, visible.Count).Where(i => requests[i] < 0).Sum(i => needs[i]);
             var position = vertical ? inner.Y : inner.X;
             for (var i = 0; i < visible.Count; i++)
             {
-                var size = requests[i] >= 0 ? requests[i] : share;
+                var size = requests[i] >= 0 ? requests[i] : need > 0 ? free * needs[i] / need : 0;
                 visible[i].Layout(vertical
                     ? Arrangement.Across(visible[i], new Rectangle(inner.X, position, inner.Width, size), true)
                     : Arrangement.Across(visible[i], new Rectangle(position, inner.Y, size, inner.Height), false));
@@ -409,9 +412,17 @@ namespace Xamarin.Forms
             set { this.SetValue(ContentProperty, value); }
         }
 
+        /// <summary>
+        /// Gives the content the height it needs, at least the height of the view.
+        /// </summary>
         internal override void ArrangeChildren()
         {
-            this.Content?.Layout(Arrangement.Inner(this, this.Padding));
+            var inner = Arrangement.Inner(this, this.Padding);
+            if (this.Content != null)
+            {
+                inner.Height = Math.Max(inner.Height, Arrangement.NeededHeight(this.Content));
+                this.Content.Layout(inner);
+            }
         }
 
         /// <summary>
@@ -437,6 +448,22 @@ namespace Xamarin.Forms
         public static Rectangle Inner(VisualElement element, Thickness padding)
         {
             return new Rectangle(padding.Left, padding.Top, Math.Max(0, element.Width - padding.HorizontalThickness), Math.Max(0, element.Height - padding.VerticalThickness));
+        }
+
+        /// <summary>
+        /// Gives the height a view needs without a limit: its request; for a vertical stack, what its children need; else a
+        /// row (the stand-in measures no text).
+        /// </summary>
+        public static double NeededHeight(View view)
+        {
+            var stack = view as StackLayout;
+            if (view.HeightRequest >= 0 || stack == null || stack.Orientation != StackOrientation.Vertical)
+            {
+                return view.HeightRequest >= 0 ? view.HeightRequest : ListView.DefaultRowHeight;
+            }
+
+            var visible = stack.Children.Where(c => c.IsVisible).ToList();
+            return stack.Padding.VerticalThickness + visible.Sum(NeededHeight) + (stack.Spacing * Math.Max(0, visible.Count - 1));
         }
 
         /// <summary>

@@ -139,6 +139,9 @@ namespace Xamarin.Forms
         public static readonly BindableProperty IsRefreshingProperty = BindableProperty.Create("IsRefreshing", typeof(bool), typeof(ListView), false, BindingMode.TwoWay);
         public static readonly BindableProperty RefreshCommandProperty = BindableProperty.Create("RefreshCommand", typeof(ICommand), typeof(ListView), null);
 
+        /// <summary>The height of a row whose height is not given, as Android's list rows have.</summary>
+        internal const double DefaultRowHeight = 44;
+
         private readonly List<Cell> cells = new List<Cell>();
 
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
@@ -305,7 +308,7 @@ namespace Xamarin.Forms
 
         internal override void ArrangeChildren()
         {
-            var height = this.RowHeight > 0 ? this.RowHeight : 44;
+            var height = this.RowHeight > 0 ? this.RowHeight : DefaultRowHeight;
             for (var i = 0; i < this.cells.Count; i++)
             {
                 (this.cells[i] as ViewCell)?.View?.Layout(new Rectangle(0, i * height, this.Width, height));

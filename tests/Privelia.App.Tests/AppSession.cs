@@ -65,6 +65,21 @@ namespace Privelia.App.Tests
         }
 
         /// <summary>
+        /// Leaves the app and comes back to it as Android does: pauses and stops the activity, then restarts, starts and resumes it.
+        /// </summary>
+        public void LeaveAndReturn()
+        {
+            UiThread.Invoke(() =>
+            {
+                this.Activity.PerformPause();
+                this.Activity.PerformStop();
+                this.Activity.PerformRestart();
+                this.Activity.PerformStart();
+                this.Activity.PerformResume();
+            });
+        }
+
+        /// <summary>
         /// Waits until the shown page is of the given type.
         /// </summary>
         public TPage WaitForPage<TPage>() where TPage : Page

@@ -13,6 +13,7 @@ namespace Privelia.App.Tests
     using Privelia.Mobile.Forms.Pages.Chat;
     using Privelia.Mobile.Forms.ViewModels;
     using Privelia.Mobile.Forms.ViewModels.Chat;
+    using Privelia.Service.Domain.Messages;
     using Privelia.Service.Domain.Model;
     using Xamarin.Forms;
     using Xunit;
@@ -118,7 +119,7 @@ namespace Privelia.App.Tests
         {
             using (var app = new AppSession())
             {
-                await app.CreateDater("Adam", Gender.Male);
+                var adam = await app.CreateDater("Adam", Gender.Male);
                 foreach (var name in new[] { "Bea", "Cleo", "Dana", "Eva", "Fay", "Gina", "Hanna" })
                 {
                     await app.CreateDater(name, Gender.Female);
@@ -134,6 +135,15 @@ namespace Privelia.App.Tests
 
                 app.WaitFor(() => tile.CurrentVideo.FirstName == "Hanna");
                 Assert.Equal(new[] { "Cleo", "Dana", "Eva", "Fay", "Gina", "Hanna" }, app.TileNames());
+
+                app.LeaveAndReturn();
+                Func<Task<bool>> beaOffered = async () => (await app.Call("profiles/matches", new MatchRequest(), adam))["Entities"].Any(p => (string)p["FirstName"] == "Bea");
+                for (var wait = 0; wait < 100 && await beaOffered(); wait++)
+                {
+                    await Task.Delay(100);
+                }
+
+                Assert.False(await beaOffered());
             }
         }
 

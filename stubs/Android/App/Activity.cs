@@ -127,6 +127,18 @@ namespace Android.App
             this.OnPause();
         }
 
+        /// <summary>Stops the activity (runs OnStop), as the system does once it is no longer visible.</summary>
+        public void PerformStop()
+        {
+            this.OnStop();
+        }
+
+        /// <summary>Restarts a stopped activity (runs OnRestart), as the system does before it starts it again.</summary>
+        public void PerformRestart()
+        {
+            this.OnRestart();
+        }
+
         /// <summary>Ends the activity (runs OnDestroy), as the system does when its process goes.</summary>
         public void PerformDestroy()
         {
@@ -152,6 +164,14 @@ namespace Android.App
         }
 
         protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnRestart()
         {
         }
 

@@ -104,11 +104,6 @@ namespace Com.Google.Android.Exoplayer
 
                 set
                 {
-                    if (this.playWhenReady == value)
-                    {
-                        return;
-                    }
-
                     this.playWhenReady = value;
                     if (this.PlaybackState == ExoPlayer.StateReady)
                     {
@@ -121,8 +116,6 @@ namespace Com.Google.Android.Exoplayer
                             this.clock.Pause();
                         }
                     }
-
-                    this.Notify(l => l.OnPlayerStateChanged(this.playWhenReady, this.PlaybackState));
                 }
             }
 

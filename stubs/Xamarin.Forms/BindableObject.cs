@@ -175,7 +175,13 @@ namespace Xamarin.Forms
         private void ApplyBindings()
         {
             var context = this.BindingContext;
-            foreach (var pair in this.slots.Where(s => s.Value.Expression != null && s.Key != BindingContextProperty).ToList())
+            List<KeyValuePair<BindableProperty, Slot>> bound;
+            lock (this.slots)
+            {
+                bound = this.slots.Where(s => s.Value.Expression != null && s.Key != BindingContextProperty).ToList();
+            }
+
+            foreach (var pair in bound)
             {
                 pair.Value.Expression.Apply(context);
             }
@@ -246,13 +252,16 @@ namespace Xamarin.Forms
 
         private Slot GetSlot(BindableProperty property, bool create)
         {
-            if (!this.slots.TryGetValue(property, out var slot) && create)
+            lock (this.slots)
             {
-                slot = new Slot { Value = property.DefaultValue };
-                this.slots.Add(property, slot);
-            }
+                if (!this.slots.TryGetValue(property, out var slot) && create)
+                {
+                    slot = new Slot { Value = property.DefaultValue };
+                    this.slots.Add(property, slot);
+                }
 
-            return slot;
+                return slot;
+            }
         }
 
         private class Slot

@@ -248,6 +248,13 @@ namespace Xamarin.Forms
 
         private void SourceChanged(string part, string changedName)
         {
+            if (!UiThread.IsCurrent)
+            {
+                // As in Xamarin.Forms, a change raised on another thread is applied on the UI thread.
+                Device.BeginInvokeOnMainThread(() => this.SourceChanged(part, changedName));
+                return;
+            }
+
             if (this.busy || this.chain == null)
             {
                 return;

@@ -50,10 +50,16 @@ namespace Privelia.App.Tests
         public Page ShownPage => UiThread.Invoke(() => Application.Current.ShownPage);
 
         /// <summary>
-        /// Starts the app as Android does: creates the main activity and runs OnCreate, OnStart and OnResume.
+        /// Starts the app as Android does: creates the main activity and runs OnCreate, OnStart and OnResume (after the
+        /// app started before ends, as its process does).
         /// </summary>
         public void Start()
         {
+            if (this.Activity != null)
+            {
+                this.End();
+            }
+
             this.Activity = UiThread.Invoke(() =>
             {
                 var activity = new MainActivity();
@@ -185,12 +191,7 @@ namespace Privelia.App.Tests
 
         public void Dispose()
         {
-            UiThread.Invoke(() =>
-            {
-                Resolver.Resolve<IConnectorClient>()?.DisconnectHubs();
-                this.Activity?.PerformDestroy();
-                ViewFactory.ClearCache();
-            });
+            this.End();
             CloseAlerts();
             this.Service.Dispose();
             this.http.Dispose();
@@ -201,6 +202,19 @@ namespace Privelia.App.Tests
             catch (IOException)
             {
             }
+        }
+
+        /// <summary>
+        /// Ends the app: disconnects its chat hub and destroys its activity.
+        /// </summary>
+        private void End()
+        {
+            UiThread.Invoke(() =>
+            {
+                Resolver.Resolve<IConnectorClient>()?.DisconnectHubs();
+                this.Activity?.PerformDestroy();
+                ViewFactory.ClearCache();
+            });
         }
 
         /// <summary>

@@ -189,6 +189,18 @@ namespace Privelia.App.Tests
             return JObject.Parse(await response.Content.ReadAsStringAsync());
         }
 
+        /// <summary>
+        /// Calls a route of the service as another user's app does until its answer meets the condition (about ten seconds).
+        /// </summary>
+        public async Task WaitForAnswer(string route, string token, Func<JObject, bool> condition)
+        {
+            for (var tries = 0; !condition(await this.Call(route, new { }, token)); tries++)
+            {
+                Assert(tries < 100, "the service's answer to " + route + " never matched");
+                await Task.Delay(100);
+            }
+        }
+
         public void Dispose()
         {
             this.End();

@@ -13,7 +13,6 @@ namespace Privelia.App.Tests
     using Privelia.Mobile.Forms.Pages.Chat;
     using Privelia.Mobile.Forms.ViewModels;
     using Privelia.Mobile.Forms.ViewModels.Chat;
-    using Privelia.Service.Domain.Messages;
     using Privelia.Service.Domain.Model;
     using Xamarin.Forms;
     using Xunit;
@@ -137,13 +136,7 @@ namespace Privelia.App.Tests
                 Assert.Equal(new[] { "Cleo", "Dana", "Eva", "Fay", "Gina", "Hanna" }, app.TileNames());
 
                 app.LeaveAndReturn();
-                Func<Task<bool>> beaOffered = async () => (await app.Call("profiles/matches", new MatchRequest(), adam))["Entities"].Any(p => (string)p["FirstName"] == "Bea");
-                for (var wait = 0; wait < 100 && await beaOffered(); wait++)
-                {
-                    await Task.Delay(100);
-                }
-
-                Assert.False(await beaOffered());
+                await app.WaitForAnswer("profiles/matches", adam, matches => !matches["Entities"].Any(p => (string)p["FirstName"] == "Bea"));
             }
         }
 

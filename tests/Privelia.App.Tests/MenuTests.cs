@@ -64,7 +64,7 @@ namespace Privelia.App.Tests
 
                 app.TapRow("NotificationsListView", "Profile video accepted");
                 Assert.Equal("Your profile video is accepted and shown to others.", app.Answer(AppResources.OkButton));
-                await WaitForStatus(app, token, status => (int)status["UnreadNotifications"] == 1);
+                await app.WaitForAnswer("profiles/profilestatus", token, status => (int)status["Entity"]["UnreadNotifications"] == 1);
             }
         }
 
@@ -91,7 +91,7 @@ namespace Privelia.App.Tests
                     app.WaitFor(() => remaining.Text == string.Format(AppResources.YouHave_0_PriveliaLeftLabel, 100));
                     var history = app.Find<ListView>("PurchaseItemsList");
                     app.WaitFor(() => history.Cells.Count == 1);
-                    await WaitForStatus(app, token, status => (int)status["PurchasedLikes"] == 100);
+                    await app.WaitForAnswer("profiles/profilestatus", token, status => (int)status["Entity"]["PurchasedLikes"] == 100);
                 }
             }
             finally
@@ -270,15 +270,6 @@ namespace Privelia.App.Tests
         {
             var page = Application.Current.ShownPage;
             return (page?.Parent as CarouselPage)?.Title ?? page?.Title;
-        }
-
-        private static async Task WaitForStatus(AppSession app, string token, Func<Newtonsoft.Json.Linq.JToken, bool> condition)
-        {
-            for (var tries = 0; !condition((await app.Call("profiles/profilestatus", new { }, token))["Entity"]); tries++)
-            {
-                Assert.True(tries < 100, "the service's profile status never matched");
-                await Task.Delay(100);
-            }
         }
     }
 }

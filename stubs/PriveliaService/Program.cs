@@ -74,13 +74,12 @@ namespace PriveliaService
         {
             this.app = app;
             this.State = state;
-            this.Url = state.BaseUrl;
         }
 
         /// <summary>
         /// Gets the base URL the service listens on, ending with a slash.
         /// </summary>
-        public string Url { get; }
+        public string Url => this.State.BaseUrl;
 
         /// <summary>
         /// Gets the state of the service in process (lock it while reading or changing it).

@@ -18,7 +18,7 @@ namespace Privelia.Mobile.Droid.Renderers
         {
             base.OnElementChanged(e);
             var button = Control;
-            if (Element.FontFamily != null)
+            if (Element != null && Element.FontFamily != null)
             {
                 var font = Typeface.CreateFromAsset(Xamarin.Forms.Forms.Context.Assets, Element.FontFamily + ".ttf");
                 button.Typeface = font;
@@ -45,7 +45,8 @@ namespace Privelia.Mobile.Droid.Renderers
             base.OnElementChanged(e);
             var textView = Control;
             textView.Typeface = defaultFont;
-            textView.SetBackgroundColor(e.NewElement.BackgroundColor.ToAndroid());
+            if (e.NewElement != null)
+                textView.SetBackgroundColor(e.NewElement.BackgroundColor.ToAndroid());
         }
     }
 
@@ -62,7 +63,7 @@ namespace Privelia.Mobile.Droid.Renderers
         {
             base.OnElementChanged(e);
             var textView = Control;
-            if (Element.FontFamily != null)
+            if (Element != null && Element.FontFamily != null)
             {
                 var font = Typeface.CreateFromAsset(Xamarin.Forms.Forms.Context.Assets, Element.FontFamily + ".ttf");
                 textView.Typeface = font;

@@ -50,6 +50,10 @@ namespace Privelia.Mobile.Droid.Renderers
             }
 
             var rangeSlider = e.NewElement;
+            if (rangeSlider == null)
+            {
+                return;
+            }
             Control.MaxValue = rangeSlider.Maximum;
             Control.MinValue = rangeSlider.Minimum;
             Control.LeftValue = rangeSlider.LeftValue;

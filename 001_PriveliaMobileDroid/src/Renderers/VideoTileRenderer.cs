@@ -170,6 +170,11 @@ namespace Privelia.Mobile.Droid.Renderers
                     background.SetAlpha(0);
                     nopeText.SetTextColor(Color.Transparent);
                     break;
+                case MotionEventActions.Cancel:
+                    Control.SetX(originalPoint);
+                    background.SetAlpha(0);
+                    nopeText.SetTextColor(Color.Transparent);
+                    break;
             }
         }
 

@@ -283,13 +283,13 @@ namespace Privelia.Mobile.Droid.Views
         public void OnSurfaceTextureAvailable(SurfaceTexture surface, int width, int height)
         {
             currentHolder = new Surface(surface);
-            if (mediaPlayer != null)
+            if (!string.IsNullOrEmpty(currentItem))
+            {
+                LoadPlayerItem(currentItem);
+            }
+            else if (mediaPlayer != null)
             {
                 mediaPlayer.SetSurface(currentHolder);
-                if (!string.IsNullOrEmpty(currentItem))
-                {
-                    LoadPlayerItem(currentItem);
-                }
             }
         }
 
@@ -360,8 +360,23 @@ namespace Privelia.Mobile.Droid.Views
 
             Task.Run(async () =>
             {
-                await mediaPlayer.SetDataSourceAsync(Context, global::Android.Net.Uri.Parse(currentItem));
-                mediaPlayer.PrepareAsync();
+                try
+                {
+                    await mediaPlayer.SetDataSourceAsync(Context, global::Android.Net.Uri.Parse(currentItem));
+                    mediaPlayer.PrepareAsync();
+                }
+                catch (Exception ex)
+                {
+                    Logger.Current.Error("Error '{1}' for item {0}", ItemDescription, ex.Message);
+                    Post(() =>
+                    {
+                        loading = false;
+                        if (StatusChanged != null)
+                        {
+                            StatusChanged(new VideoStatusChangedEventArgs(Status));
+                        }
+                    });
+                }
             });
         }
 

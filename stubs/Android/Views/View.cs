@@ -149,6 +149,15 @@ namespace Android.Views
         }
 
         /// <summary>
+        /// Runs the action on the UI thread, after what is already queued there.
+        /// </summary>
+        public bool Post(Action action)
+        {
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(action);
+            return true;
+        }
+
+        /// <summary>
         /// Takes the sizes of two MeasureSpec values as the measured size.
         /// </summary>
         public void Measure(int widthMeasureSpec, int heightMeasureSpec)

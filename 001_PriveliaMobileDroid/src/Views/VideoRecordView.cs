@@ -159,9 +159,22 @@ namespace Privelia.Mobile.Droid.Views
 			}
 
 			recordStopwatch.Stop();
-			recorder.Stop();
 			durationTimer.Stop();
 			isRecording = false;
+			try
+			{
+				recorder.Stop();
+			}
+			catch (Exception e)
+			{
+				Logger.Current.Error("Exception while stopping recording", e);
+				ReleaseRecorder();
+				if (RecordingStopped != null)
+				{
+					RecordingStopped();
+				}
+				return;
+			}
 
 			ReleaseRecorder();
 

@@ -18,7 +18,6 @@ namespace Privelia.Mobile.Extensions
         {
             var now = DateTime.Now.Date;
 
-            now = now.AddDays(-(int)now.DayOfWeek);
             return new DateTime(now.Month == 12 ? now.Year + 1 : now.Year, now.Month == 12 ? 1 : now.Month + 1, 1);
         }
 
@@ -61,14 +60,14 @@ namespace Privelia.Mobile.Extensions
         {
             var datenow = DateTime.Now.Date;
 
-            return date.Month == datenow.Month;
+            return date.Month == datenow.Month && date.Year == datenow.Year;
         }
 
         public static bool IsInNextMonth(this DateTime date)
         {
             var datenow = DateTime.Now.Date.AddMonths(1);
 
-            return date.Month == datenow.Month;
+            return date.Month == datenow.Month && date.Year == datenow.Year;
         }
 
         public static int GetIso8601WeekOfYear(this DateTime time)

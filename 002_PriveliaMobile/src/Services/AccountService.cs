@@ -96,7 +96,15 @@ namespace Privelia.Mobile.Services
             {
                 if (r.Succeeded && !r.IsCancelled)
                 {
-                    await HandleLogin(r, true);
+                    try
+                    {
+                        await HandleLogin(r, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Current.Error("CreateFacebookAccount login handling failed", ex);
+                        r.ErrorMessage = GlobalResources.ErrorMessages.Something_went_wrong;
+                    }
                 }
 
                 response.Invoke(r);
@@ -109,7 +117,15 @@ namespace Privelia.Mobile.Services
             {
                 if (r.Succeeded && !r.IsCancelled)
                 {
-                    await HandleLogin(r, true);
+                    try
+                    {
+                        await HandleLogin(r, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Current.Error("LoginWithFacebook login handling failed", ex);
+                        r.ErrorMessage = GlobalResources.ErrorMessages.Something_went_wrong;
+                    }
                 }
 
                 response.Invoke(r);
@@ -244,21 +260,21 @@ namespace Privelia.Mobile.Services
             }
         }
 
-        public Task<ServiceResponse> DeleteAccount()
+        public async Task<ServiceResponse> DeleteAccount()
         {
             try
             {
-                return accountConnector.DeleteAccount();
+                return await accountConnector.DeleteAccount();
             }
             catch (NoInternetConnectionException e)
             {
                 Logger.Current.Error("No internet connection", e);
-                return Task.FromResult(new ServiceResponse(GlobalResources.ErrorMessages.NoInternetConnectivity));
+                return new ServiceResponse(GlobalResources.ErrorMessages.NoInternetConnectivity);
             }
             catch (Exception ex)
             {
                 Logger.Current.Error("DeleteAccount went wrong", ex);
-                return Task.FromResult(new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong));
+                return new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong);
             }
         }
 
@@ -295,21 +311,21 @@ namespace Privelia.Mobile.Services
             return accountConnector.UpdateIsLoggedIn(updateIsLoggedInRequest);
         }
 
-        public Task<ServiceResponse> ChangePassword(ChangePasswordRequest changePasswordRequest)
+        public async Task<ServiceResponse> ChangePassword(ChangePasswordRequest changePasswordRequest)
         {
             try
             {
-                return accountConnector.ChangePassword(changePasswordRequest);
+                return await accountConnector.ChangePassword(changePasswordRequest);
             }
             catch (NoInternetConnectionException e)
             {
                 Logger.Current.Error("No internet connection", e);
-                return Task.FromResult(new ServiceResponse(GlobalResources.ErrorMessages.NoInternetConnectivity));
+                return new ServiceResponse(GlobalResources.ErrorMessages.NoInternetConnectivity);
             }
             catch (Exception ex)
             {
                 Logger.Current.Error("ChangePassword went wrong", ex);
-                return Task.FromResult(new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong));
+                return new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong);
             }
         }
 

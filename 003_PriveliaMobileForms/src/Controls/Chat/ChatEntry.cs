@@ -102,6 +102,8 @@ namespace Privelia.Mobile.Forms.Controls.Chat
                 textLabel.Text = chatMessage.Message;
                 timestampLabel.Text = ConvertToChatDate(chatMessage.DateTime);
                 textLabel.TextColor = GetTextColor(chatMessage);
+                textLabel.Opacity = chatMessage.Id.Equals(Guid.Empty) ? 0.5 : 1;
+                timestampLabel.IsVisible = !chatMessage.Id.Equals(Guid.Empty);
                 textLabel.FontFamily = (string)Application.Current.Resources[unread ? "DefaultBoldFontFamily" : "DefaultFontFamily"];
                 timestampLabel.FontFamily = (string)Application.Current.Resources[unread ? "DefaultBoldFontFamily" : "DefaultLightFontFamily"];
 

@@ -7,9 +7,9 @@ namespace Privelia.Mobile.Forms.Controls.ProfileVideo
 {
     public partial class Scene : AbsoluteLayout
     {
-        public static readonly BindableProperty SwipeEndedCommandProperty = BindableProperty.Create<Scene, Command<Tuple<Point, Point, SceneViewModel>>>(p => p.SwipeEndedCommand, default(Command<Tuple<Point, Point, SceneViewModel>>));
+        public static readonly BindableProperty SwipeEndedCommandProperty = BindableProperty.Create<Scene, Command<Tuple<Point, Point, SceneViewModel>>>(p => p.SwipeEndedCommand, default(Command<Tuple<Point, Point, SceneViewModel>>), propertyChanged: (b, o, n) => ((Scene)b).dragImage.SwipeEndedCommand = n);
 
-        public static readonly BindableProperty TappedCommandProperty = BindableProperty.Create<Scene, Command<Privelia.Mobile.Model.VideoScene>>(p => p.TappedCommand, default(Command<Privelia.Mobile.Model.VideoScene>));
+        public static readonly BindableProperty TappedCommandProperty = BindableProperty.Create<Scene, Command<Privelia.Mobile.Model.VideoScene>>(p => p.TappedCommand, default(Command<Privelia.Mobile.Model.VideoScene>), propertyChanged: (b, o, n) => ((Scene)b).dragImage.TappedCommand = n);
 
         public Scene()
         {

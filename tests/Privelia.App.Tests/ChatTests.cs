@@ -45,6 +45,10 @@ namespace Privelia.App.Tests
                 var shown = UiThread.Invoke(() => overview.ChatProfiles.Select(p => p.CurrentChatProfile.FirstName + ": " + p.CurrentChatProfile.LastMessage).ToList());
                 await bobsHub.Invoke("sendMessage", bob.ProfileId, anna.ProfileId, "Hello from Bob");
                 var first = app.WaitFor(() => overview.ChatProfiles[0].CurrentChatProfile.LastMessage == "Hello from Bob" ? overview.ChatProfiles[0] : null);
+                await bobsHub.Invoke("sendMessage", bob.ProfileId, anna.ProfileId, "Still there?");
+                app.WaitFor(() => first.CurrentChatProfile.LastMessage == "Still there?");
+                await Task.Delay(500);
+                var stillFirst = UiThread.Invoke(() => overview.ChatProfiles[0]);
                 var badge = UiThread.Invoke(() => app.FindIn<RoundedLabel>(tabs).Text);
 
                 var list = app.FindIn<ListView>(tabs, "list");
@@ -63,6 +67,7 @@ namespace Privelia.App.Tests
 
                 Assert.Equal(new[] { "Carl: Hi Anna", "Bob: " }, shown);
                 Assert.True(first.CurrentChatProfile.UnreadMessages);
+                Assert.Same(first, stillFirst);
                 Assert.NotEqual("0", badge);
                 Assert.Equal("Bob", overview.ChatProfiles[0].CurrentChatProfile.FirstName);
                 Assert.Single((await app.Call("chat/availableprofiles", null, anna.Token))["Entities"]);

@@ -207,6 +207,11 @@ namespace Privelia.Mobile.Forms.ViewModels.Chat
                 var profileToMoveBefore = this.ChatProfiles.FirstOrDefault(p => p.CurrentChatProfile.Id != chatProfile.Id && p.CurrentChatProfile.LastInteraction < chatProfile.LastInteraction);
                 var newIndex = profileToMoveBefore == null ? 0 : this.ChatProfiles.IndexOf(profileToMoveBefore);
                 var currentIndex = this.ChatProfiles.IndexOf(profileViewmodel);
+                if (newIndex > currentIndex)
+                {
+                    newIndex--;
+                }
+
                 if (currentIndex != newIndex)
                 {
                     this.ChatProfiles.Move(currentIndex, newIndex);

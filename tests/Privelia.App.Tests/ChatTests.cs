@@ -188,17 +188,18 @@ namespace Privelia.App.Tests
                 var overview = app.WaitFor(() => tabs.BindingContext as ChatOverviewViewModel);
                 var list = app.FindIn<ListView>(tabs, "list");
                 var bobsItem = app.WaitFor(() => overview.ChatProfiles.SingleOrDefault());
+                network.Status = NetworkStatus.NotReachable;
                 app.TapIn(list, bobsItem.OpenChatScreenCommand);
                 var chat = (ChatViewModel)app.WaitForPage<ChatPage>().BindingContext;
                 var send = app.Find<Button>("SendButton");
-                app.WaitFor(() => chat.Chats);
-                network.Status = NetworkStatus.NotReachable;
+                var loadError = app.Answer("OK");
                 app.Type("MessageEditor", "Later");
                 app.Tap("SendButton");
                 var offline = UiThread.Invoke(() => send.IsEnabled);
                 network.Status = NetworkStatus.ReachableViaWiFiNetwork;
                 app.Tap("SendButton");
                 var later = await received.Task.WaitAsync(TimeSpan.FromSeconds(20));
+                app.WaitFor(() => chat.Chats?.Any(c => c.Id == later.Id) == true);
                 app.Tap("BackButton");
                 app.TapIn(list, app.WaitFor(() => overview.ChatProfiles.SingleOrDefault(p => p != bobsItem)).OpenChatScreenCommand);
                 chat = (ChatViewModel)app.WaitFor(() => app.ShownPage.BindingContext != chat ? app.ShownPage.BindingContext as ChatViewModel : null);
@@ -209,6 +210,7 @@ namespace Privelia.App.Tests
                 var error = app.Answer("OK");
                 await Task.Delay(500);
 
+                Assert.Equal("There is no internet connection.", loadError);
                 Assert.False(offline);
                 Assert.Equal("Later", later.Message);
                 Assert.Equal("This profile is not one of your matches.", error);

@@ -295,10 +295,17 @@ namespace Privelia.Mobile.Forms.ViewModels.Chat
                         continue;
                     }
 
-                    var profileResponse = await this.chatService.IsProfileOnline(this.ChatProfile.Id);
-                    this.ChatProfile.IsLoggedIn = profileResponse.Online;
-                    this.ChatProfile.LastLoggedInDateTime = profileResponse.LastLoggedInDateTime.ConvertToUtcIfLocal();
-                    this.NotifyPropertyChanged("ProfileStatusTextEnum");
+                    try
+                    {
+                        var profileResponse = await this.chatService.IsProfileOnline(this.ChatProfile.Id);
+                        this.ChatProfile.IsLoggedIn = profileResponse.Online;
+                        this.ChatProfile.LastLoggedInDateTime = profileResponse.LastLoggedInDateTime.ConvertToUtcIfLocal();
+                        this.NotifyPropertyChanged("ProfileStatusTextEnum");
+                    }
+                    catch (Exception requestException)
+                    {
+                        Logger.Current.Error("OnlineChecker timer error", requestException);
+                    }
                 }
 
                 this.onlineTimerRunning = false;
@@ -330,6 +337,11 @@ namespace Privelia.Mobile.Forms.ViewModels.Chat
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
+                    if (this.Chats == null)
+                    {
+                        this.Chats = new ObservableCollection<Model.Chat>();
+                    }
+
                     this.Chats.Add(chat);
                     this.ChatMessage = string.Empty;
                     if (this.ScrollToBottomCommand != null)

@@ -321,7 +321,10 @@ namespace Privelia.Mobile.Forms.ViewModels.VideoEditing
                         var localFilename = this.localFileService.GetLocalFileName(scene.Filename);
 
                         if (!this.localFileService.LocalFileExists(localFilename))
+                        {
+                            response = null;
                             break;
+                        }
 
                         response =
                             await

@@ -5,7 +5,9 @@ namespace Privelia.Service.Domain.Model
     [DataContract]
     public enum Gender
     {
+        [EnumMember]
         Male,
+        [EnumMember]
         Female
     }
 }

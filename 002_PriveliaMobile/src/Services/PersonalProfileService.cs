@@ -240,7 +240,7 @@ namespace Privelia.Mobile.Services
 		/// <param name="mimetype">The picture mime type.</param>
 		/// <param name="progressCallback">The progress callback.</param>
 		/// <returns>Service call response</returns>
-		public Task<ServiceResponse> UploadVideo(
+		public async Task<ServiceResponse> UploadVideo(
 			string videoPath,
 			int width,
 			int height,
@@ -249,7 +249,7 @@ namespace Privelia.Mobile.Services
 		{
 			try
 			{
-				return profileConnector.UploadVideo(
+				return await profileConnector.UploadVideo(
 					videoPath,
 					width,
 					height,
@@ -259,7 +259,7 @@ namespace Privelia.Mobile.Services
 			catch (Exception ex)
 			{
 				Logger.Current.Error("UploadVideo went wrong", ex);
-				return Task.FromResult(new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong));
+				return new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong);
 			}
 		}
 
@@ -269,16 +269,16 @@ namespace Privelia.Mobile.Services
 		/// </summary>
 		/// <param name="request">The request.</param>
 		/// <returns>Upload request response</returns>
-		public Task<VideoPartsUploadResponse> RequestVideoPartsUpload(VideoPartsUploadRequest request)
+		public async Task<VideoPartsUploadResponse> RequestVideoPartsUpload(VideoPartsUploadRequest request)
 		{
 			try
 			{
-				return profileConnector.RequestVideoPartsUpload(request);
+				return await profileConnector.RequestVideoPartsUpload(request);
 			}
 			catch (Exception ex)
 			{
 				Logger.Current.Error("RequestVideoPartsUpload went wrong", ex);
-				return Task.FromResult(new VideoPartsUploadResponse(GlobalResources.ErrorMessages.Something_went_wrong));
+				return new VideoPartsUploadResponse(GlobalResources.ErrorMessages.Something_went_wrong);
 			}
 		}
 
@@ -296,7 +296,7 @@ namespace Privelia.Mobile.Services
 		/// <param name="mimetype">The picture mime type.</param>
 		/// <param name="progressCallback">The progress callback.</param>
 		/// <returns>Service call response</returns>
-		public Task<ServiceResponse> UploadVideoPart(
+		public async Task<ServiceResponse> UploadVideoPart(
 			Guid videoPartsUploadId,
 			int partCount,
 			string videoPath,
@@ -310,7 +310,7 @@ namespace Privelia.Mobile.Services
 		{
 			try
 			{
-				return profileConnector.UploadVideoPart(
+				return await profileConnector.UploadVideoPart(
 					videoPartsUploadId,
 					partCount,
 					videoPath,
@@ -325,7 +325,7 @@ namespace Privelia.Mobile.Services
 			catch (Exception ex)
 			{
 				Logger.Current.Error("UploadVideoPart went wrong", ex);
-				return Task.FromResult(new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong));
+				return new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong);
 			}
 		}
 

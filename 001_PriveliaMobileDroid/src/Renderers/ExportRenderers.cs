@@ -16,7 +16,7 @@ using Xamarin.Forms;
 [assembly: ExportRenderer(typeof(ScrollView), typeof(GradientScrollViewRenderer))]
 [assembly: ExportRenderer(typeof(Frame), typeof(GradientFrameRenderer))]
 [assembly: ExportRenderer(typeof(Privelia.Mobile.Forms.Pages.NavigationPage), typeof(NavigationPageRenderer))]
-[assembly: ExportRenderer(typeof(RangeSlider), typeof(RangeSilderRenderer))]
+[assembly: ExportRenderer(typeof(RangeSlider), typeof(RangeSliderRenderer))]
 [assembly: ExportRenderer(typeof(RoundedBoxView), typeof(RoundedBoxViewRenderer))]
 [assembly: ExportRenderer(typeof(RoundedLabel), typeof(RoundedLabelViewRenderer))]
 [assembly: ExportRenderer(typeof(TransparentHybridWebView), typeof(TransparentWebViewRenderer))]

@@ -8,7 +8,7 @@ using RangeSlider = Privelia.Mobile.Forms.Controls.RangeSlider;
 
 namespace Privelia.Mobile.Droid.Renderers
 {
-    public class RangeSilderRenderer : ViewRenderer<RangeSlider, RangeSliderView>
+    public class RangeSliderRenderer : ViewRenderer<RangeSlider, RangeSliderView>
     {
 
 

@@ -31,7 +31,7 @@ namespace Privelia.Mobile.Forms
         private IDisposable delegateMessageSent;
         private IDisposable delegateReceivedMessage;
         private IDisposable delegateRetrySendMessage;
-        private IDisposable delageteErrorMessage;
+        private IDisposable delegateErrorMessage;
 
         private Guid senderProfileId;
         private int messageCount;
@@ -199,9 +199,9 @@ namespace Privelia.Mobile.Forms
                 this.delegateReceivedMessage = this.chatProxy.On<ChatMessageDto>("receiveMessage", this.OnMessageReceived);
             }
 
-            if (this.delageteErrorMessage == null)
+            if (this.delegateErrorMessage == null)
             {
-                this.delageteErrorMessage = this.chatProxy.On<string>("errorMessage", this.OnProxyError);
+                this.delegateErrorMessage = this.chatProxy.On<string>("errorMessage", this.OnProxyError);
             }
 
             if (this.delegateRetrySendMessage == null)
@@ -335,10 +335,10 @@ namespace Privelia.Mobile.Forms
                 this.delegateRetrySendMessage = null;
             }
 
-            if (this.delageteErrorMessage != null)
+            if (this.delegateErrorMessage != null)
             {
-                this.delageteErrorMessage.Dispose();
-                this.delageteErrorMessage = null;
+                this.delegateErrorMessage.Dispose();
+                this.delegateErrorMessage = null;
             }
         }
     }

@@ -5,7 +5,7 @@ namespace Privelia.Mobile.Droid.Listeners
 {
     public class GestureBoxListener : GestureDetector.SimpleOnGestureListener
     {
-        private const int Treshold = 1000;
+        private const int Threshold = 1000;
 
         private GestureBox element;
 

@@ -217,11 +217,11 @@ namespace Privelia.Mobile.Services
             }
         }
 
-        public async Task<ServiceResponse> ResendAccountConfirmationEmail(string emailadres)
+        public async Task<ServiceResponse> ResendAccountConfirmationEmail(string emailAddress)
         {
             try
             {
-                var serviceResult = await accountConnector.ResendAccountConfirmationEmail(new LoginRequest { EmailAddress = emailadres });
+                var serviceResult = await accountConnector.ResendAccountConfirmationEmail(new LoginRequest { EmailAddress = emailAddress });
                 return serviceResult;
             }
             catch (NoInternetConnectionException e)

@@ -17,7 +17,7 @@ namespace Privelia.Mobile.Services
     [Preserve (Conditional = false)]
     public class ProfileService : IProfileService
     {
-        private const int UnviewedProfileTreshold = 16;
+        private const int UnviewedProfileThreshold = 16;
         private const int ProfileRetrieveCount = 32;
         private readonly IProfileConnector profileConnector;
         private readonly IProfileRepository profileRepository;
@@ -316,7 +316,7 @@ namespace Privelia.Mobile.Services
 
                 var count = await profileRepository.GetUnstagedProfileCount();
 
-                if (count > UnviewedProfileTreshold)
+                if (count > UnviewedProfileThreshold)
                 {
                     return new ServiceResponse();
                 }

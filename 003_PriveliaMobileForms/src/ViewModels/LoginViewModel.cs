@@ -323,14 +323,14 @@ namespace Privelia.Mobile.Forms.ViewModels
                 insightCredentials = new Dictionary<string, string>();
                 insightCredentials.Add("AccountID", response.Status.AccountId.ToString());
 
-                EntityResponse<Service.Domain.Model.AccountDto> profilesponse = await this.accountService.GetAccountInformation();
+                EntityResponse<Service.Domain.Model.AccountDto> accountResponse = await this.accountService.GetAccountInformation();
 
-                if (profilesponse.Succeeded)
+                if (accountResponse.Succeeded)
                 {
-                    username = profilesponse.Entity.EmailAddress;
+                    username = accountResponse.Entity.EmailAddress;
 
-                    insightCredentials.Add("User name", string.Format("{0} {1}", profilesponse.Entity.FirstName, profilesponse.Entity.LastName));
-                    insightCredentials.Add("Accounttype", profilesponse.Entity.AccountType.ToString());
+                    insightCredentials.Add("User name", string.Format("{0} {1}", accountResponse.Entity.FirstName, accountResponse.Entity.LastName));
+                    insightCredentials.Add("Accounttype", accountResponse.Entity.AccountType.ToString());
                 }
 
                 Xamarin.Insights.Identify(username, insightCredentials);

@@ -10,7 +10,7 @@ namespace Privelia.Mobile.Connectors.Mocks {
         private readonly PersonalProfileDto personalProfile;
 
         public PersonalProfileConnectorMock () {
-            var myPersonnalProfile = new PersonalProfileDto {
+            var myPersonalProfile = new PersonalProfileDto {
                 FirstName = "John",
                 LastName = "Doe",
                 BirthDate = new DateTime (1969, 6, 20),
@@ -23,7 +23,7 @@ namespace Privelia.Mobile.Connectors.Mocks {
                 Gender = Gender.Male,
                 PreferredGender = Gender.Female,
             };
-            this.personalProfile = myPersonnalProfile;
+            this.personalProfile = myPersonalProfile;
         }
 
         public Task<EntityResponse<PersonalProfileDto>> CreateProfile (PersonalProfileDto personalProfileDto) {
@@ -38,7 +38,7 @@ namespace Privelia.Mobile.Connectors.Mocks {
         }
 
         public Task<EntityResponse<ProfileStatusDto>> GetProfileStatus () {
-            var fooDto = new ProfileStatusDto {
+            var profileStatus = new ProfileStatusDto {
                 HasAccount = true,
                 HasAgreedToConditions = true,
                 IsAccountVerified = true,
@@ -46,7 +46,7 @@ namespace Privelia.Mobile.Connectors.Mocks {
                 HasProfileVideo = false,
                 IsProfileVideoAccepted = false,
             };
-            var response = new EntityResponse<ProfileStatusDto> (fooDto);
+            var response = new EntityResponse<ProfileStatusDto> (profileStatus);
             return Task.FromResult (response);
         }
 

@@ -27,7 +27,7 @@ namespace Privelia.Mobile.Services.Contracts
 
 		Task<ServiceResponse> AgreeWithConditions ();
 
-		Task<ServiceResponse> ResendAccountConfirmationEmail (string emailadres);
+		Task<ServiceResponse> ResendAccountConfirmationEmail (string emailAddress);
 
 		Task<ServiceResponse> UploadDiagnostics (
 			string diagnosticsFile,

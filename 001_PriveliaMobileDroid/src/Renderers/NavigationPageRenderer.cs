@@ -11,10 +11,10 @@ namespace Privelia.Mobile.Droid.Renderers
         protected override void OnElementChanged(ElementChangedEventArgs<NavigationPage> e)
         {
             base.OnElementChanged(e);
-            SetStuff();
+            SetBackgroundAndIcon();
         }
 
-        private void SetStuff()
+        private void SetBackgroundAndIcon()
         {
             SetBackgroundColor(((Xamarin.Forms.Color)Xamarin.Forms.Application.Current.Resources["DefaultColor"]).ToAndroid());
 
@@ -24,7 +24,7 @@ namespace Privelia.Mobile.Droid.Renderers
 
         protected override void OnDraw(Canvas canvas)
         {
-            SetStuff();
+            SetBackgroundAndIcon();
             base.OnDraw(canvas);
         }
     }

@@ -108,13 +108,13 @@ namespace Privelia.Mobile.Connectors
         /// <summary>
         ///  Forgot your password.
         /// </summary>
-        /// <param name="loginRequest">The email address.</param>
+        /// <param name="forgotPasswordRequest">The email address.</param>
         /// <returns>The entity response.</returns>
-        public async Task<ServiceResponse> ForgotPassword(ForgotPasswordRequest loginRequest)
+        public async Task<ServiceResponse> ForgotPassword(ForgotPasswordRequest forgotPasswordRequest)
         {
             try
             {
-                return await client.InvokeApiAsync<ForgotPasswordRequest, EntityResponse<AccountDto>>("accounts/forgotpassword", loginRequest);
+                return await client.InvokeApiAsync<ForgotPasswordRequest, EntityResponse<AccountDto>>("accounts/forgotpassword", forgotPasswordRequest);
             }
             catch (NoInternetConnectionException)
             {

@@ -36,9 +36,9 @@ namespace Privelia.Mobile.Connectors
                 Logger.Current.Error("GetAvailableChatProfiles No internet connectivity");
                 return new EntitiesResponse<ChatProfileDto>(ErrorMessages.NoInternetConnectivity);
             }
-            catch (Exception readerLocationException)
+            catch (Exception ex)
             {
-                Logger.Current.Error("GetAvailableChatProfiles failed", readerLocationException);
+                Logger.Current.Error("GetAvailableChatProfiles failed", ex);
                 return new EntitiesResponse<ChatProfileDto>(ErrorMessages.Something_went_wrong);
             }
         }
@@ -57,9 +57,9 @@ namespace Privelia.Mobile.Connectors
                 Logger.Current.Error("GetChatProfile No internet connectivity");
                 return new EntityResponse<ChatProfileDto>(ErrorMessages.NoInternetConnectivity);
             }
-            catch (Exception readerLocationException)
+            catch (Exception ex)
             {
-                Logger.Current.Error("GetChatProfile failed", readerLocationException);
+                Logger.Current.Error("GetChatProfile failed", ex);
                 return new EntityResponse<ChatProfileDto>(ErrorMessages.Something_went_wrong);
             }
         }
@@ -79,9 +79,9 @@ namespace Privelia.Mobile.Connectors
                 Logger.Current.Error("GetIsOnline No internet connectivity");
                 return new IsProfileOnlineResponse(ErrorMessages.NoInternetConnectivity);
             }
-            catch (Exception readerLocationException)
+            catch (Exception ex)
             {
-                Logger.Current.Error("GetIsOnline failed", readerLocationException);
+                Logger.Current.Error("GetIsOnline failed", ex);
                 return new IsProfileOnlineResponse(ErrorMessages.Something_went_wrong);
             }
         }
@@ -102,9 +102,9 @@ namespace Privelia.Mobile.Connectors
                 Logger.Current.Error("GetChatMessagesForProfile No internet connectivity");
                 return new EntitiesResponse<ChatMessageDto>(ErrorMessages.NoInternetConnectivity);
             }
-            catch (Exception readerLocationException)
+            catch (Exception ex)
             {
-                Logger.Current.Error("GetChatMessagesForProfile failed", readerLocationException);
+                Logger.Current.Error("GetChatMessagesForProfile failed", ex);
                 return new EntitiesResponse<ChatMessageDto>(ErrorMessages.Something_went_wrong);
             }
         }
@@ -119,9 +119,9 @@ namespace Privelia.Mobile.Connectors
                 IHubProxy result = await client.GetChatHubProxy();
                 return result;
             }
-            catch (Exception readerLocationException)
+            catch (Exception ex)
             {
-                Logger.Current.Error("GetChatProxy failed", readerLocationException);
+                Logger.Current.Error("GetChatProxy failed", ex);
                 return null;
             }
         }

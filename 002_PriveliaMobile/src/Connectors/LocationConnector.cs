@@ -34,14 +34,14 @@ namespace Privelia.Mobile.Connectors
                 ServiceResponse result = await client.InvokeApiAsync<AddLocationRequest, ServiceResponse>("location/create", addLocationRequest);
                 return result;
             }
-            catch (NoInternetConnectionException readerLocationException)
+            catch (NoInternetConnectionException ex)
             {
-                Logger.Current.Error("AddLocation No internet connectivity", readerLocationException);
+                Logger.Current.Error("AddLocation No internet connectivity", ex);
                 return new ServiceResponse(ErrorMessages.NoInternetConnectivity);
             }
-            catch (Exception readerLocationException)
+            catch (Exception ex)
             {
-                Logger.Current.Error("AddLocation failed", readerLocationException);
+                Logger.Current.Error("AddLocation failed", ex);
                 return new ServiceResponse(ErrorMessages.Something_went_wrong);
             }
         }

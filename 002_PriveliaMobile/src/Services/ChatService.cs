@@ -424,7 +424,7 @@ namespace Privelia.Mobile.Services
                 {
                     // We remove any chat profiles that are in our list but not
                     // on the server
-                    var availableChatProfiles =
+                    var removedChatProfiles =
                         chatProfiles.Where(
                             p =>
                                 response
@@ -432,7 +432,7 @@ namespace Privelia.Mobile.Services
                                     .All(q => q.Id != p.Id))
                                     .ToList();
 
-                    foreach (var chatProfile in availableChatProfiles)
+                    foreach (var chatProfile in removedChatProfiles)
                     {
                         await
                             this.chatRepository.DeleteEntity(

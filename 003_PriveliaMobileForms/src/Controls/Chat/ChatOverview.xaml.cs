@@ -16,9 +16,9 @@ namespace Privelia.Mobile.Forms.Controls.Chat
         {
             this.InitializeComponent();
 
-            var IEnvironmentService = Resolver.Resolve<Privelia.Mobile.Services.Contracts.IEnvironmentService>();
-            var screenWidth = IEnvironmentService.ScreenDimensions();
-            var rowHeight = System.Convert.ToInt32(screenWidth.Width) + 50;
+            var environmentService = Resolver.Resolve<Privelia.Mobile.Services.Contracts.IEnvironmentService>();
+            var screenSize = environmentService.ScreenDimensions();
+            var rowHeight = System.Convert.ToInt32(screenSize.Width) + 50;
             list.RowHeight = Device.OnPlatform(rowHeight, rowHeight, 380);
 
             list.ItemTapped += (sender, e) =>

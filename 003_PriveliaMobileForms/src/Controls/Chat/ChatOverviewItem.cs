@@ -18,18 +18,18 @@ namespace Privelia.Mobile.Forms.Controls.Chat
             BackgroundColor = (Color)App.CurrentApp.Resources["LightGreyColor"];
             Spacing = 0;
 
-            var list = new VideoChatPlayer();
+            var videoPlayer = new VideoChatPlayer();
 
-            list.SetBinding<ChatProfileViewModel>(VideoChatPlayer.CurrentVideoUrlProperty, p => p.CurrentChatProfile.FullVideoUrl);
-            list.SetBinding<ChatProfileViewModel>(VideoPlayer.PlayPauseCommandProperty, p => p.PlayCommand);
-            list.SetBinding<ChatProfileViewModel>(VideoPlayer.StatusProperty, p => p.Status);
+            videoPlayer.SetBinding<ChatProfileViewModel>(VideoChatPlayer.CurrentVideoUrlProperty, p => p.CurrentChatProfile.FullVideoUrl);
+            videoPlayer.SetBinding<ChatProfileViewModel>(VideoPlayer.PlayPauseCommandProperty, p => p.PlayCommand);
+            videoPlayer.SetBinding<ChatProfileViewModel>(VideoPlayer.StatusProperty, p => p.Status);
 
             var chatTopView = new AbsoluteLayout
             {
                 HorizontalOptions = LayoutOptions.Fill,
                 HeightRequest = Resolver.Resolve<IDevice>().Display.Width
             };
-            chatTopView.Children.Add(list, new Rectangle(0, 0, 1, 1), AbsoluteLayoutFlags.All);
+            chatTopView.Children.Add(videoPlayer, new Rectangle(0, 0, 1, 1), AbsoluteLayoutFlags.All);
 
             var infoBox = new Grid
             {

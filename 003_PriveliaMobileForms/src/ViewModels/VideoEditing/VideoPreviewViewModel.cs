@@ -18,7 +18,7 @@ namespace Privelia.Mobile.Forms.ViewModels.VideoEditing {
 			
 			Task.Run(async () =>
 			{
-				Device.BeginInvokeOnMainThread(TogleIsBusyOnUi);
+				Device.BeginInvokeOnMainThread(SetBusyOnUi);
                 var result = await this.personalProfileService.GetVideoScenes();
                 await DisplayServiceResponse(result);
                 Device.BeginInvokeOnMainThread(() =>
@@ -34,7 +34,7 @@ namespace Privelia.Mobile.Forms.ViewModels.VideoEditing {
 		}
 
 
-		private void TogleIsBusyOnUi(){
+		private void SetBusyOnUi(){
 			IsBusy = true;
 		}
 

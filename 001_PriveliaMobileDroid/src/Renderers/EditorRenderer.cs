@@ -32,7 +32,7 @@ namespace Privelia.Mobile.Droid.Renderers
             }
             else
             {
-                editText.SetTextColor(Resources.GetColor(2131034140));
+                editText.SetTextColor(Resources.GetColor(Resource.Color.greydark));
             }
         }
 

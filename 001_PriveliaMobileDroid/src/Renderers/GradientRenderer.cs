@@ -12,7 +12,7 @@ namespace Privelia.Mobile.Droid.Renderers
             base.OnElementChanged(e);
             if (e.OldElement == null)
             {                    
-                this.SetBackgroundResource(2130837567);
+                this.SetBackgroundResource(Resource.Drawable.gradient);
             }
         }
 
@@ -22,7 +22,7 @@ namespace Privelia.Mobile.Droid.Renderers
     {
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
         {
-            this.SetBackgroundResource(2130837567);
+            this.SetBackgroundResource(Resource.Drawable.gradient);
             base.OnLayout(changed, l, t, r, b);
         }
 
@@ -31,7 +31,7 @@ namespace Privelia.Mobile.Droid.Renderers
     {
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
         {
-            this.SetBackgroundResource(2130837567);
+            this.SetBackgroundResource(Resource.Drawable.gradient);
             base.OnLayout(changed, l, t, r, b);
         }
     }

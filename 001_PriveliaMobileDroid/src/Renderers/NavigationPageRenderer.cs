@@ -19,7 +19,7 @@ namespace Privelia.Mobile.Droid.Renderers
             SetBackgroundColor(((Xamarin.Forms.Color)Xamarin.Forms.Application.Current.Resources["DefaultColor"]).ToAndroid());
 
             ActionBar actionBar = ((Activity)Context).ActionBar;
-            actionBar.SetIcon(2131034134);
+            actionBar.SetIcon(Resource.Color.transparent);
         }
 
         protected override void OnDraw(Canvas canvas)

@@ -1,4 +1,5 @@
 using System;
+using Privelia.Mobile.Forms.Views.Detail;
 using Privelia.Service.Domain.Model;
 using Xamarin.Forms;
 
@@ -32,11 +33,11 @@ namespace Privelia.Mobile.Forms.ViewModels
 
         public int SelectedTabIndex { get; private set; }
 
-        public Color FirstTabColor { get { return this.GetColor(this.SelectedTabIndex == 0); } }
+        public Color FirstTabColor { get { return this.GetColor(this.SelectedTabIndex == (int)TabType.Dating); } }
         
-        public Color SecondTabColor { get { return this.GetColor(this.SelectedTabIndex == 1); } }
+        public Color SecondTabColor { get { return this.GetColor(this.SelectedTabIndex == (int)TabType.Chat); } }
 
-        public Color ThirdTabColor { get { return this.GetColor(this.SelectedTabIndex == 2); } }
+        public Color ThirdTabColor { get { return this.GetColor(this.SelectedTabIndex == (int)TabType.Menu); } }
         
         private void BatchMessageChangedCallBack(App app)
         {

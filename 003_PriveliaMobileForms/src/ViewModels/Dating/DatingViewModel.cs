@@ -7,6 +7,7 @@ using Privelia.Mobile.Forms.Factories;
 using Privelia.Mobile.Forms.Resources;
 using Privelia.Mobile.Forms.ViewModels.Chat;
 using Privelia.Mobile.Forms.ViewModels.Menu;
+using Privelia.Mobile.Forms.Views.Detail;
 using Privelia.Mobile.GlobalResources;
 using Privelia.Mobile.Model;
 using Privelia.Mobile.Services;
@@ -39,7 +40,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Dating
         #region constructors
 
         public DatingViewModel(IProfileService profileService, ILocalSoundService soundService)
-            : base(0)
+            : base((int)TabType.Dating)
         {
             this.profileService = profileService;
             this.soundService = soundService;

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using Privelia.Mobile.Forms.ViewModels.Dating;
+using Privelia.Mobile.Forms.Views.Detail;
 using Privelia.Mobile.Model;
 
 namespace Privelia.Mobile.Forms.ViewModels.Menu
@@ -23,7 +24,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Menu
         }
 
 
-        protected MenuViewModel() : base(2)
+        protected MenuViewModel() : base((int)TabType.Menu)
         {
             this.CreateMenuItems();
         }

@@ -16,9 +16,8 @@ namespace Privelia.Mobile.Droid.Renderers
         public override SizeRequest GetDesiredSize(int widthConstraint, int heightConstraint)
         {
             SizeRequest sizeRequest = base.GetDesiredSize(widthConstraint, heightConstraint);
-            var sizeRequestRequest = sizeRequest.Request;
 
-            return new SizeRequest(new Size(sizeRequestRequest.Width + 6, sizeRequest.Request.Height),
+            return new SizeRequest(new Size(sizeRequest.Request.Width + 6, sizeRequest.Request.Height),
                 new Size(sizeRequest.Minimum.Width + 6, sizeRequest.Minimum.Height));
         }
 

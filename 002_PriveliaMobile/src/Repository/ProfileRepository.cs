@@ -82,9 +82,7 @@ namespace Privelia.Mobile.Repository
         /// <returns>Unstaged profiles in view order.</returns>
         public async Task<IEnumerable<Profile>> GetUnstagedProfiles(int amount)
         {
-            var profile = await Connection.Table<Profile>().Where(p => p.Staged == false && p.Like == null && p.LastViewDate == null).OrderBy(p => p.ViewOrder).Take(amount).ToListAsync();
-
-            return profile;
+            return await Connection.Table<Profile>().Where(p => p.Staged == false && p.Like == null && p.LastViewDate == null).OrderBy(p => p.ViewOrder).Take(amount).ToListAsync();
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace Privelia.App.Tests
     using Xunit;
 
     /// <summary>
-    /// Jobs 20 and 21: the chat overview and the conversation; job 30: push registration.
+    /// The chat overview and the conversation, and push registration.
     /// </summary>
     public class ChatTests
     {

@@ -18,7 +18,7 @@ namespace Privelia.App.Tests
     using Xunit;
 
     /// <summary>
-    /// Jobs 15 to 19: the dating mosaic, profile details, like and match, swipe away, report.
+    /// The dating mosaic, profile details, like and match, swipe away, report.
     /// </summary>
     public class DatingTests
     {

@@ -19,7 +19,7 @@ namespace Privelia.App.Tests
     using Xunit;
 
     /// <summary>
-    /// Jobs 22 to 29 and 31: the main menu and its pages, and the app's log.
+    /// The main menu and its pages, and the app's log.
     /// </summary>
     public class MenuTests
     {

@@ -21,7 +21,7 @@ namespace Privelia.App.Tests
     using Xunit;
 
     /// <summary>
-    /// Jobs 8 to 14: the instructions, the personal profile, the scenes and the upload of the profile video, and one's own profile.
+    /// The instructions, the personal profile, the scenes and the upload of the profile video, and one's own profile.
     /// </summary>
     public class ProfileTests
     {

@@ -16,7 +16,7 @@ namespace Privelia.App.Tests
     using Xunit;
 
     /// <summary>
-    /// Jobs 1 to 7: start and account.
+    /// Start and account.
     /// </summary>
     public class StartAndAccountTests
     {

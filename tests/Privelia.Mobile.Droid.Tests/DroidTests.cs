@@ -55,9 +55,9 @@ namespace Privelia.Mobile.Droid.Tests
 
             File.WriteAllText(path, "video");
             Assert.True(files.LocalFileExists(path));
-            Assert.True(files.SaveDeleteFile(path));
+            Assert.True(files.SafeDeleteFile(path));
             Assert.False(files.LocalFileExists(path));
-            Assert.True(files.SaveDeleteFile(path));
+            Assert.True(files.SafeDeleteFile(path));
         }
 
         [Fact]

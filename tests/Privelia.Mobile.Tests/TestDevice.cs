@@ -98,7 +98,7 @@ namespace Privelia.Mobile.Tests
             throw new NotSupportedException();
         }
 
-        public bool SaveDeleteFile(string filepath)
+        public bool SafeDeleteFile(string filepath)
         {
             throw new NotSupportedException();
         }

@@ -35,7 +35,7 @@ namespace Privelia.Mobile.Droid.Services
 		}
 
 		/// <inheritdoc cref="ILocalFileService"/>
-		public bool SaveDeleteFile(string filepath)
+		public bool SafeDeleteFile(string filepath)
 		{
 			try
 			{

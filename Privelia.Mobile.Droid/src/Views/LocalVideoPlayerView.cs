@@ -23,7 +23,7 @@ namespace Privelia.Mobile.Droid.Views
         private MediaPlayer mediaPlayer;
         private VideoPlayerProgressHandler progressHandler;
         private string currentItem;
-        private Surface currentHolder;
+        private Surface currentSurface;
 
         private bool loading = true;
         private bool loopPlayback;
@@ -282,20 +282,20 @@ namespace Privelia.Mobile.Droid.Views
 
         public void OnSurfaceTextureAvailable(SurfaceTexture surface, int width, int height)
         {
-            currentHolder = new Surface(surface);
+            currentSurface = new Surface(surface);
             if (!string.IsNullOrEmpty(currentItem))
             {
                 LoadPlayerItem(currentItem);
             }
             else if (mediaPlayer != null)
             {
-                mediaPlayer.SetSurface(currentHolder);
+                mediaPlayer.SetSurface(currentSurface);
             }
         }
 
         public bool OnSurfaceTextureDestroyed(SurfaceTexture surface)
         {
-            currentHolder = null;
+            currentSurface = null;
             ReleaseMediaPlayer();
             return true;
         }
@@ -475,9 +475,9 @@ namespace Privelia.Mobile.Droid.Views
             mediaPlayer.Prepared += OnPrepared;
             mediaPlayer.Error += OnError;
 
-            if (currentHolder != null)
+            if (currentSurface != null)
             {
-                mediaPlayer.SetSurface(currentHolder);
+                mediaPlayer.SetSurface(currentSurface);
             }
 
             progressHandler = new VideoPlayerProgressHandler(mediaPlayer, p =>

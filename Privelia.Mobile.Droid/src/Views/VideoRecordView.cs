@@ -30,7 +30,7 @@ namespace Privelia.Mobile.Droid.Views
 		private const long TotalSeconds = 30;
 		private readonly Timer durationTimer;
 		private readonly Stopwatch recordStopwatch;
-		private readonly ILocalFileService environment;
+		private readonly ILocalFileService localFileService;
 		private MediaRecorder recorder;
 		private bool isRecording;
 		private CameraFacing cameraFacing = CameraFacing.Front;
@@ -43,7 +43,7 @@ namespace Privelia.Mobile.Droid.Views
 		/// <param name="context">Context.</param>
 		public VideoRecordView(Context context) : base(context)
 		{
-			environment = Resolver.Resolve<ILocalFileService>();
+			localFileService = Resolver.Resolve<ILocalFileService>();
 			recordStopwatch = new Stopwatch();
 			durationTimer = new Timer { Interval = 400 };
 			durationTimer.Elapsed += (sender, args) =>
@@ -107,7 +107,7 @@ namespace Privelia.Mobile.Droid.Views
 
 		private string FullTempFileName
 		{
-			get { return environment.GetLocalFileName(string.Format("scene{0}.mp4", VideoScene?.Id)); }
+			get { return localFileService.GetLocalFileName(string.Format("scene{0}.mp4", VideoScene?.Id)); }
 		}
 
 		#endregion

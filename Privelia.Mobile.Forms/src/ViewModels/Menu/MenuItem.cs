@@ -12,7 +12,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Menu
         /// <summary>
         /// Indicador que determina si el comando de carga de página se ha ejecutado.
         /// </summary>
-        private bool isCommandExecuted;
+        private bool isCommandExecuting;
 
         /// <summary>
         /// Comando de Xamarin que dispara la acción de ir a la página correspondiente al elemento.
@@ -47,7 +47,7 @@ namespace Privelia.Mobile.Forms.ViewModels.Menu
             {
                 return this.loadPageCommand ?? (this.loadPageCommand = new Command(async () =>
                 {
-                    this.isCommandExecuted = true;
+                    this.isCommandExecuting = true;
                     this.LoadPageCommand.ChangeCanExecute();
 
                     if (this.LoadPage != null)
@@ -55,9 +55,9 @@ namespace Privelia.Mobile.Forms.ViewModels.Menu
                         await this.LoadPage();
                     }
                     
-                    this.isCommandExecuted = false;
+                    this.isCommandExecuting = false;
                     this.LoadPageCommand.ChangeCanExecute();
-                }, () => this.isCommandExecuted == false));
+                }, () => this.isCommandExecuting == false));
             }
         }
     }

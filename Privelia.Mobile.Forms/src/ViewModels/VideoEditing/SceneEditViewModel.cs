@@ -215,9 +215,9 @@ namespace Privelia.Mobile.Forms.ViewModels.VideoEditing
                             this.VideoScene.VideoDuration = 0;
                             await this.SaveScene();
                             var localFile = this.localFileService.GetLocalFileName(fileName);
-                            this.localFileService.SaveDeleteFile(localFile);
+                            this.localFileService.SafeDeleteFile(localFile);
                             var localStill = this.localFileService.GetLocalFileName(stillFileName);
-                            this.localFileService.SaveDeleteFile(localStill);
+                            this.localFileService.SafeDeleteFile(localStill);
                             await this.Navigation.TryPopModalAsync(true);
                         }
                     }

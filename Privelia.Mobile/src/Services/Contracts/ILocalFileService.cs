@@ -12,7 +12,7 @@ namespace Privelia.Mobile.Services.Contracts
 
 		string GetDiagnosticsFileName();
 
-		bool SaveDeleteFile (string filepath);	
+		bool SafeDeleteFile (string filepath);	
 
 		Stream GetFileStream (string filePath);
 		long GetFileLength (string videoPath);

@@ -94,19 +94,7 @@ namespace Privelia.Mobile.Services
         {
             accountConnector.CreateFacebookAccount(async r =>
             {
-                if (r.Succeeded && !r.IsCancelled)
-                {
-                    try
-                    {
-                        await HandleLogin(r, true);
-                    }
-                    catch (Exception ex)
-                    {
-                        Logger.Current.Error("CreateFacebookAccount login handling failed", ex);
-                        r.ErrorMessage = GlobalResources.ErrorMessages.Something_went_wrong;
-                    }
-                }
-
+                await HandleFacebookLogin(r);
                 response.Invoke(r);
             }, rerequestPermissions);
         }
@@ -115,19 +103,7 @@ namespace Privelia.Mobile.Services
         {
             accountConnector.LoginWithFacebook(async r =>
             {
-                if (r.Succeeded && !r.IsCancelled)
-                {
-                    try
-                    {
-                        await HandleLogin(r, true);
-                    }
-                    catch (Exception ex)
-                    {
-                        Logger.Current.Error("LoginWithFacebook login handling failed", ex);
-                        r.ErrorMessage = GlobalResources.ErrorMessages.Something_went_wrong;
-                    }
-                }
-
+                await HandleFacebookLogin(r);
                 response.Invoke(r);
             });
         }
@@ -326,6 +302,22 @@ namespace Privelia.Mobile.Services
             {
                 Logger.Current.Error("ChangePassword went wrong", ex);
                 return new ServiceResponse(GlobalResources.ErrorMessages.Something_went_wrong);
+            }
+        }
+
+        private async Task HandleFacebookLogin(FacebookLoginResponse response)
+        {
+            if (response.Succeeded && !response.IsCancelled)
+            {
+                try
+                {
+                    await HandleLogin(response, true);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Current.Error("Facebook login handling failed", ex);
+                    response.ErrorMessage = GlobalResources.ErrorMessages.Something_went_wrong;
+                }
             }
         }
 

@@ -164,27 +164,21 @@ namespace Privelia.Mobile.Droid.Views
 			try
 			{
 				recorder.Stop();
+
+				if (VideoScene != null)
+				{
+					VideoScene.Filename = string.Format("scene{0}.mp4", VideoScene.Id);
+					VideoScene.SelectionStart = 0;
+					VideoScene.SelectionEnd = RecordedDuration;
+					VideoScene.VideoDuration = RecordedDuration;
+				}
 			}
 			catch (Exception e)
 			{
 				Logger.Current.Error("Exception while stopping recording", e);
-				ReleaseRecorder();
-				if (RecordingStopped != null)
-				{
-					RecordingStopped();
-				}
-				return;
 			}
 
 			ReleaseRecorder();
-
-			if (VideoScene != null)
-			{
-				VideoScene.Filename = string.Format("scene{0}.mp4", VideoScene.Id);
-				VideoScene.SelectionStart = 0;
-				VideoScene.SelectionEnd = RecordedDuration;
-				VideoScene.VideoDuration = RecordedDuration;
-			}
 
 			if (RecordingStopped != null)
 			{

@@ -166,10 +166,7 @@ namespace Privelia.Mobile.Droid.Renderers
                     {
                         Element.OnSwipe(Element.AllowedSwipeDirection);
                     }
-                    Control.SetX(originalPoint);
-                    background.SetAlpha(0);
-                    nopeText.SetTextColor(Color.Transparent);
-                    break;
+                    goto case MotionEventActions.Cancel;
                 case MotionEventActions.Cancel:
                     Control.SetX(originalPoint);
                     background.SetAlpha(0);

@@ -6,7 +6,6 @@ using Android.OS;
 
 namespace JCodec.Common {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.common']/class[@name='JCodecUtil']"
-	[global::Android.Runtime.Register ("org/jcodec/common/JCodecUtil", DoNotGenerateAcw=true)]
 	public partial class JCodecUtil : global::Java.Lang.Object {
 		internal new static IntPtr java_class_handle;
 		internal new static IntPtr class_ref {
@@ -254,7 +253,6 @@ namespace JCodec.Common {
 		}
 
 		// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.common']/class[@name='JCodecUtil.Format']"
-		[global::Android.Runtime.Register ("org/jcodec/common/JCodecUtil$Format", DoNotGenerateAcw=true)]
 		public sealed partial class Format : global::Java.Lang.Enum {
 		
 			internal new static IntPtr java_class_handle;

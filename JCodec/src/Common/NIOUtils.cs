@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace JCodec.Common
 {
-	[global::Android.Runtime.Register("org/jcodec/common/NIOUtils", DoNotGenerateAcw=true)]
 	public partial class NIOUtils : global::Java.Lang.Object
 	{
 		internal static new IntPtr java_class_handle;

@@ -8,7 +8,6 @@ using JCodec.Containers.Mp4.Boxes;
 namespace JCodec.MovTool
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.movtool']/class[@name='Strip']"
-	[global::Android.Runtime.Register ("org/jcodec/movtool/Strip", DoNotGenerateAcw=true)]
 	public partial class Strip : global::Java.Lang.Object {
 
 		internal static IntPtr java_class_handle;

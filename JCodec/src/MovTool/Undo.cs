@@ -5,7 +5,6 @@ using Java.Interop;
 namespace JCodec.MovTool
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.movtool']/class[@name='Undo']"
-	[global::Android.Runtime.Register ("org/jcodec/movtool/Undo", DoNotGenerateAcw=true)]
 	public partial class Undo : global::Java.Lang.Object {
 
 		internal static IntPtr java_class_handle;

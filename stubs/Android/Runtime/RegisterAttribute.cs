@@ -5,9 +5,9 @@ namespace Android.Runtime
 
     /// <summary>
     /// Names the Java type or member that a managed type or member binds. A type declared in several
-    /// parts may carry the same name on each part.
+    /// parts carries it on one part only.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Constructor | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Constructor | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class RegisterAttribute : Attribute
     {
         public RegisterAttribute(string name)

@@ -6,7 +6,6 @@ using Java.Lang;
 namespace JCodec.Codecs.H264
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.h264']/class[@name='POCManager']"
-	[global::Android.Runtime.Register ("org/jcodec/codecs/h264/POCManager", DoNotGenerateAcw=true)]
 	public partial class POCManager : global::Java.Lang.Object {
 
 		internal static IntPtr java_class_handle;

@@ -6,7 +6,6 @@ using Java.IO;
 namespace JCodec.Codecs.Mjpeg
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.mjpeg']/class[@name='ByteStuffingInputStream']"
-	[global::Android.Runtime.Register ("org/jcodec/codecs/mjpeg/ByteStuffingInputStream", DoNotGenerateAcw=true)]
 	public partial class ByteStuffingInputStream : global::Java.IO.FilterInputStream {
 
 		internal static IntPtr java_class_handle;

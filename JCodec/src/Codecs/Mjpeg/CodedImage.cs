@@ -5,7 +5,6 @@ using Java.Lang;
 namespace JCodec.Codecs.Mjpeg
 {
 	// Metadata.xml XPath reference: path="/api/package[@name='org.jcodec.codecs.mjpeg']/class[@name='CodedImage']"
-	[global::Android.Runtime.RegisterAttribute ("org/jcodec/codecs/mjpeg/CodedImage", DoNotGenerateAcw=true)]
 	public partial class CodedImage : global::Java.Lang.Object {
 		// This field needs to be "internal" in order for derived classes to be able to refer to the type
 		//  using the JNI API's "FindClass()"

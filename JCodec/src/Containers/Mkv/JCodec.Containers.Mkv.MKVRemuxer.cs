@@ -4,7 +4,6 @@ using Android.Runtime;
 
 namespace JCodec.Containers.Mkv {
 
-	[global::Android.Runtime.Register ("org/jcodec/containers/mkv/MKVRemuxer", DoNotGenerateAcw=true)]
 	public partial class MKVRemuxer : global::Java.Lang.Object {
 
 		static IntPtr tree_jfieldId;
@@ -111,7 +110,6 @@ namespace JCodec.Containers.Mkv {
 			}
 		}
 
-		[global::Android.Runtime.Register ("org/jcodec/containers/mkv/MKVRemuxer$BlockComparator", DoNotGenerateAcw=true)]
 		public partial class BlockComparator : global::Java.Lang.Object, global::Java.Util.IComparator {
 
 			internal  static IntPtr java_class_handle;

@@ -6,7 +6,6 @@ using Java.Nio;
 
 namespace JCodec.MovTool.Streaming {
 	public partial class ConcurrentMovieRangeService {
-		[global::Android.Runtime.RegisterAttribute ("org/jcodec/movtool/streaming/ConcurrentMovieRangeService$ConcurrentMovieRange", DoNotGenerateAcw=true)]
 		public partial class ConcurrentMovieRange : global::Java.IO.InputStream {
 			internal new static IntPtr java_class_handle;
 			internal new static IntPtr class_ref {

@@ -6,7 +6,6 @@ using Java.Nio;
 
 namespace JCodec.MovTool.Streaming {
 	public partial class ConcurrentMovieRangeService {
-		[global::Android.Runtime.RegisterAttribute ("org/jcodec/movtool/streaming/ConcurrentMovieRangeService$GetCallable", DoNotGenerateAcw=true)]
 		public partial class GetCallable : global::Java.Lang.Object, global::Java.Util.Concurrent.ICallable {
 
 			public virtual global::Java.Lang.Object Call ()

@@ -5,7 +5,6 @@ using Java.Nio;
 
 
 namespace JCodec.MovTool.Streaming {
-	[global::Android.Runtime.RegisterAttribute ("org/jcodec/movtool/streaming/ConcurrentMovieRangeService", DoNotGenerateAcw=true)]
 	public partial class ConcurrentMovieRangeService : global::Java.Lang.Object {
 		internal static new IntPtr java_class_handle;
 		internal static new IntPtr class_ref {

@@ -6,7 +6,6 @@ using Java.Interop;
 using IOModel = JCodec.Codecs.H264.IO.Model;
 
 namespace JCodec.Codecs.H264.Decode {
-	[Register ("org/jcodec/codecs/h264/decode/Prediction", DoNotGenerateAcw=true)]
 	public partial class Prediction : global::Java.Lang.Object {
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

@@ -8,7 +8,6 @@ using Java.Nio;
 namespace JCodec.Codecs.H264.Mp4
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.h264.mp4']/class[@name='AvcCBox']"
-	[global::Android.Runtime.Register ("org/jcodec/codecs/h264/mp4/AvcCBox", DoNotGenerateAcw=true)]
 	public partial class AvcCBox : global::JCodec.Containers.Mp4.Boxes.Box {
 
 		internal static IntPtr java_class_handle;

@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace JCodec.Containers.Mkv.Ebml {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mkv.ebml']/class[@name='MasterElement']"
-	[global::Android.Runtime.Register ("org/jcodec/containers/mkv/ebml/MasterElement", DoNotGenerateAcw=true)]
 	public partial class MasterElement : global::JCodec.Containers.Mkv.Ebml.Element {
 		// Metadata.xml XPath field reference: path="/api/package[@name='org.jcodec.containers.mkv.ebml']/class[@name='MasterElement']/field[@name='children']"
 		[Register ("children")]

@@ -4,7 +4,6 @@ using Android.Runtime;
 
 namespace JCodec.Containers.Mkv.Elements {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mkv.elements']/class[@name='Cluster']"
-	[global::Android.Runtime.Register ("org/jcodec/containers/mkv/elements/Cluster", DoNotGenerateAcw=true)]
 	public partial class Cluster : global::JCodec.Containers.Mkv.Ebml.MasterElement, global::Java.Lang.IComparable {
 		public int CompareTo (Java.Lang.Object another) {
 			var __cls = another as JCodec.Containers.Mkv.Elements.Cluster;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Android.Runtime;
 
 namespace JCodec.Containers.Mkv.Elements {
-    [global::Android.Runtime.Register ("org/jcodec/containers/mkv/elements/Track", DoNotGenerateAcw=true)]
     public partial class Track : global::Java.Lang.Object {
         static IntPtr audioBitDepth_jfieldId;
 

@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace JCodec.Containers.Mkv.Elements {
     // Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mkv.elements']/class[@name='TrackEntry']"
-    [global::Android.Runtime.Register ("org/jcodec/containers/mkv/elements/TrackEntry", DoNotGenerateAcw=true)]
     public partial class TrackEntry : global::JCodec.Containers.Mkv.Ebml.MasterElement {
 
         internal static IntPtr java_class_handle;

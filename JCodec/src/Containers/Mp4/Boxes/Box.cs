@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace JCodec.Containers.Mp4.Boxes
 {
-	[Register("org/jcodec/containers/mp4/boxes/Box", DoNotGenerateAcw = true)]
 	public abstract partial class Box : Java.Lang.Object
 	{
 		internal static IntPtr java_class_handle;

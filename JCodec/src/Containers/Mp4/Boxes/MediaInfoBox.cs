@@ -2,7 +2,6 @@ using System;
 using Android.Runtime;
 
 namespace JCodec.Containers.Mp4.Boxes {
-	[global::Android.Runtime.Register ("org/jcodec/containers/mp4/boxes/MediaInfoBox", DoNotGenerateAcw=true)]
 	public partial class MediaInfoBox : global::JCodec.Containers.Mp4.Boxes.NodeBox {
 		internal new static IntPtr java_class_handle;
 		internal new static IntPtr class_ref {

@@ -4,7 +4,6 @@ using Android.Runtime;
 
 namespace JCodec.Containers.Mp4.Boxes
 {
-	[Register ("org/jcodec/containers/mp4/boxes/NodeBox", DoNotGenerateAcw = true)]
 	public partial class NodeBox : global::JCodec.Containers.Mp4.Boxes.Box
 	{
 		internal static IntPtr java_class_handle;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 namespace JCodec.Containers.Mp4.Demuxer {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.containers.mp4.demuxer']/class[@name='AbstractMP4DemuxerTrack']"
-	[global::Android.Runtime.Register ("org/jcodec/containers/mp4/demuxer/AbstractMP4DemuxerTrack", DoNotGenerateAcw=true)]
 	public abstract partial class AbstractMP4DemuxerTrack : global::Java.Lang.Object, global::JCodec.Common.IDemuxerTrack {
 
 		static IntPtr chunkOffsets_jfieldId;

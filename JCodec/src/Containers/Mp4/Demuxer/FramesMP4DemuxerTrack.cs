@@ -8,7 +8,6 @@ using JCodec.Common;
 using JCodec.Common.Model;
 
 namespace JCodec.Containers.Mp4.Demuxer {
-	[global::Android.Runtime.RegisterAttribute ("org/jcodec/containers/mp4/demuxer/FramesMP4DemuxerTrack", DoNotGenerateAcw=true)]
 	public partial class FramesMP4DemuxerTrack : AbstractMP4DemuxerTrack {
 
 		public override global::JCodec.Common.Model.Packet NextFrame ()

@@ -2,7 +2,6 @@ using System;
 using Android.Runtime;
 
 namespace JCodec.Codecs.H264.IO.Model {
-	[Register ("org/jcodec/codecs/h264/io/model/AspectRatio", DoNotGenerateAcw=true)]
 	public partial class AspectRatio : global::Java.Lang.Object {
 
 		static IntPtr Extended_SAR_jfieldId;

@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace JCodec.Codecs.H264.IO.Model {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.jcodec.codecs.h264.io.model']/class[@name='SliceType']"
-	[global::Android.Runtime.Register ("org/jcodec/codecs/h264/io/model/SliceType", DoNotGenerateAcw=true)]
 	public sealed partial class SliceType : global::Java.Lang.Enum {
 		static IntPtr B_jfieldId;
 
